@@ -1,0 +1,16 @@
+using Microsoft.Win32;
+using MailClient;
+using LordeDor.PMO.Text.Parse;
+
+namespace PMO_GUI.ObjectModel
+{
+	/// <summary>
+	/// Holds no data. The constructor is empty.
+	/// </summary>
+	public class ProjectInfo
+	{
+		public ProjectInfo()
+		{
+		}
+	}
+}
