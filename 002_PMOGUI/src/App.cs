@@ -7,7 +7,6 @@ using Exception = System.Exception;
 using NETXP.Library;
 using PMO_GUI.ObjectModel.Commands;
 using System.IO;
-using PMO_GUI.ObjectModel.Exceptions;
 using System.Security.Cryptography;
 using LicenceService;
 using System.Web.Services.Protocols;

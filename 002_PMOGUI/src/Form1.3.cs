@@ -350,9 +350,9 @@ namespace PMO_GUI
                     // The selected node's grandparent is either the project itself or a branch,
                     // and this decides whether the branch folder is part of the path.
                     if (selproj == seln.Parent.Parent.Text)
-                        selectedFolder = CApplication.ThisApp.Config.ProjectRoot + "\\" + this.actProj + "\\" + seln.Parent.Text;
+                        selectedFolder = CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\" + seln.Parent.Text;
                     else
-                        selectedFolder = CApplication.ThisApp.Config.ProjectRoot + "\\" + this.actProj + "\\" + seln.Parent.Parent.Text + "\\" + seln.Parent.Text;
+                        selectedFolder = CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\" + seln.Parent.Parent.Text + "\\" + seln.Parent.Text;
 
                     NewFolder.selPath = openFileDialog1.FileName;
                     NewFolder.selFile = Path.GetFileName(NewFolder.selPath);

@@ -1088,10 +1088,10 @@ namespace PMO_GUI
 			}
 			else 
 			{
-				NewComp cmp = new NewComp();
+				AddEntryDialog cmp = new AddEntryDialog("New Company", "Enter New Company");
 				if(cmp.ShowDialog (this) == DialogResult.OK)
 				{
-					string ncomp = cmp.tboxComp.Text;
+					string ncomp = cmp.Value;
 					if(EditXML("",ncomp,"company","add"))
 					{
 						// The add placeholder is always the last item, so the new name goes just
@@ -1113,10 +1113,10 @@ namespace PMO_GUI
 			oldindManager = comboProjManager.SelectedIndex;
 			if (comboProjManager.Text.IndexOf("<") >= 0)
 			{
-				NewProjManager pm = new NewProjManager();
+				AddEntryDialog pm = new AddEntryDialog("New Project Manager", "Enter New Project Manager");
 				if(pm.ShowDialog (this) == DialogResult.OK)
 				{
-					string npm = pm.tboxProjManager.Text;
+					string npm = pm.Value;
 					if(EditXML("",npm,"manager","add"))
 					{
 						int nx = comboProjManager.Items.Count;
@@ -1132,10 +1132,10 @@ namespace PMO_GUI
 			oldindType = comboProjType.SelectedIndex;
 			if (comboProjType.Text.IndexOf("<") >= 0)
 			{
-				NewProjType pt = new NewProjType();
+				AddEntryDialog pt = new AddEntryDialog("New Project Type", "Enter New Project Type");
 				if(pt.ShowDialog (this) == DialogResult.OK)
 				{
-					string npt = pt.tboxProjType.Text;
+					string npt = pt.Value;
 					if(EditXML("",npt,"type","add"))
 					{
 						int nx = comboProjType.Items.Count;
@@ -1158,10 +1158,10 @@ namespace PMO_GUI
 			}
 			if (comboProjDepartment.Text.IndexOf("<") >= 0)
 			{
-				NewProjDepartment pd = new NewProjDepartment();
+				AddEntryDialog pd = new AddEntryDialog("New Project Department", "Enter New Project Department");
 				if(pd.ShowDialog (this) == DialogResult.OK)
 				{
-					string npd = pd.tboxProjDepartment.Text;
+					string npd = pd.Value;
 					if(EditXML("",npd,"dept","add"))
 					{
 						int nx = comboProjDepartment.Items.Count;
@@ -1182,10 +1182,10 @@ namespace PMO_GUI
 			}
 			if (comboProjOwner.Text.IndexOf("<") >= 0)
 			{
-				NewProjOwner po = new NewProjOwner();
+				AddEntryDialog po = new AddEntryDialog("New Project Owner", "Enter New Project Owner");
 				if(po.ShowDialog (this) == DialogResult.OK)
 				{
-					string npo = po.tboxProjOwner.Text;
+					string npo = po.Value;
 					if(EditXML("",npo,"owner","add"))
 					{
 						int nx = comboProjOwner.Items.Count;
@@ -1854,12 +1854,10 @@ namespace PMO_GUI
 		{			
 			if (comboAuthor.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author"; 
-				na.label.Text = "Enter Author Name"; 
+				AddEntryDialog na = new AddEntryDialog("New Author", "Enter Author Name");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string nauth = na.tboxAuth.Text; 
+					string nauth = na.Value; 
 					if(AddAuthXML(nauth,"auth",true))
 					{
 						int nx = comboAuthor.Items.Count;
@@ -1874,12 +1872,10 @@ namespace PMO_GUI
 		{
 			if (comboAuthComp.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author Company"; 
-				na.label.Text = "Enter Author Company"; 
+				AddEntryDialog na = new AddEntryDialog("New Author Company", "Enter Author Company");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string ncomp = na.tboxAuth.Text; 
+					string ncomp = na.Value; 
 					if(AddAuthXML(ncomp,"comp",true))
 					{
 						int nx = comboAuthComp.Items.Count;
@@ -1894,12 +1890,10 @@ namespace PMO_GUI
 		{
 			if (comboDepartment.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author Department"; 
-				na.label.Text = "Enter Author Department"; 
+				AddEntryDialog na = new AddEntryDialog("New Author Department", "Enter Author Department");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string ndept = na.tboxAuth.Text; 
+					string ndept = na.Value; 
 					if(AddAuthXML(ndept,"dept",true))
 					{
 						int nx = comboDepartment.Items.Count;
@@ -1914,12 +1908,10 @@ namespace PMO_GUI
 		{
 			if (comboAutEmail.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author Email"; 
-				na.label.Text = "Enter Author Email"; 
+				AddEntryDialog na = new AddEntryDialog("New Author Email", "Enter Author Email");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string nemail = na.tboxAuth.Text; 
+					string nemail = na.Value; 
 					if(AddAuthXML(nemail,"email",true))
 					{
 						int nx = comboAutEmail.Items.Count;
@@ -1934,12 +1926,10 @@ namespace PMO_GUI
 		{
 			if (comboAutPhone.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author AutPhone"; 
-				na.label.Text = "Enter Author AutPhone"; 
+				AddEntryDialog na = new AddEntryDialog("New Author AutPhone", "Enter Author AutPhone");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string nphone = na.tboxAuth.Text; 
+					string nphone = na.Value; 
 					if(AddAuthXML(nphone,"phone",true))
 					{
 						int nx = comboAutPhone.Items.Count;
@@ -1954,12 +1944,10 @@ namespace PMO_GUI
 		{
 			if (comboFax.Text.IndexOf("<") >= 0)
 			{
-				NewAuthor na = new NewAuthor();
-				na.Text = "New Author Fax"; 
-				na.label.Text = "Enter Author Fax"; 
+				AddEntryDialog na = new AddEntryDialog("New Author Fax", "Enter Author Fax");
 				if(na.ShowDialog (this) == DialogResult.OK)
 				{
-					string nfax = na.tboxAuth.Text; 
+					string nfax = na.Value; 
 					if(AddAuthXML(nfax,"fax",true))
 					{
 						int nx = comboFax.Items.Count;

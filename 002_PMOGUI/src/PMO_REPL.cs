@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using PMO_GUI.ObjectModel;
 using System.Diagnostics;
-using MailClient;
 
 namespace PMO_GUI
 {

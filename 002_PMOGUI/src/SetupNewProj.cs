@@ -2235,12 +2235,10 @@ namespace PMO_GUI
 				return;
 			}
 			// On cancel the combo goes back to the value kept in tboxAuthor.
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author";
-			frm.label.Text = "Enter Author Name";
+			AddEntryDialog frm = new AddEntryDialog("New Author", "Enter Author Name");
 			if(frm.ShowDialog(this) ==DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "auth"))
 				{
 					// With [X, Y, <Add>] the count is 3: the new entry is inserted and selected at
@@ -2261,12 +2259,10 @@ namespace PMO_GUI
 				tboxAuthComp.Text = this.comboAuthComp.Text;
 				return;
 			}
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author Company";
-			frm.label.Text = "Enter Author Company";
+			AddEntryDialog frm = new AddEntryDialog("New Author Company", "Enter Author Company");
 			if(frm.ShowDialog(this) == DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "comp"))
 				{
 					int index = this.comboAuthComp.Items.Count;
@@ -2285,12 +2281,10 @@ namespace PMO_GUI
 				tboxAutEmail.Text = this.comboAutEmail.Text;
 				return;
 			}
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author Email";
-			frm.label.Text = "Enter Author Email";
+			AddEntryDialog frm = new AddEntryDialog("New Author Email", "Enter Author Email");
 			if(frm.ShowDialog(this) == DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "email"))
 				{
 					int index = this.comboAutEmail.Items.Count;
@@ -2309,12 +2303,10 @@ namespace PMO_GUI
 				tboxDepartment.Text = this.comboDepartment.Text;
 				return;
 			}
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author Department";
-			frm.label.Text = "Enter Author Department";
+			AddEntryDialog frm = new AddEntryDialog("New Author Department", "Enter Author Department");
 			if(frm.ShowDialog(this) == DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "dept"))
 				{
 					int index = this.comboDepartment.Items.Count;
@@ -2333,12 +2325,10 @@ namespace PMO_GUI
 				tboxAutPhone.Text = this.comboAutPhone.Text;
 				return;
 			}
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author AutPhone";
-			frm.label.Text = "Enter Author AutPhone";
+			AddEntryDialog frm = new AddEntryDialog("New Author AutPhone", "Enter Author AutPhone");
 			if(frm.ShowDialog(this) == DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "phone"))
 				{
 					int index = this.comboAutPhone.Items.Count;
@@ -2357,12 +2347,10 @@ namespace PMO_GUI
 				tboxFax.Text = this.comboFax.Text;
 				return;
 			}
-			NewAuthor frm = new NewAuthor();
-			frm.Text = "New Author Fax";
-			frm.label.Text = "Enter Author Fax";
+			AddEntryDialog frm = new AddEntryDialog("New Author Fax", "Enter Author Fax");
 			if(frm.ShowDialog(this) == DialogResult.OK)
 			{
-				String str = frm.tboxAuth.Text;
+				String str = frm.Value;
 				if (AddAuthXML(str, "fax"))
 				{
 					int index = this.comboFax.Items.Count;

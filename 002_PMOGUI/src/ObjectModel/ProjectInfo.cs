@@ -1,6 +1,4 @@
 using Microsoft.Win32;
-using MailClient;
-using LordeDor.PMO.Text.Parse;
 
 namespace PMO_GUI.ObjectModel
 {

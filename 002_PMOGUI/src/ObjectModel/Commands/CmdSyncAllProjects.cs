@@ -1,10 +1,6 @@
 using System;
 using NETXP.Library;
 using PMO_GUI.ObjectModel.GPMO;
-using PMO_GUI.ObjectModel.Microsoft;
-using PMO_GUI.ObjectModel.Properties;
-using PMO_GUI.ObjectModel.Tags;
-using PMO_GUI.ObjectModel.Wrappers;
 using PMO_GUI.ObjectModel.Projects;
 
 namespace PMO_GUI.ObjectModel.Commands

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using PMO_GUI.ObjectModel.Projects;
 using PMO_GUI.GlobalPmoService;
-using PMO_GUI.ObjectModel.Exceptions;
-using PMO_GUI.ObjectModel.GPMO.LookupAsset;
 using System.Linq;
 
 

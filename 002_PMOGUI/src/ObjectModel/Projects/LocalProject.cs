@@ -110,7 +110,7 @@ namespace PMO_GUI.ObjectModel.Projects
 		#region Construction
 		public LocalProject(string projectsRoot, string name)
 		{
-			localPath = projectsRoot + "\\" + name;
+			localPath = projectsRoot + System.IO.Path.DirectorySeparatorChar + name;
 			projectName = name;
 
 			// Every file in every subfolder is listed once, when the project is built. Files added
