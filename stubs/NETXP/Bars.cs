@@ -6,6 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using NETXP.Library;
 
 namespace NETXP.Controls.Bars
 {
@@ -33,12 +34,9 @@ namespace NETXP.Controls.Bars
 	{
 		private string text;
 		private Image image;
-		private Image hotImage;
 		private bool enabled = true;
 		private bool visible = true;
 		private bool showText;
-		private bool defaultItem;
-		private int padVertical;
 		private Shortcut shortcut = Shortcut.None;
 		private CommandBarItemCollection items;
 		private CommandBar bar;
@@ -51,67 +49,22 @@ namespace NETXP.Controls.Bars
 			items = new CommandBarItemCollection(Rebuild);
 		}
 
-		public string Text
-		{
-			get { return text; }
-			set { text = value; Sync(); }
-		}
-
-		public Image Image
-		{
-			get { return image; }
-			set { image = value; Sync(); }
-		}
-
-		public Image HotImage
-		{
-			get { return hotImage; }
-			set { hotImage = value; }
-		}
-
-		public bool Enabled
-		{
-			get { return enabled; }
-			set { enabled = value; Sync(); }
-		}
-
-		public bool Visible
-		{
-			get { return visible; }
-			set { visible = value; Sync(); }
-		}
+		public string Text { get { return text; } set { text = value; Sync(); } }
+		public Image Image { get { return image; } set { image = value; Sync(); } }
+		public Image HotImage { get; set; }
+		public bool Enabled { get { return enabled; } set { enabled = value; Sync(); } }
+		public bool Visible { get { return visible; } set { visible = value; Sync(); } }
 
 		/// <summary>On a tool bar, shows the text beside the image.</summary>
-		public bool ShowText
-		{
-			get { return showText; }
-			set { showText = value; Sync(); }
-		}
-
-		public bool DefaultItem
-		{
-			get { return defaultItem; }
-			set { defaultItem = value; }
-		}
-
-		public int PadVertical
-		{
-			get { return padVertical; }
-			set { padVertical = value; }
-		}
+		public bool ShowText { get { return showText; } set { showText = value; Sync(); } }
+		public bool DefaultItem { get; set; }
+		public int PadVertical { get; set; }
 
 		/// <summary>The key that clicks a menu entry.</summary>
-		public Shortcut Shortcut
-		{
-			get { return shortcut; }
-			set { shortcut = value; Sync(); }
-		}
+		public Shortcut Shortcut { get { return shortcut; } set { shortcut = value; Sync(); } }
 
 		/// <summary>The entries of the item's drop-down.</summary>
-		public CommandBarItemCollection Items
-		{
-			get { return items; }
-		}
+		public CommandBarItemCollection Items { get { return items; } }
 
 		/// <summary>Makes the strip item that shows this item on bar, as a menu entry or not.</summary>
 		internal ToolStripItem Show(CommandBar owner, bool menu)
@@ -180,11 +133,7 @@ namespace NETXP.Controls.Bars
 	{
 		private Control control;
 
-		public Control Control
-		{
-			get { return control; }
-			set { control = value; Rebuild(); }
-		}
+		public Control Control { get { return control; } set { control = value; Rebuild(); } }
 
 		internal override ToolStripItem Make(bool menu)
 		{
@@ -216,11 +165,6 @@ namespace NETXP.Controls.Bars
 		private CommandBarItemCollection items;
 		private Margins margins = new Margins();
 		private CommandBarStyle style = CommandBarStyle.ToolBar;
-		private string customizeText;
-		private int id;
-		private bool customBackground;
-		private bool fullRow;
-		private object renderer;
 		private ToolStrip strip;
 		private bool initializing;
 
@@ -230,51 +174,14 @@ namespace NETXP.Controls.Bars
 			items = new CommandBarItemCollection(Build);
 		}
 
-		public string CustomizeText
-		{
-			get { return customizeText; }
-			set { customizeText = value; }
-		}
-
-		public int ID
-		{
-			get { return id; }
-			set { id = value; }
-		}
-
-		public CommandBarItemCollection Items
-		{
-			get { return items; }
-		}
-
-		public Margins Margins
-		{
-			get { return margins; }
-		}
-
-		public bool CustomBackground
-		{
-			get { return customBackground; }
-			set { customBackground = value; }
-		}
-
-		public bool FullRow
-		{
-			get { return fullRow; }
-			set { fullRow = value; }
-		}
-
-		public CommandBarStyle Style
-		{
-			get { return style; }
-			set { style = value; Build(); }
-		}
-
-		public object Renderer
-		{
-			get { return renderer; }
-			set { renderer = value; }
-		}
+		public string CustomizeText { get; set; }
+		public int ID { get; set; }
+		public CommandBarItemCollection Items { get { return items; } }
+		public Margins Margins { get { return margins; } }
+		public bool CustomBackground { get; set; }
+		public bool FullRow { get; set; }
+		public CommandBarStyle Style { get { return style; } set { style = value; Build(); } }
+		public object Renderer { get; set; }
 
 		void ISupportInitialize.BeginInit()
 		{
@@ -310,18 +217,12 @@ namespace NETXP.Controls.Bars
 	/// <summary>A row of the form that holds command bars, stacked from its top.</summary>
 	public class CommandBarDock : Control
 	{
-		private CommandBarManager manager;
-
 		public CommandBarDock()
 		{
 			Dock = DockStyle.Top;
 		}
 
-		public CommandBarManager Manager
-		{
-			get { return manager; }
-			set { manager = value; }
-		}
+		public CommandBarManager Manager { get; set; }
 
 		protected override void OnControlAdded(ControlEventArgs e)
 		{
@@ -338,13 +239,8 @@ namespace NETXP.Controls.Bars
 		public CommandBarDock LeftDock;
 		public CommandBarDock RightDock;
 		public Form Form;
-		private object renderer;
 
-		public object Renderer
-		{
-			get { return renderer; }
-			set { renderer = value; }
-		}
+		public object Renderer { get; set; }
 	}
 	#endregion
 
@@ -355,13 +251,7 @@ namespace NETXP.Controls.Bars
 	/// </summary>
 	public class StatusBar : System.Windows.Forms.StatusBar
 	{
-		private object renderer;
-
-		public object Renderer
-		{
-			get { return renderer; }
-			set { renderer = value; }
-		}
+		public object Renderer { get; set; }
 
 		protected override void OnDrawItem(StatusBarDrawItemEventArgs e)
 		{
@@ -398,23 +288,9 @@ namespace NETXP.Controls.Bars
 		private int minimum;
 		private int value;
 
-		public int Maximum
-		{
-			get { return maximum; }
-			set { maximum = value; Redraw(); }
-		}
-
-		public int Minimum
-		{
-			get { return minimum; }
-			set { minimum = value; Redraw(); }
-		}
-
-		public int Value
-		{
-			get { return value; }
-			set { this.value = value; Redraw(); }
-		}
+		public int Maximum { get { return maximum; } set { maximum = value; Redraw(); } }
+		public int Minimum { get { return minimum; } set { minimum = value; Redraw(); } }
+		public int Value { get { return value; } set { this.value = value; Redraw(); } }
 
 		private void Redraw()
 		{
@@ -431,16 +307,10 @@ namespace NETXP.Controls.Bars.CommandBarRenderers
 {
 	public class Office2003
 	{
-		private NETXP.Library.IColorTable table;
+		private IColorTable table;
 
-		public Office2003() : this(NETXP.Library.ColorTables.Dynamic)
-		{
-		}
-
-		public Office2003(NETXP.Library.IColorTable t)
-		{
-			table = t;
-		}
+		public Office2003() : this(ColorTables.Dynamic) { }
+		public Office2003(IColorTable t) { table = t; }
 	}
 }
 
@@ -448,16 +318,10 @@ namespace NETXP.Controls.Bars.ListBarRenderers
 {
 	public class Office2003
 	{
-		private NETXP.Library.IColorTable table;
+		private IColorTable table;
 
-		public Office2003() : this(NETXP.Library.ColorTables.Dynamic)
-		{
-		}
-
-		public Office2003(NETXP.Library.IColorTable t)
-		{
-			table = t;
-		}
+		public Office2003() : this(ColorTables.Dynamic) { }
+		public Office2003(IColorTable t) { table = t; }
 	}
 }
 
@@ -465,21 +329,11 @@ namespace NETXP.Controls.Bars.StatusBarRenderers
 {
 	public class Office2003
 	{
-		private NETXP.Library.IColorTable table;
+		private IColorTable table;
 
-		public Office2003() : this(NETXP.Library.ColorTables.Dynamic)
-		{
-		}
-
-		public Office2003(NETXP.Library.IColorTable t)
-		{
-			table = t;
-		}
-
-		public NETXP.Library.IColorTable ColorTable
-		{
-			get { return table; }
-		}
+		public Office2003() : this(ColorTables.Dynamic) { }
+		public Office2003(IColorTable t) { table = t; }
+		public IColorTable ColorTable { get { return table; } }
 	}
 }
 #endregion

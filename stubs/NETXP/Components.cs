@@ -10,18 +10,12 @@ namespace NETXP.Components
 	/// <summary>Keeps one image for the form that owns it.</summary>
 	public class ImageStore : Component
 	{
-		private Image image;
-
 		public ImageStore(IContainer c)
 		{
 			c.Add(this);
 		}
 
-		public Image Image
-		{
-			get { return image; }
-			set { image = value; }
-		}
+		public Image Image { get; set; }
 	}
 
 	/// <summary>A tray icon; Remove takes it out of the tray.</summary>

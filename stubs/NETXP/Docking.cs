@@ -14,7 +14,6 @@ namespace NETXP.Controls.Docking
 	public class TabPage : Panel
 	{
 		private string title = "";
-		private string toolTipText = "";
 
 		public string Title
 		{
@@ -26,11 +25,7 @@ namespace NETXP.Controls.Docking
 			}
 		}
 
-		public string ToolTipText
-		{
-			get { return toolTipText; }
-			set { toolTipText = value; }
-		}
+		public string ToolTipText { get; set; } = "";
 	}
 
 	public class TabPageCollection : CollectionBase
@@ -69,13 +64,6 @@ namespace NETXP.Controls.Docking
 
 		private TabPageCollection pages;
 		private int selected = -1;
-		private bool boldSelectedPage;
-		private bool pixelArea;
-		private bool pixelBorder;
-		private bool positionTop = true;
-		private bool showArrows;
-		private bool showClose;
-		private bool shrinkPagesToFit;
 
 		public event EventHandler SelectionChanged;
 
@@ -85,52 +73,14 @@ namespace NETXP.Controls.Docking
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
 		}
 
-		public bool BoldSelectedPage
-		{
-			get { return boldSelectedPage; }
-			set { boldSelectedPage = value; }
-		}
-
-		public bool PixelArea
-		{
-			get { return pixelArea; }
-			set { pixelArea = value; }
-		}
-
-		public bool PixelBorder
-		{
-			get { return pixelBorder; }
-			set { pixelBorder = value; }
-		}
-
-		public bool PositionTop
-		{
-			get { return positionTop; }
-			set { positionTop = value; }
-		}
-
-		public bool ShowArrows
-		{
-			get { return showArrows; }
-			set { showArrows = value; }
-		}
-
-		public bool ShowClose
-		{
-			get { return showClose; }
-			set { showClose = value; }
-		}
-
-		public bool ShrinkPagesToFit
-		{
-			get { return shrinkPagesToFit; }
-			set { shrinkPagesToFit = value; }
-		}
-
-		public TabPageCollection TabPages
-		{
-			get { return pages; }
-		}
+		public bool BoldSelectedPage { get; set; }
+		public bool PixelArea { get; set; }
+		public bool PixelBorder { get; set; }
+		public bool PositionTop { get; set; } = true;
+		public bool ShowArrows { get; set; }
+		public bool ShowClose { get; set; }
+		public bool ShrinkPagesToFit { get; set; }
+		public TabPageCollection TabPages { get { return pages; } }
 
 		void ISupportInitialize.BeginInit()
 		{
@@ -208,17 +158,13 @@ namespace NETXP.Controls.Docking
 		}
 
 		/// <summary>The extender's panel with this title, full title or text; null if none.</summary>
-		public object this[string title]
-		{
-			get { return owner.Find(title); }
-		}
+		public object this[string title] { get { return owner.Find(title); } }
 	}
 
 	public class DockingManager
 	{
 		private DockingManagerExtender owner;
 		private DockObjectCollection dockObjects;
-		private object renderer;
 
 		internal DockingManager(DockingManagerExtender owner)
 		{
@@ -226,16 +172,8 @@ namespace NETXP.Controls.Docking
 			dockObjects = new DockObjectCollection(owner);
 		}
 
-		public object Renderer
-		{
-			get { return renderer; }
-			set { renderer = value; }
-		}
-
-		public DockObjectCollection DockObjects
-		{
-			get { return dockObjects; }
-		}
+		public object Renderer { get; set; }
+		public DockObjectCollection DockObjects { get { return dockObjects; } }
 
 		/// <summary>Shows the panel and brings it to the front, next to the inner control.</summary>
 		public void ShowDockObject(object o)
@@ -255,8 +193,6 @@ namespace NETXP.Controls.Docking
 	public class DockingManagerExtender : Component
 	{
 		private ContainerControl containerControl;
-		private Control innerControl;
-		private Control outerControl;
 		private DockingManager dockingManager;
 		private List<Control> panels = new List<Control>();
 		private Hashtable titles = new Hashtable();
@@ -283,22 +219,9 @@ namespace NETXP.Controls.Docking
 			}
 		}
 
-		public Control InnerControl
-		{
-			get { return innerControl; }
-			set { innerControl = value; }
-		}
-
-		public Control OuterControl
-		{
-			get { return outerControl; }
-			set { outerControl = value; }
-		}
-
-		public DockingManager DockingManager
-		{
-			get { return dockingManager; }
-		}
+		public Control InnerControl { get; set; }
+		public Control OuterControl { get; set; }
+		public DockingManager DockingManager { get { return dockingManager; } }
 
 		public void SetTitle(Control c, string t)
 		{
@@ -343,7 +266,7 @@ namespace NETXP.Controls.Docking
 		/// </summary>
 		internal void KeepInnerControlInside()
 		{
-			if (innerControl != null) innerControl.BringToFront();
+			if (InnerControl != null) InnerControl.BringToFront();
 		}
 
 		private void ContainerLoad(object sender, EventArgs e)
@@ -362,13 +285,7 @@ namespace NETXP.Controls.Docking.Renderers
 	{
 		private NETXP.Library.IColorTable table;
 
-		public Office2003() : this(NETXP.Library.ColorTables.Dynamic)
-		{
-		}
-
-		public Office2003(NETXP.Library.IColorTable t)
-		{
-			table = t;
-		}
+		public Office2003() : this(NETXP.Library.ColorTables.Dynamic) { }
+		public Office2003(NETXP.Library.IColorTable t) { table = t; }
 	}
 }

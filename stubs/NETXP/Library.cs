@@ -30,10 +30,7 @@ namespace NETXP.Library
 			colors.Add(c);
 		}
 
-		public Color this[TableColor tc]
-		{
-			get { return colors[(int)tc]; }
-		}
+		public Color this[TableColor tc] { get { return colors[(int)tc]; } }
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{

@@ -21,54 +21,29 @@ namespace NETXP.Controls.Bars
 	/// <summary>The item clicked, the group that holds it and the mouse button used.</summary>
 	public class ItemClickedEventArgs : EventArgs
 	{
-		private ListBarItem item;
-		private ListBarGroup group;
-		private MouseButtons mouseButton;
-
 		internal ItemClickedEventArgs(ListBarItem item, ListBarGroup group, MouseButtons mouseButton)
 		{
-			this.item = item;
-			this.group = group;
-			this.mouseButton = mouseButton;
+			Item = item;
+			Group = group;
+			MouseButton = mouseButton;
 		}
 
-		public ListBarItem Item
-		{
-			get { return item; }
-		}
-
-		public ListBarGroup Group
-		{
-			get { return group; }
-		}
-
-		public MouseButtons MouseButton
-		{
-			get { return mouseButton; }
-		}
+		public ListBarItem Item { get; private set; }
+		public ListBarGroup Group { get; private set; }
+		public MouseButtons MouseButton { get; private set; }
 	}
 
 	/// <summary>The group whose header was clicked and the mouse button used.</summary>
 	public class GroupClickedEventArgs : EventArgs
 	{
-		private ListBarGroup group;
-		private MouseButtons mouseButton;
-
 		internal GroupClickedEventArgs(ListBarGroup group, MouseButtons mouseButton)
 		{
-			this.group = group;
-			this.mouseButton = mouseButton;
+			Group = group;
+			MouseButton = mouseButton;
 		}
 
-		public ListBarGroup Group
-		{
-			get { return group; }
-		}
-
-		public MouseButtons MouseButton
-		{
-			get { return mouseButton; }
-		}
+		public ListBarGroup Group { get; private set; }
+		public MouseButtons MouseButton { get; private set; }
 	}
 
 	#region Items and groups
@@ -76,9 +51,6 @@ namespace NETXP.Controls.Bars
 	{
 		private string caption = "";
 		private Image image;
-		private string key = "";
-		private object tag;
-		private string toolTipText = "";
 		internal ListBarGroup group;
 
 		public ListBarItem()
@@ -90,35 +62,11 @@ namespace NETXP.Controls.Bars
 			this.caption = caption;
 		}
 
-		public string Caption
-		{
-			get { return caption; }
-			set { caption = value; Redraw(); }
-		}
-
-		public Image Image
-		{
-			get { return image; }
-			set { image = value; Redraw(); }
-		}
-
-		public string Key
-		{
-			get { return key; }
-			set { key = value; }
-		}
-
-		public object Tag
-		{
-			get { return tag; }
-			set { tag = value; }
-		}
-
-		public string ToolTipText
-		{
-			get { return toolTipText; }
-			set { toolTipText = value; }
-		}
+		public string Caption { get { return caption; } set { caption = value; Redraw(); } }
+		public Image Image { get { return image; } set { image = value; Redraw(); } }
+		public string Key { get; set; } = "";
+		public object Tag { get; set; }
+		public string ToolTipText { get; set; } = "";
 
 		private void Redraw()
 		{
@@ -129,10 +77,7 @@ namespace NETXP.Controls.Bars
 	public class ListBarGroup
 	{
 		private string caption = "";
-		private string key = "";
-		private string toolTipText = "";
 		private bool visible = true;
-		private ListBarGroupView view;
 		private ListBarItemCollection items;
 		internal ListBar bar;
 
@@ -146,23 +91,9 @@ namespace NETXP.Controls.Bars
 			this.caption = caption;
 		}
 
-		public string Caption
-		{
-			get { return caption; }
-			set { caption = value; Redraw(); }
-		}
-
-		public string Key
-		{
-			get { return key; }
-			set { key = value; }
-		}
-
-		public string ToolTipText
-		{
-			get { return toolTipText; }
-			set { toolTipText = value; }
-		}
+		public string Caption { get { return caption; } set { caption = value; Redraw(); } }
+		public string Key { get; set; } = "";
+		public string ToolTipText { get; set; } = "";
 
 		/// <summary>Whether the group is the open one, showing its items.</summary>
 		public bool Selected
@@ -171,22 +102,9 @@ namespace NETXP.Controls.Bars
 			set { if (bar != null) bar.Open(this, value); }
 		}
 
-		public bool Visible
-		{
-			get { return visible; }
-			set { visible = value; Redraw(); }
-		}
-
-		public ListBarGroupView View
-		{
-			get { return view; }
-			set { view = value; }
-		}
-
-		public ListBarItemCollection Items
-		{
-			get { return items; }
-		}
+		public bool Visible { get { return visible; } set { visible = value; Redraw(); } }
+		public ListBarGroupView View { get; set; }
+		public ListBarItemCollection Items { get { return items; } }
 
 		internal void Redraw()
 		{
@@ -203,10 +121,7 @@ namespace NETXP.Controls.Bars
 			this.group = group;
 		}
 
-		public ListBarItem this[int i]
-		{
-			get { return (ListBarItem)List[i]; }
-		}
+		public ListBarItem this[int i] { get { return (ListBarItem)List[i]; } }
 
 		public void Add(ListBarItem i)
 		{
@@ -256,10 +171,7 @@ namespace NETXP.Controls.Bars
 			this.bar = bar;
 		}
 
-		public ListBarGroup this[int i]
-		{
-			get { return (ListBarGroup)List[i]; }
-		}
+		public ListBarGroup this[int i] { get { return (ListBarGroup)List[i]; } }
 
 		public void Add(ListBarGroup g)
 		{
@@ -318,9 +230,6 @@ namespace NETXP.Controls.Bars
 
 		private ListBarGroupCollection groups;
 		private ListBarGroup selected;
-		private bool allowDragGroups;
-		private ToolTip toolTip;
-		private object renderer;
 
 		public event ItemClickedEventHandler ItemClicked;
 		public event ItemClickedEventHandler ItemDoubleClicked;
@@ -332,28 +241,10 @@ namespace NETXP.Controls.Bars
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.ResizeRedraw, true);
 		}
 
-		public bool AllowDragGroups
-		{
-			get { return allowDragGroups; }
-			set { allowDragGroups = value; }
-		}
-
-		public ToolTip ToolTip
-		{
-			get { return toolTip; }
-			set { toolTip = value; }
-		}
-
-		public ListBarGroupCollection Groups
-		{
-			get { return groups; }
-		}
-
-		public object Renderer
-		{
-			get { return renderer; }
-			set { renderer = value; }
-		}
+		public bool AllowDragGroups { get; set; }
+		public ToolTip ToolTip { get; set; }
+		public ListBarGroupCollection Groups { get { return groups; } }
+		public object Renderer { get; set; }
 
 		void ISupportInitialize.BeginInit()
 		{

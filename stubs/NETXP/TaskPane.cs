@@ -46,7 +46,6 @@ namespace NETXP.Controls.TaskPane
 	{
 		private const int HEADER_HEIGHT = 28;
 		private IColorTable colorTable;
-		private GroupState groupState;
 		private Image image;
 
 		public XPTaskPaneGroup()
@@ -66,17 +65,8 @@ namespace NETXP.Controls.TaskPane
 			}
 		}
 
-		public GroupState GroupState
-		{
-			get { return groupState; }
-			set { groupState = value; }
-		}
-
-		public Image Image
-		{
-			get { return image; }
-			set { image = value; Invalidate(); }
-		}
+		public GroupState GroupState { get; set; }
+		public Image Image { get { return image; } set { image = value; Invalidate(); } }
 
 		protected override void OnTextChanged(EventArgs e)
 		{
@@ -116,26 +106,15 @@ namespace NETXP.Controls.TaskPane
 	/// <summary>A label that takes HotForeColor while the mouse is over it.</summary>
 	public class XPLink : Label
 	{
-		private IColorTable colorTable;
-		private Color hotForeColor = SystemColors.HotTrack;
 		private Color foreColor;
 
-		public IColorTable ColorTable
-		{
-			get { return colorTable; }
-			set { colorTable = value; }
-		}
-
-		public Color HotForeColor
-		{
-			get { return hotForeColor; }
-			set { hotForeColor = value; }
-		}
+		public IColorTable ColorTable { get; set; }
+		public Color HotForeColor { get; set; } = SystemColors.HotTrack;
 
 		protected override void OnMouseEnter(EventArgs e)
 		{
 			foreColor = ForeColor;
-			ForeColor = hotForeColor;
+			ForeColor = HotForeColor;
 			base.OnMouseEnter(e);
 		}
 
