@@ -26,6 +26,7 @@ namespace PMO_GUI
 
 			// the create button sits on the tool bar
 			xpButton1.Text = "Create Artifact";
+			xpButton1.AutoSize = true;
 			xpBut = new CommandBarControlItem();
 			xpBut.Control = xpButton1;
 			xpBut.Enabled = false;
