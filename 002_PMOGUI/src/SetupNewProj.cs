@@ -1312,7 +1312,7 @@ namespace PMO_GUI
 
 			foreach (String methFile in Form1.methodFiles)
 			{
-				String[] mfl = methFile.Split('\\');
+				String[] mfl = methFile.Split('\\', '/');
 				// The file name without "_xmlMethod.xml" is the method name, so
 				// "...\Basic_PMI_Rev1_xmlMethod.xml" lists as "Basic_PMI_Rev1".
 				String methName = re.Replace(mfl[mfl.Length - 1], String.Empty);
