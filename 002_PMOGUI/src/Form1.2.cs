@@ -179,6 +179,32 @@ namespace PMO_GUI
 				selectedFolder = CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\" + e.Node.Parent.Text;
 			}
 
+			// The top node "Stakeholders" puts the project's stakeholder list over the tree and its
+			// data pane over the versions (SetRightPane has set stkPath); a project's first list is
+			// the empty one. Any other node gives the versions their pane back.
+			if(e.Node.Text == "Stakeholders" && e.Node.Parent == null)
+			{
+				if(!File.Exists(stkPath))
+				{
+					stkControl1.listSTK.Items.Clear();
+					SaveChanges();
+				}
+				FillTable();
+				stkControl1.Enabled = true;
+				stkControl1.BringToFront();
+				STK_RightPane1.Enabled = true;
+				STK_RightPane1.Visible = true;
+				STK_RightPane1.BringToFront();
+				RefreshTB();
+				STK_RightPane1.butImport.Enabled = false;
+				ChangeAspect(false);
+			}
+			else if(STK_RightPane1.Enabled)
+			{
+				STK_RightPane1.Enabled = false;
+				STK_RightPane1.SendToBack();
+			}
+
 			// Only the children of the root node at index 3 are collapsed or expanded. Node 1 is
 			// the toggle itself, and selection then moves to node 0, so selecting the toggle again
 			// fires AfterSelect.
