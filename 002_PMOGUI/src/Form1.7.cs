@@ -166,7 +166,21 @@ namespace PMO_GUI
 
 		private void DeleteProj(string path, string name, int opt, bool flag)
 		{
-			// TODO(G9)
+			if(MessageBox.Show("Delete " + name + " with all its folders and files?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
+				return;
+			Directory.Delete(path, true);
+			// the open project was in it: its tree and panes are cleared
+			if((CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\").ToLower().StartsWith((path + "\\").ToLower()))
+			{
+				treeProjItems.Nodes.Clear();
+				listArtif.Items.Clear();
+				listArtifBar.Groups.Clear();
+				stkControl1.Enabled = false;
+				stkControl1.SendToBack();
+				STK_RightPane1.Enabled = false;
+				STK_RightPane1.SendToBack();
+			}
+			BrowseProj(0);
 		}
 
 		private void GPMOSync()
