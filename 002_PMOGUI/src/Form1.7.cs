@@ -175,7 +175,12 @@ namespace PMO_GUI
 
 		private void menuRegister_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G15)
+			AddEntryDialog reg = new AddEntryDialog("Register PersonalPMO", "Enter the registration key:");
+			if (reg.ShowDialog(this) != DialogResult.OK)
+				return;
+			if (!CApplication.ThisApp.TrialLock.Register(reg.Value))
+				MessageBox.Show(this, "The registration key was not accepted.", "Register PersonalPMO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			ChangeTitle();
 		}
 
 		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -235,12 +240,13 @@ namespace PMO_GUI
 
 		private void commandBarButtonItem3_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G12)
+			Customize cust = new Customize(CApplication.ThisApp.Config.ProjectRoot, actProj);
+			cust.ShowDialog(this);
 		}
 
 		private void commandBarButtonItem4_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G15)
+			menuPMOHelp_Click(sender, e);
 		}
 
 		private void listBar1_ItemDoubleClicked(object sender, ItemClickedEventArgs e)
@@ -275,22 +281,33 @@ namespace PMO_GUI
 
 		private void normDisp_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G13)
+			colScheme = "Classic";
+			officeLook(1);
 		}
 
 		private void offDisp_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G13)
+			colScheme = "Blue";
+			officeLook(1);
 		}
 
 		private void menuPMOHelp_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G15)
+			// the help page is shipped in the working folder; with no program set to open it, say where it is
+			string help = Path.Combine(Directory.GetCurrentDirectory(), Path.Combine("Help", "PMO_Help.html"));
+			try
+			{
+				System.Diagnostics.Process.Start(help);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message + "\r\nOpen the help page in a browser:\r\n" + help, "PersonalPMO Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
 		}
 
 		private void menuAbout_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G15)
+			MessageBox.Show(this, "PersonalPMO\r\n" + CApplication.ThisApp.TrialLock.VersionAsString, "About PersonalPMO", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		#endregion
