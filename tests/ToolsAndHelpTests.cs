@@ -1,0 +1,262 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using System.Xml;
+using PMO_GUI;
+using PMO_Desk_v03;
+using Xunit;
+
+namespace Tests
+{
+	// Drives modal dialogs: each When waits, on its own timer, for the first shown form that
+	// passes match and does act on it once (act may open further dialogs). A failure in act
+	// closes that form and is thrown again by Check, after the dialogs have returned.
+	static class Dialogs
+	{
+		static Exception failure;
+
+		public static void When(Func<Form, bool> match, Action<Form> act)
+		{
+			Timer t = new Timer();
+			t.Interval = 100;
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Visible && match(f))
+					{
+						t.Stop();
+						try { act(f); }
+						catch (Exception ex) { failure = ex; f.Close(); }
+						return;
+					}
+			};
+			t.Start();
+		}
+
+		public static void When<T>(Action<T> act) where T : Form
+		{
+			When(f => f is T, f => act((T) f));
+		}
+
+		/// <summary>Closes the next message box; its text goes to seen.</summary>
+		public static void Message(Action<string> seen)
+		{
+			When(f => f.GetType().Name == "MessageBoxForm", f => { seen(Gui.Get<string>(f, "msgbox_text")); f.Close(); });
+		}
+
+		/// <summary>Picks file in the next open-file dialog.</summary>
+		public static void PickFile(string file)
+		{
+			When(f => f.GetType().Name == "DialogForm", f =>
+			{
+				foreach (Control c in f.Controls)
+					if (c.GetType() == typeof(ComboBox) && c.Text == "")
+						c.Text = file;
+				foreach (Control c in f.Controls)
+					if (c is Button && c.Text == "Open")
+						((Button) c).PerformClick();
+			});
+		}
+
+		public static void Check()
+		{
+			Exception ex = failure;
+			failure = null;
+			if (ex != null)
+				throw ex;
+		}
+
+		public static void Click(object form, string button)
+		{
+			Gui.Get<Button>(form, button).PerformClick();
+		}
+	}
+
+	// G11: Tools > Options edits the lookup lists in projInfo.xml and the zoom in options.xml.
+	public class OptionsTests
+	{
+		[Fact]
+		public void EditAndDeleteReachProjInfoAndZoomReachesOptions()
+		{
+			string root = Gui.NewRoot("USA/Acme/Audit/P1");
+			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>USA<company>Acme</company><company>Globex</company>"
+				+ "<type>Audit</type><manager>Bob</manager><manager>Carl</manager></country></projinfo>");
+			Gui.WriteConfig(root);
+			Gui.RunMain(w =>
+			{
+				Dialogs.When<Options>(o =>
+				{
+					ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
+					comp.SelectedIndex = comp.Items.IndexOf("Globex");
+					Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
+					Dialogs.Click(o, "butEditComp");
+					ComboBox man = Gui.Get<ComboBox>(o, "comboProjManager");
+					man.SelectedIndex = man.Items.IndexOf("Carl");
+					Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
+					Dialogs.Click(o, "butEditManager");
+					o.comboZoom.SelectedIndex = o.comboZoom.Items.IndexOf("150%");
+					o.butOK.PerformClick();
+				});
+				Gui.Call(w, "menuOptions_Click", w, EventArgs.Empty);
+			});
+			Dialogs.Check();
+			XmlDocument info = new XmlDocument();
+			info.Load(Path.Combine(root, "projInfo.xml"));
+			Assert.Equal("USA<company>Acme</company><company>Initech</company><type>Audit</type><manager>Bob</manager>", info.DocumentElement.FirstChild.InnerXml);
+			XmlDocument opts = new XmlDocument();
+			opts.Load(Path.Combine(root, "options.xml"));
+			Assert.Equal("150%", opts.DocumentElement["pagewidth"].InnerText);
+		}
+	}
+
+	// G12: Customize keeps the open project's header and footer logos in images.xml.
+	public class CustomizeTests
+	{
+		[Fact]
+		public void SmallLogoIsKeptOnOkTooLargeOneIsRefused()
+		{
+			string root = Gui.NewRoot("USA/Acme/Audit/P1");
+			string small = Path.Combine(root, "small.bmp"), large = Path.Combine(root, "large.bmp");
+			new Bitmap(16, 16).Save(small, System.Drawing.Imaging.ImageFormat.Bmp);
+			new Bitmap(200, 200).Save(large, System.Drawing.Imaging.ImageFormat.Bmp);
+			Gui.WriteConfig(root);
+			string refused = null;
+			Gui.RunMain(w =>
+			{
+				Form1.actProj = "USA\\Acme\\Audit\\P1";
+				Dialogs.When<Customize>(c =>
+				{
+					Dialogs.PickFile(large);
+					Dialogs.Message(text => refused = text);
+					Dialogs.Click(c, "butFLogo");
+					Dialogs.PickFile(small);
+					Dialogs.Click(c, "butHLogo");
+					c.butOK.PerformClick();
+				});
+				Gui.Call(w, "commandBarButtonItem3_Click", w, EventArgs.Empty);
+				Form1.actProj = null;
+			});
+			Dialogs.Check();
+			Assert.Equal("The image is too large! Select another.", refused);
+			XmlDocument images = new XmlDocument();
+			images.Load(Path.Combine(root, "USA/Acme/Audit/P1/images.xml"));
+			Assert.Equal(small, images.DocumentElement["Head"].InnerText);
+			Assert.Equal("", images.DocumentElement["Foot"].InnerText);
+		}
+	}
+
+	// G13: Display Style > Office 2003 and Default recolour the window.
+	public class DisplayStyleTests
+	{
+		[Fact]
+		public void SchemeChangesTheTreeColour()
+		{
+			Gui.WriteConfig(Gui.NewRoot());
+			Gui.RunMain(w =>
+			{
+				TreeView tree = Gui.Get<TreeView>(w, "treeView1");
+				Color start = tree.BackColor;
+				Gui.Call(w, "offDisp_Click", w, EventArgs.Empty);
+				Assert.NotEqual(start, tree.BackColor);
+				Gui.Call(w, "normDisp_Click", w, EventArgs.Empty);
+				Assert.Equal(start, tree.BackColor);
+			});
+		}
+	}
+
+	// G15: registration is refused, an expired trial closes the window, the news splash shows
+	// what the news server (stubs/splash) serves.
+	public class HelpAndTrialTests
+	{
+		[Fact]
+		public void RegisterRefusesAnyKeyAndTheTitleStaysATrials()
+		{
+			Gui.WriteConfig(Gui.NewRoot());
+			string refused = null;
+			Gui.RunMain(w =>
+			{
+				Dialogs.When<AddEntryDialog>(d => { d.Value = "PMO-1234-5678"; d.butOK.PerformClick(); });
+				Dialogs.Message(text => refused = text);
+				Gui.Call(w, "menuRegister_Click", w, EventArgs.Empty);
+				Assert.Equal("PersonalPMO - Trial Version", w.Text);
+			});
+			Dialogs.Check();
+			Assert.Equal("The registration key was not accepted.", refused);
+		}
+
+		[Fact]
+		public void ExpiredTrialWarnsOffersRegistrationAndCloses()
+		{
+			string trial = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LicenceService", "trial.txt");
+			Directory.CreateDirectory(Path.GetDirectoryName(trial));
+			string kept = File.Exists(trial) ? File.ReadAllText(trial) : null;
+			File.WriteAllText(trial, DateTime.Today.AddDays(-31).ToString("yyyy-MM-dd"));
+			try
+			{
+				Gui.WriteConfig(Gui.NewRoot());
+				bool offered = false, closed = false;
+				string warning = null;
+				Gui.RunMain(w =>
+				{
+					foreach (Form f in Application.OpenForms)
+						if (f is BalloonHelp)
+							warning = ((BalloonHelp) f).Content;
+					w.FormClosed += delegate { closed = true; };
+					Dialogs.When<AddEntryDialog>(d => { offered = true; d.butCancel.PerformClick(); });
+					Gui.Call(w, "timeTrialExpiration_Tick", w, EventArgs.Empty);
+				});
+				Dialogs.Check();
+				Assert.Equal("PPMO Demo expires within 0 days", warning);
+				Assert.True(offered);
+				Assert.True(closed);
+			}
+			finally
+			{
+				if (kept != null)
+					File.WriteAllText(trial, kept);
+				else
+					File.Delete(trial);
+			}
+		}
+
+		[Fact]
+		public void SplashShowsWhatTheNewsServerServes()
+		{
+			string news = Path.Combine(Gui.NewRoot(), "news.txt");
+			File.WriteAllText(news, "2024-06-01|2.5|Faster sync with Global PMO.");
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint) free.LocalEndpoint).Port;
+			free.Stop();
+			ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SplashServer.exe"), "\"" + news + "\" " + port);
+			psi.UseShellExecute = false;
+			psi.RedirectStandardOutput = true;
+			Process server = Process.Start(psi);
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			try
+			{
+				server.StandardOutput.ReadLine();
+				Gui.WriteConfig(Gui.NewRoot());
+				string version = null, text = null;
+				Gui.RunMain(w =>
+				{
+					WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + port + "/");
+					Dialogs.When<splash>(s => { version = s.labVers.Text; text = s.rtBox.Text; s.Close(); });
+					Gui.Call(w, "ShowWarn");
+				});
+				Dialogs.Check();
+				Assert.Equal("2.5", version);
+				Assert.Equal("Faster sync with Global PMO.", text);
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+				server.Kill();
+			}
+		}
+	}
+}
