@@ -299,9 +299,9 @@ namespace PMO_GUI
 			{
 				System.Diagnostics.Process.Start(help);
 			}
-			catch (Exception ex)
+			catch
 			{
-				MessageBox.Show(this, ex.Message + "\r\nOpen the help page in a browser:\r\n" + help, "PersonalPMO Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(this, "No program is set to open the help page.\r\nOpen it in a browser:\r\n" + help, "PersonalPMO Help", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 
