@@ -287,10 +287,10 @@ public partial class Form1 : System.Windows.Forms.Form
                     itm.Selected = true;
                     try
                     {
-                        // The path in the second column is normalised to backslashes and lower
-                        // case before use. The empty catch silently skips a row with no selection
+                        // The path in the second column is normalised to backslashes before use.
+                        // The empty catch silently skips a row with no selection
                         // or no second column.
-                        string projdir = listView1.SelectedItems[0].SubItems[1].Text.Replace('/', '\\').ToLower();
+                        string projdir = listView1.SelectedItems[0].SubItems[1].Text.Replace('/', '\\');
                         selectedProj = listView1.SelectedItems[0].Text;
 
                         actProj = projdir;

@@ -158,9 +158,47 @@ namespace PMO_GUI
 			return ""; // TODO(G5)
 		}
 
+		/// <summary>
+		/// Opens the project in projDir (Country\Company\Type\Project below the project root): its
+		/// method file, codes and artifact tree. Node 0 names the method, node 1 is the Collapse All /
+		/// Expand All toggle, node 2 adds a folder, node 3 is the project with the method's folders,
+		/// phases and artifacts.
+		/// </summary>
 		private void projItems(string projDir)
 		{
-			// TODO(G3)
+			string dir = CApplication.ThisApp.Config.ProjectRoot + "\\" + projDir;
+			strListProj = projDir;
+			actProj = projDir;
+			selectedProj = projDir.Substring(projDir.LastIndexOf('\\') + 1);
+			methFile = dir + "\\" + Path.GetFileName(Directory.GetFiles(dir, "*" + defOutxml)[0]);
+			XmlDocument codes = new XmlDocument();
+			codes.Load(dir + "\\CodeFile.xml");
+			compCode = codes.DocumentElement["comp"].InnerText;
+			projCode = codes.DocumentElement["proj"].InnerText;
+			XmlDocument meth = new XmlDocument();
+			meth.Load(methFile);
+
+			treeProjItems.BeginUpdate();
+			treeProjItems.Nodes.Clear();
+			treeProjItems.Nodes.Add("Method: " + Path.GetFileName(methFile).Replace(defOutxml, ""));
+			TreeNode toggle = treeProjItems.Nodes.Add("Collapse All");
+			toggle.ImageIndex = 5;
+			toggle.SelectedImageIndex = 5;
+			treeProjItems.Nodes.Add("Click To Add A New Folder");
+			AddMethNodes(meth.DocumentElement, treeProjItems.Nodes.Add(selectedProj));
+			treeProjItems.EndUpdate();
+		}
+
+		/// <summary>A step is an artifact of the node; any other element is a folder or phase below it.</summary>
+		private void AddMethNodes(XmlNode xn, TreeNode tn)
+		{
+			foreach (XmlNode sub in xn.ChildNodes)
+			{
+				if (sub.Name == "step")
+					AddPhNode(sub, tn);
+				else
+					AddMethNodes(sub, tn.Nodes.Add(sub.Name));
+			}
 		}
 
 		private void DeleteProj(string path, string name, int opt, bool flag)
@@ -180,32 +218,58 @@ namespace PMO_GUI
 
 		private void tabControl1_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			// TODO(G3)
+			// The folder tree shows the open project selected, so a click on another one selects it.
+			if (tabPage2.Visible && actProj != null)
+			{
+				TreeNode nd = treeView1.Nodes[0];
+				foreach (string s in actProj.Split('\\'))
+					foreach (TreeNode sub in nd.Nodes)
+						if (sub.Text == s)
+						{
+							nd = sub;
+							break;
+						}
+				treeView1.SelectedNode = nd;
+			}
 		}
 
 		private void listView1_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G3)
+			OpenProj(listView1.SelectedItems[0].Text);
+		}
+
+		/// <summary>Opens the project through its task-pane group, as a click on the group does.</summary>
+		private void OpenProj(string name)
+		{
+			foreach (Control grp in xpTaskPane1.Controls)
+				if (grp.Text == name)
+					xpTaskPaneGroup1_Click(grp, EventArgs.Empty);
 		}
 
 		private void treeView1_AfterCollapse(object sender, TreeViewEventArgs e)
 		{
-			// TODO(G3)
+			e.Node.ImageIndex = 1;
+			e.Node.SelectedImageIndex = 1;
 		}
 
 		private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			// TODO(G3)
+			// A project folder (Country\Company\Type\Project below the root) other than the open one
+			if (e.Node.Level == 4 && e.Node.FullPath.Substring(treeView1.Nodes[0].Text.Length + 1) != actProj)
+				OpenProj(e.Node.Text);
 		}
 
 		private void treeView1_AfterExpand(object sender, TreeViewEventArgs e)
 		{
-			// TODO(G3)
+			e.Node.ImageIndex = 0;
+			e.Node.SelectedImageIndex = 0;
 		}
 
 		private void treeView1_KeyUp(object sender, KeyEventArgs e)
 		{
-			// TODO(G3)
+			// Enter opens the selected project again, read anew from its files.
+			if (e.KeyCode == Keys.Enter && treeView1.SelectedNode.Level == 4)
+				OpenProj(treeView1.SelectedNode.Text);
 		}
 
 		private void butNewArt_Click(object sender, System.EventArgs e)
@@ -215,7 +279,7 @@ namespace PMO_GUI
 
 		private void xpLink1_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G3)
+			OpenProj(xpLink1.Text);
 		}
 
 		private void timer1_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -225,12 +289,12 @@ namespace PMO_GUI
 
 		private void commandBarButtonItem1_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G2)
+			menuNew_Click(sender, e);
 		}
 
 		private void commandBarButtonItem2_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G3)
+			menuOpen_Click(sender, e);
 		}
 
 		private void commandBarButtonItem3_Click(object sender, System.EventArgs e)
@@ -255,12 +319,17 @@ namespace PMO_GUI
 
 		private void menuNew_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G2)
+			// the last new project's country, type and company are handed in again
+			CreateNewProject1(projCountry, projType, projCompany);
 		}
 
 		private void menuOpen_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G3)
+			FolderBrowserDialog dlg = new FolderBrowserDialog();
+			dlg.Description = "Select a project folder (Country\\Company\\Type\\Project)";
+			dlg.SelectedPath = CApplication.ThisApp.Config.ProjectRoot;
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+				OpenProj(Path.GetFileName(dlg.SelectedPath));
 		}
 
 		private void menuCreateArtifact_Click(object sender, System.EventArgs e)

@@ -1887,7 +1887,7 @@ namespace PMO_GUI
 					// becomes [A, B, New, <Add>] with index 2 selected. That selection raises this
 					// handler again, which returns at the first check.
 					combo.Items.Insert(combo.Items.Count - 1, dialog.Value);
-					combo.SelectedIndex = combo.Items.Count - 2;
+					combo.SelectedIndex = -1; combo.SelectedIndex = combo.Items.Count - 2;
 				}
 			}
 			else combo.SelectedIndex = 0;	
@@ -2245,7 +2245,7 @@ namespace PMO_GUI
 					// index 2, and the add entry moves to 3.
 					int index = this.comboAuthor.Items.Count;
 					this.comboAuthor.Items.Insert(index - 1, str);
-					this.comboAuthor.SelectedIndex = index - 1;
+					this.comboAuthor.SelectedIndex = -1; this.comboAuthor.SelectedIndex = index - 1;
 				}
 			}
 			else
@@ -2267,7 +2267,7 @@ namespace PMO_GUI
 				{
 					int index = this.comboAuthComp.Items.Count;
 					this.comboAuthComp.Items.Insert(index - 1, str);
-					this.comboAuthComp.SelectedIndex = index - 1;
+					this.comboAuthComp.SelectedIndex = -1; this.comboAuthComp.SelectedIndex = index - 1;
 				}
 			}
 			else
@@ -2289,7 +2289,7 @@ namespace PMO_GUI
 				{
 					int index = this.comboAutEmail.Items.Count;
 					this.comboAutEmail.Items.Insert(index - 1, str);
-					this.comboAutEmail.SelectedIndex = index - 1;
+					this.comboAutEmail.SelectedIndex = -1; this.comboAutEmail.SelectedIndex = index - 1;
 				}
 			}
 			else
@@ -2311,7 +2311,7 @@ namespace PMO_GUI
 				{
 					int index = this.comboDepartment.Items.Count;
 					this.comboDepartment.Items.Insert(index - 1, str);
-					this.comboDepartment.SelectedIndex = index - 1;
+					this.comboDepartment.SelectedIndex = -1; this.comboDepartment.SelectedIndex = index - 1;
 				}
 			}
 			else
@@ -2333,7 +2333,7 @@ namespace PMO_GUI
 				{
 					int index = this.comboAutPhone.Items.Count;
 					this.comboAutPhone.Items.Insert(index - 1, str);
-					this.comboAutPhone.SelectedIndex = index - 1;
+					this.comboAutPhone.SelectedIndex = -1; this.comboAutPhone.SelectedIndex = index - 1;
 				}
 			}
 			else
@@ -2355,7 +2355,7 @@ namespace PMO_GUI
 				{
 					int index = this.comboFax.Items.Count;
 					this.comboFax.Items.Insert(index - 1, str);
-					this.comboFax.SelectedIndex = index - 1;
+					this.comboFax.SelectedIndex = -1; this.comboFax.SelectedIndex = index - 1;
 				}
 			}
 			else
