@@ -1,0 +1,228 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PMO_GUI.ObjectModel;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace Tests
+{
+	// D1-D4: PMO_DM.exe, started with one argument of 15 comma-separated fields as the main program
+	// builds it, opens the artifact in Word (stand-in) under its Document Maker bar. The program ends
+	// by killing its own process: Save and Quit runs here up to that point, Quit in a separate process
+	// driven by xdotool.
+	public class DocumentMakerTests
+	{
+		string dir, arg;
+
+		// An artifact folder as 002 has it: version 1.1 and its artdata record; the edit makes 1.2.
+		public DocumentMakerTests()
+		{
+			string project = Path.Combine(Gui.NewRoot(), "DE", "Acme", "Audit", "Alpha");
+			dir = Path.Combine(project, "Planning Phase", "Docs");
+			Directory.CreateDirectory(dir);
+			VersionArtData.Collection store = new VersionArtData.Collection();
+			ArtData author = new ArtData();
+			author.AuthorName = "Ann Old";
+			store.Add(new VersionArtData("v1-1", author));
+			store.Save(Path.Combine(dir, "artdata.xml"));
+			File.WriteAllText(Path.Combine(dir, "Charter_v1-1.doc"), "Charter\nVersion: 1.1\nAuthor: Ann Old\n");
+			arg = string.Join(",", dir + "\\Charter_v1-1.doc", dir + "\\Charter_v1-2.doc", dir, "Charter_v1-2", "edit", ".doc", "",
+				"1-2", project + "\\stakeholder_list.xml", "05_01_2024", "", "", "", "100", "1-2").Replace(" ", "~|~");
+		}
+
+		string NewVersion { get { return Path.Combine(dir, "Charter_v1-2.doc"); } }
+
+		// D1: the artifact is open in Word under the bar.
+		[Fact]
+		public void OpensTheArtifactInWordUnderTheBar()
+		{
+			RunMaker(arg, f =>
+			{
+				Word.Document doc = Gui.Get<Word.Document>(f, "AuxWord_doc");
+				Assert.Equal("Charter_v1-1.doc", doc.Name);
+				Assert.Equal("Charter\nVersion: 1.1\nAuthor: Ann Old\n", doc.Content.Text);
+				// The bar shows whenever Word opens the document (DocOpen).
+				f.Visible = false;
+				object path = dir + "\\Charter_v1-1.doc", none = Missing.Value;
+				Gui.Get<Word.Application>(f, "Word_App").Documents.Open(ref path, ref none, ref none, ref none, ref none, ref none,
+					ref none, ref none, ref none, ref none, ref none, ref none);
+				Assert.True(f.Visible);
+			});
+		}
+
+		// D1: one field short gives the message (Mono's message box keeps it in msgbox_text); Main then
+		// runs a window that Application.Exit has already ended, left here to End.
+		[Fact]
+		public void FewerThanFifteenFieldsSayWrongInput()
+		{
+			string shown = null;
+			Timer t = new Timer();
+			t.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					shown = Gui.Get<string>(box, "msgbox_text");
+					box.DialogResult = DialogResult.OK;
+				}
+			};
+			t.Start();
+			Main(arg.Substring(0, arg.LastIndexOf(',')));
+			t.Stop();
+			foreach (PMO_DM.Form1 f in Application.OpenForms.OfType<PMO_DM.Form1>().ToArray())
+				End(f);
+			Assert.Equal("Wrong input!", shown);
+		}
+
+		// D2: Preferences shows the author of the version edited; the changed author is the one
+		// saved, even with no edit in the document.
+		[Fact]
+		public void PreferencesKeepAChangedAuthor()
+		{
+			string shown = null;
+			RunMaker(arg, f =>
+			{
+				Timer t = new Timer();
+				t.Tick += delegate
+				{
+					PMO_DM.ArtData d = Application.OpenForms.OfType<PMO_DM.ArtData>().FirstOrDefault();
+					if (d == null)
+						return;
+					if (shown != null)
+					{
+						d.DialogResult = DialogResult.Cancel; // OK did not close it
+						return;
+					}
+					shown = d.tboxAuthor.Text;
+					d.tboxAuthor.Text = "Carl New";
+					((IButtonControl) d.AcceptButton).PerformClick();
+				};
+				t.Start();
+				Gui.Call(f, "butPref_Click", null, EventArgs.Empty);
+				t.Stop();
+				SaveAndQuit(f);
+			});
+			Assert.Equal("Ann Old", shown);
+			Assert.Equal("Charter\nVersion: 1.2\nAuthor: Carl New\n", File.ReadAllText(NewVersion));
+			Assert.Equal("Carl New", VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"))["1-2"].AuthorName);
+		}
+
+		// D3: the user's edit, made in Word, is saved as the new version with its version field, and
+		// the version's record is added; with nothing changed, nothing is saved.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void SaveAndQuitWritesTheNewVersion(bool edited)
+		{
+			RunMaker(arg, f =>
+			{
+				Word.Range text = Gui.Get<Word.Document>(f, "AuxWord_doc").Content;
+				if (edited)
+					text.Text += "Scope: all\n";
+				SaveAndQuit(f);
+			});
+			VersionArtData.Collection store = VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"));
+			Assert.Equal(edited, File.Exists(NewVersion));
+			Assert.Equal(edited, store.Exists("1-2"));
+			if (edited)
+			{
+				Assert.Equal("Charter\nVersion: 1.2\nAuthor: Ann Old\nScope: all\n", File.ReadAllText(NewVersion));
+				Assert.Equal("Ann Old", store["1-2"].AuthorName);
+			}
+			Assert.Equal("Charter\nVersion: 1.1\nAuthor: Ann Old\n", File.ReadAllText(Path.Combine(dir, "Charter_v1-1.doc")));
+		}
+
+		// D4: Quit after a changed author writes nothing.
+		[Fact]
+		public void QuitWritesNothing()
+		{
+			byte[] store = File.ReadAllBytes(Path.Combine(dir, "artdata.xml"));
+			ProcessStartInfo start = new ProcessStartInfo("mono", "PMO_DM.exe \"" + arg + "\"");
+			start.UseShellExecute = false;
+			start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			using (Process dm = Process.Start(start))
+			{
+				try
+				{
+					Click("Preferences");
+					Xdo("search --sync --onlyvisible --name ^Author$ sleep 0.5 type Carl");
+					Xdo("key Return");
+					Click("Quit");
+					Assert.True(dm.WaitForExit(20000));
+				}
+				finally
+				{
+					if (!dm.HasExited)
+						dm.Kill();
+				}
+			}
+			Assert.False(File.Exists(NewVersion));
+			Assert.Equal(store, File.ReadAllBytes(Path.Combine(dir, "artdata.xml")));
+		}
+
+		#region Helpers
+		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+		static void Main(string arg)
+		{
+			typeof(PMO_DM.Form1).GetMethod("Main", All).Invoke(null, new object[] { new string[] { arg } });
+		}
+
+		// Starts PMO_DM's Main in this process; once the bar is up, calls check with it and ends it
+		// without the Closing handler's kill.
+		static void RunMaker(string arg, Action<PMO_DM.Form1> check)
+		{
+			Exception failure = null;
+			Timer t = new Timer();
+			t.Interval = 1000;
+			t.Tick += delegate
+			{
+				t.Stop();
+				PMO_DM.Form1 f = Application.OpenForms.OfType<PMO_DM.Form1>().First();
+				try { check(f); }
+				catch (Exception ex) { failure = ex; }
+				End(f);
+			};
+			t.Start();
+			Main(arg);
+			if (failure != null)
+				throw failure;
+		}
+
+		// Save and Quit (butExit_Click) up to its kill.
+		static void SaveAndQuit(PMO_DM.Form1 f)
+		{
+			f.GetType().GetField("bQuit", All).SetValue(f, true);
+			Gui.Call(f, "SavTempl");
+		}
+
+		// Quits Word as the program's own close does (bQuit set), then drops the window, which ends
+		// Main; Close would run the Closing handler, which kills the process.
+		static void End(PMO_DM.Form1 f)
+		{
+			f.GetType().GetField("bQuit", All).SetValue(f, true);
+			object no = false, none = Missing.Value;
+			Gui.Get<Word.Application>(f, "Word_App").Quit(ref no, ref none, ref none);
+			f.Dispose();
+		}
+
+		static void Click(string button)
+		{
+			Xdo("search --sync --onlyvisible --name ^" + button + "$ sleep 0.5 mousemove --window %1 10 1 click 1");
+		}
+
+		static void Xdo(string args)
+		{
+			using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+			{
+				if (!x.WaitForExit(20000))
+					x.Kill();
+				Assert.True(x.HasExited && x.ExitCode == 0, "xdotool " + args);
+			}
+		}
+		#endregion
+	}
+}
