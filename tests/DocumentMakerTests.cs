@@ -107,7 +107,7 @@ namespace Tests
 			});
 			Assert.Equal("Ann Old", shown);
 			Assert.Equal("Charter\nVersion: 1.2\nAuthor: Carl New\n", File.ReadAllText(NewVersion));
-			Assert.Equal("Carl New", VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"))["1-2"].AuthorName);
+			Assert.Equal("Carl New", VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"))["v1-2"].AuthorName);
 		}
 
 		// D3: the user's edit, made in Word, is saved as the new version with its version field, and
@@ -126,11 +126,11 @@ namespace Tests
 			});
 			VersionArtData.Collection store = VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"));
 			Assert.Equal(edited, File.Exists(NewVersion));
-			Assert.Equal(edited, store.Exists("1-2"));
+			Assert.Equal(edited, store.Exists("v1-2"));
 			if (edited)
 			{
 				Assert.Equal("Charter\nVersion: 1.2\nAuthor: Ann Old\nScope: all\n", File.ReadAllText(NewVersion));
-				Assert.Equal("Ann Old", store["1-2"].AuthorName);
+				Assert.Equal("Ann Old", store["v1-2"].AuthorName);
 			}
 			Assert.Equal("Charter\nVersion: 1.1\nAuthor: Ann Old\n", File.ReadAllText(Path.Combine(dir, "Charter_v1-1.doc")));
 		}

@@ -369,8 +369,8 @@ namespace PMO_DM
 					SaveExcel(currTemplate);
 				}	
                 VersionArtData.Collection artCol = VersionArtData.Collection.LoadFromXml(commonPath);
-                // This entry's key is newVers with dots turned back into dashes.
-                artCol.Add(new VersionArtData(newVers.Replace(".","-"), newartData));
+                // This entry's key is "v" plus newVers with dots turned back into dashes, as every reader looks it up.
+                artCol.Add(new VersionArtData("v"+newVers.Replace(".","-"), newartData));
                 artCol.Save(commonPath);
 
 				
