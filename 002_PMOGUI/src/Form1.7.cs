@@ -170,7 +170,27 @@ namespace PMO_GUI
 
 		private void GPMOSync()
 		{
-			// TODO(G14)
+			PMO_GUI.ObjectModel.Commands.CmdSyncAllProjects cmd = new PMO_GUI.ObjectModel.Commands.CmdSyncAllProjects();
+			cmd.MessagePosted += new PMO_GUI.ObjectModel.Commands.OnMessagePosted(this.GPMOSync_MessagePosted);
+			CApplication.ThisApp.Execute(cmd);
+			BrowseProj(0);
+		}
+
+		/// <summary>
+		/// A sync step: an operation shows in the first status panel with its position in the
+		/// progress panel, a project's name in the second panel.
+		/// </summary>
+		private void GPMOSync_MessagePosted(PMO_GUI.ObjectModel.Commands.CmdSyncBase sender, PMO_GUI.ObjectModel.Commands.CmdSyncBase.ProgressMessge p)
+		{
+			if (p.Type == PMO_GUI.ObjectModel.Commands.CmdSyncBase.Type.ProjectName)
+				statusBarPanel2.Text = p.Name;
+			else
+			{
+				statusBarPanel1.Text = p.Name;
+				progressPanel1.Maximum = p.Maximum;
+				progressPanel1.Value = p.Position;
+			}
+			statusBar1.Refresh();
 		}
 
 		private void menuRegister_Click(object sender, System.EventArgs e)

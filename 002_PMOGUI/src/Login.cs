@@ -164,6 +164,7 @@ namespace PMO_GUI
 			this.butOK.Size = new System.Drawing.Size(64, 24);
 			this.butOK.TabIndex = 10;
 			this.butOK.Text = "OK";
+			this.butOK.Click += new System.EventHandler(this.butOK_Click);
 			// 
 			// butCancel
 			// 
@@ -200,9 +201,31 @@ namespace PMO_GUI
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Global PMO Login";
+			this.Load += new System.EventHandler(this.Login_Load);
 			((System.ComponentModel.ISupportInitialize)(this.numTimeout)).EndInit();
 			this.ResumeLayout(false);
 		}
 		#endregion
+
+		private void Login_Load(object sender, System.EventArgs e)
+		{
+			Config config = CApplication.ThisApp.Config;
+			tboxUrl.Text = config.GPMOServiceUrl;
+			tboxUser.Text = config.GPMOUsername;
+			tboxPassword.Text = config.GPMOPassword;
+			tboxCert.Text = config.ClientCertificatePath;
+			numTimeout.Value = config.RequestTimeout;
+		}
+
+		private void butOK_Click(object sender, System.EventArgs e)
+		{
+			Config config = CApplication.ThisApp.Config;
+			config.GPMOServiceUrl = tboxUrl.Text;
+			config.GPMOUsername = tboxUser.Text;
+			config.GPMOPassword = tboxPassword.Text;
+			config.ClientCertificatePath = tboxCert.Text;
+			config.RequestTimeout = (int) numTimeout.Value;
+			config.Save();
+		}
 	}
 }

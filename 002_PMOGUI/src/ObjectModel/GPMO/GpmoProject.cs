@@ -182,7 +182,7 @@ namespace PMO_GUI.ObjectModel.GPMO
             this.Download(pa.RelativePath, out buffer, out length);
 
             // Create the final path for the downloaded artifact.
-            finalized = string.Concat(p.Path, Path.DirectorySeparatorChar, pa.RelativePath);
+            finalized = string.Concat(p.Path, Path.DirectorySeparatorChar, pa.RelativePath.Replace('\\', Path.DirectorySeparatorChar));
 
             // The artifact must stay inside the local project folder.
             string projectRoot = Path.GetFullPath(string.Concat(p.Path, Path.DirectorySeparatorChar));

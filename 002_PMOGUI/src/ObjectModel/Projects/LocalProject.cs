@@ -98,10 +98,8 @@ namespace PMO_GUI.ObjectModel.Projects
 				if (m==string.Empty)
 					return string.Empty;
 
-				// The path is split on '\' here, while the other properties split on
-				// DirectorySeparatorChar. This is the same character on Windows.
-				int last = m.LastIndexOf('\\');
-				if (last<0)  // no '\'
+				int last = m.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+				if (last<0)  // no separator
 					return m;
 
 				return m.Substring(last+1);

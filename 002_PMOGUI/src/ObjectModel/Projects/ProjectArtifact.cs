@@ -33,9 +33,9 @@ namespace PMO_GUI.ObjectModel.Projects
         {
             get
             {
-                // Takes the text after the last backslash; with none, LastIndexOf gives -1 and the
+                // Takes the text after the last separator; with none, LastIndexOf gives -1 and the
                 // whole path is used.
-                string artifactFileName = localPath.Substring( localPath.LastIndexOf( '\\' ) + 1 );
+                string artifactFileName = localPath.Substring( localPath.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1 );
                 // Compared ignoring case, so "ArtData.XML" also counts as an artifact data file.
                 return string.Compare( ARTDATA_NAME, artifactFileName, true ) == 0;
             }
