@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using PMO_GUI;
 using PMO_GUI.GlobalPmoService;
 using PMO_GUI.ObjectModel;
-using PMO_GUI.ObjectModel.Commands;
 using PMO_GUI.ObjectModel.GPMO;
 using PMO_GUI.ObjectModel.Projects;
 using Xunit;
@@ -43,7 +42,7 @@ namespace Tests
 			for (int i = 0; ; i++)
 			{
 				try { new WebClient().DownloadString(Url + "?wsdl"); break; }
-				catch (WebException) { if (i == 150) throw; Thread.Sleep(200); }
+				catch (WebException) { if (i == 150) { Dispose(); throw; } Thread.Sleep(200); }
 			}
 			Gpmo g = Client();
 			Project p = new Project();
@@ -109,6 +108,33 @@ namespace Tests
 			t.Start();
 		}
 
+		/// <summary>
+		/// Global PMO > Sync All Projects; the error it shows (CApplication.ShowError), taken down,
+		/// or null.
+		/// </summary>
+		static string Sync(Form1 w)
+		{
+			string error = null;
+			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+			t.Interval = 200;
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f.Text == "Error")
+					{
+						error = Gui.Get<string>(f, "msgbox_text");
+						f.Close();
+						return;
+					}
+				}
+			};
+			t.Start();
+			Gui.Call(w, "commandBarButtonSync_Click", null, EventArgs.Empty);
+			t.Stop();
+			return error;
+		}
+
 		static void SaveArtData(string path, string version, string author)
 		{
 			VersionArtData.Collection c = new VersionArtData.Collection();
@@ -137,7 +163,7 @@ namespace Tests
 			Project p = new Project();
 			p.ProjectName = "Shared"; p.Country = "DE"; p.CompanyName = "Acme"; p.ProjectType = "Audit";
 			g.CreateProject("ann", p);
-			string serverArt = Path.Combine(srv.Data, "server-artdata.xml");
+			string serverArt = Path.GetTempFileName();
 			SaveArtData(serverArt, "v2-0", "server");
 			srv.Upload(g, "Shared", "artdata.xml", File.ReadAllText(serverArt));
 			Gui.WriteConfig(root, "gpmoTimeout", "60");
@@ -164,26 +190,7 @@ namespace Tests
 				Config saved = new Config(Gui.ConfigPath);
 				Assert.Equal(new object[] { srv.Url, "ann", "secret", 60 }, new object[] { saved.GPMOServiceUrl, saved.GPMOUsername, saved.GPMOPassword, saved.RequestTimeout });
 
-				// an error the sync shows (CApplication.ShowError) is taken down and reported
-				string error = null;
-				System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-				t.Interval = 200;
-				t.Tick += delegate
-				{
-					foreach (Form f in Application.OpenForms)
-					{
-						if (f.Text == "Error")
-						{
-							error = Gui.Get<string>(f, "msgbox_text");
-							f.Close();
-							return;
-						}
-					}
-				};
-				t.Start();
-				Gui.Call(w, "commandBarButtonSync_Click", null, EventArgs.Empty);
-				t.Stop();
-				Assert.Null(error);
+				Assert.Null(Sync(w));
 				ListView list = Gui.Get<ListView>(w, "listView1");
 				listed = new string[list.Items.Count];
 				for (int i = 0; i < listed.Length; i++)
@@ -205,11 +212,7 @@ namespace Tests
 		{
 			Gui.WriteConfig(Gui.NewRoot(), "gpmoServiceUrl", srv.Url, "gpmoUsername", "ann",
 				"gpmoPassword", Convert.ToBase64String(Encoding.Unicode.GetBytes("wrong")));
-			Gui.RunMain(w =>
-			{
-				Exception ex = Assert.Throws<Exception>(() => new CmdSyncAllProjects().Execute());
-				Assert.Equal("Invalid Global PMO username or password.", ex.Message);
-			});
+			Gui.RunMain(w => Assert.Equal("Invalid Global PMO username or password.", Sync(w)));
 		}
 
 		[Fact]
