@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Xml;
 using NETXP.Controls.Bars;
 using NETXP.Controls.TaskPane;
+using PMO_GUI.ObjectModel;
 using PMO_GUI.ObjectModel.Projects;
 
 namespace PMO_GUI
@@ -134,14 +135,53 @@ namespace PMO_GUI
 
 		#region Missing members filled by later jobs
 
+		/// <summary>
+		/// Creates the next version of the selected artifact: NewArt takes its step, last mask and
+		/// template (the "Click to browse for Artifacts" node goes to the file dialog instead and
+		/// stops there), AddArtif writes the new mask into the method file and has SaveArtif make it.
+		/// </summary>
 		private void CreateNewArtifact()
 		{
-			// TODO(G5)
+			if (NewArt("new"))
+				AddArtif();
 		}
 
+		/// <summary>
+		/// Makes the version file pathSource (wfd plus the Extn of lmName) from the step's template
+		/// (Templates folder of the working folder, named after the template and Extn): the template
+		/// is copied there and PMO_REPL fills it in the background. sav 0 is the pass that only lists
+		/// a version not made yet; a cancelled distribution or attendee list makes nothing.
+		/// </summary>
 		private void SaveArtif(XmlNode lmName, string pathSource, string wfd, string sName, int sav)
 		{
-			// TODO(G5)
+			if (sav == 0)
+				return;
+			distrList = GetDistrList(sName);
+			atendList = GetAtendList(sName);
+			if (distrList == "No" || atendList == "No")
+				return;
+			string ext = lmName.Attributes["Extn"].InnerText;
+			string projDir = CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj;
+			File.Copy(Directory.GetCurrentDirectory() + "\\Templates\\" + strLastTempl + ext, pathSource, true);
+			bCreating = true;
+			StatusShow("newart_30");
+			AsyncDelegate repl = new AsyncDelegate(new PMO_REPL().PMOREPL);
+			repl.BeginInvoke(pathSource, wfd, ext, selectedProj, compCode, projCode, stkPath, projDir + "\\images.xml",
+				ArtData.LoadFromXML(projDir + "\\artdata.xml").ProjectManagerName, DateTime.Now.ToString("MM_dd_yyyy"),
+				distrList, atendList, meetingData, wfd.Substring(wfd.LastIndexOf("_v") + 2).Replace('-', '.'),
+				new AsyncCallback(ArtifCreated), repl);
+		}
+
+		/// <summary>Back on the window's thread: the creation is over and the new version is listed.</summary>
+		private void ArtifCreated(IAsyncResult ar)
+		{
+			BeginInvoke(new MethodInvoker(delegate
+			{
+				bCreating = false;
+				StatusShow("newart_0");
+				SetRightPane(selArtNode);
+				((AsyncDelegate)ar.AsyncState).EndInvoke(ar);
+			}));
 		}
 
 		private void EditArtCmd()
@@ -149,14 +189,22 @@ namespace PMO_GUI
 			// TODO(G6)
 		}
 
+		/// <summary>
+		/// The new version's exit mask from the last one: today's date and time, the project's codes
+		/// in place of the method's XXX and the next major version, e.g. "2005_01_01_XXX_v0-0" gives
+		/// "2024_05_06T101112_CMP_PRJ_v1-0".
+		/// </summary>
 		private void ReplaceProjCode(string compCode, string projCode, string artName)
 		{
-			// TODO(G5)
+			strMajorVers = (int.Parse(strMajorVers) + 1).ToString();
+			strMaskEx = SetDate(strMaskEx, artName).Replace("XXX", compCode + "_" + projCode);
+			strMaskEx = strMaskEx.Substring(0, strMaskEx.LastIndexOf("_v") + 2) + strMajorVers + "-0";
 		}
 
+		// the same code the New Project wizard makes for a project or company name
 		private string Abbrev(string name)
 		{
-			return ""; // TODO(G5)
+			return SetupNewProj.Abbrev(name);
 		}
 
 		/// <summary>
@@ -294,7 +342,7 @@ namespace PMO_GUI
 
 		private void butNewArt_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G5)
+			CreateNewArtifact();
 		}
 
 		private void xpLink1_Click(object sender, System.EventArgs e)
@@ -302,9 +350,13 @@ namespace PMO_GUI
 			OpenProj(xpLink1.Text);
 		}
 
+		// the progress bar runs round while a document is being created
 		private void timer1_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			// TODO(G5)
+			if (bCreating)
+				progressPanel1.Value = progressPanel1.Value % progressPanel1.Maximum + 10;
+			else
+				timer1.Stop();
 		}
 
 		private void commandBarButtonItem1_Click(object sender, System.EventArgs e)
@@ -355,7 +407,7 @@ namespace PMO_GUI
 
 		private void menuCreateArtifact_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G5)
+			CreateNewArtifact();
 		}
 
 		private void menuEditArtifact_Click(object sender, System.EventArgs e)

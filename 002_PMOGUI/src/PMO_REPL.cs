@@ -678,7 +678,8 @@ namespace PMO_GUI
         /// </summary>
         private void replMeetingMin(Microsoft.Office.Interop.Word.Document Wd)
         {
-            if (atendList != "")
+            // A plain-text document has no tables; its attendees are filled in the body (replBody).
+            if (atendList != "" && Wd.Tables.Count >= 2)
             {
                 int ind = 2;                        //where are tables with Attendance and Distribution List located
                 replAtendTables(Wd, ind);           //replace names in Attendance table

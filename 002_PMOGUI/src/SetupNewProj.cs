@@ -1598,7 +1598,7 @@ namespace PMO_GUI
 		/// "New Site" gives "NS" plus the 2nd letter of the second word, "NSI". "Road to Rome"
 		/// gives "RR" and then takes the 2nd letter of "to", "RRO".
 		/// </summary>
-		private String Abbrev(String name)   // more meaningfull code abbreviation
+		internal static String Abbrev(String name)   // more meaningfull code abbreviation
 		{
 			String retVal = "";
 			if (name == "") return retVal;
