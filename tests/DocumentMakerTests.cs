@@ -216,11 +216,11 @@ namespace Tests
 
 		static void Xdo(string args)
 		{
-			using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+			using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardError = true }))
 			{
 				if (!x.WaitForExit(20000))
 					x.Kill();
-				Assert.True(x.HasExited && x.ExitCode == 0, "xdotool " + args);
+				Assert.True(x.HasExited && x.ExitCode == 0, "xdotool " + args + ": " + (x.HasExited ? x.StandardError.ReadToEnd() : "timed out"));
 			}
 		}
 		#endregion
