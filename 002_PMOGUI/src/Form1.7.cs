@@ -53,6 +53,8 @@ namespace PMO_GUI
 
 			officeLook(1);
 			BrowseProj(0);
+			menuOpen1.Enabled = true;
+			commandBarButtonItem6.Enabled = true;
 
 			dayRemain = CApplication.ThisApp.TrialLock.DaysRemaining;
 			ChangeTitle();
@@ -211,7 +213,7 @@ namespace PMO_GUI
 		/// Opens the project in projDir (Country\Company\Type\Project below the project root): its
 		/// method file, codes and artifact tree. Node 0 names the method, node 1 is the Collapse All /
 		/// Expand All toggle, node 2 adds a folder, node 3 is the project with the method's folders,
-		/// phases and artifacts.
+		/// phases and artifacts, node 4 shows the project's stakeholders.
 		/// </summary>
 		private void projItems(string projDir)
 		{
@@ -235,7 +237,11 @@ namespace PMO_GUI
 			toggle.SelectedImageIndex = 5;
 			treeProjItems.Nodes.Add("Click To Add A New Folder");
 			AddMethNodes(meth.DocumentElement, treeProjItems.Nodes.Add(selectedProj));
+			treeProjItems.Nodes.Add("Stakeholders");
 			treeProjItems.EndUpdate();
+			// an open project can take artifacts and its own logos
+			menuEdit1.Enabled = true;
+			commandBarButtonItem3.Enabled = true;
 		}
 
 		/// <summary>A step is an artifact of the node; any other element is a folder or phase below it.</summary>
