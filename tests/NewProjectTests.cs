@@ -173,7 +173,7 @@ namespace Tests
 				list.Items[0].Selected = true;
 				Gui.Call(w, "listView1_Click", list, EventArgs.Empty);
 				TreeView tree = Gui.Get<TreeView>(w, "treeProjItems");
-				Assert.Equal(new string[] { "Method: Basic_PMI_Rev1", "Collapse All", "Click To Add A New Folder", "Website Relaunch" },
+				Assert.Equal(new string[] { "Method: Basic_PMI_Rev1", "Collapse All", "Click To Add A New Folder", "Website Relaunch", "Stakeholders" },
 					tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 				TreeNode[] phases = tree.Nodes[3].Nodes.Cast<TreeNode>().ToArray();
 				Assert.Equal(new string[] { "Initiation: Project Charter", "Planning: Project Budget", "Execution: Project Status Report, Meeting Minutes" },

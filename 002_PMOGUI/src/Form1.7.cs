@@ -53,7 +53,8 @@ namespace PMO_GUI
 
 			officeLook(1);
 			BrowseProj(0);
-			menuOpen1.Enabled = true;
+			menuOpen1.Visible = menuOpen1.Enabled = true;
+			commandBarButtonItem2.Visible = commandBarButtonItem2.Enabled = true;
 			commandBarButtonItem6.Enabled = true;
 
 			dayRemain = CApplication.ThisApp.TrialLock.DaysRemaining;
