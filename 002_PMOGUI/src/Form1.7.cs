@@ -23,6 +23,9 @@ namespace PMO_GUI
 			WordProc = new ArrayList();
 			bookIcon = this.Icon;
 			MyDocPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			// PMO_LD.exe, editing a local artifact's copy, puts "1" here when the user changed it
+			procMessFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PMO_GUI", "PMO_LD.xml");
+			File.WriteAllText(procMessFile, "<changed>0</changed>");
 
 			// the create button sits on the tool bar
 			xpButton1.Text = "Create Artifact";
@@ -136,7 +139,9 @@ namespace PMO_GUI
 
 		private void CreateNewArtifact()
 		{
-			// TODO(G5)
+			// the selected artifact's first version; for "Click to browse for Artifacts" the file
+			// dialog and the NewFolder pane
+			NewArt("new");
 		}
 
 		private void SaveArtif(XmlNode lmName, string pathSource, string wfd, string sName, int sav)

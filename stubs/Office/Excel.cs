@@ -20,8 +20,20 @@ namespace Microsoft.Office.Interop.Excel
 		Process excel = Host.Start("EXCEL");
 		Workbooks workbooks = new Workbooks();
 
-		// Nothing here closes a workbook (the callers kill EXCEL), so nothing raises it.
+		// Raised for the open workbook when EXCEL ends (the callers kill it; so does the user
+		// closing Excel).
 		public event AppEvents_WorkbookBeforeCloseEventHandler WorkbookBeforeClose;
+
+		public Application()
+		{
+			excel.EnableRaisingEvents = true;
+			excel.Exited += delegate
+			{
+				bool cancel = false;
+				if (workbooks.active != null && WorkbookBeforeClose != null)
+					WorkbookBeforeClose(workbooks.active, ref cancel);
+			};
+		}
 
 		public bool Visible { get; set; }
 

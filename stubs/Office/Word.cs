@@ -2,7 +2,8 @@
 // project's callers (002 PMO_REPL.cs, 003 Form1.cs) with the members they use. A document is the
 // text of its file: one section; headers, footers, tables and inline shapes are empty collections,
 // as a text file has none; every Range spans the whole text. While an Application is open a
-// process named WINWORD runs (Host.cs); Quit ends it.
+// process named WINWORD runs (Host.cs); Quit ends it. WINWORD ending otherwise (killed, as when the
+// user closes Word) closes the open documents, raising DocumentBeforeClose.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -24,6 +25,14 @@ namespace Microsoft.Office.Interop.Word
 		public Application()
 		{
 			documents = new Documents(this);
+			// The user closing Word ends WINWORD: Word closes its open documents first.
+			winword.EnableRaisingEvents = true;
+			winword.Exited += delegate
+			{
+				foreach (Document doc in documents.open.ToArray())
+					if (MayClose(doc))
+						documents.open.Remove(doc);
+			};
 		}
 
 		public event ApplicationEvents4_DocumentOpenEventHandler DocumentOpen;

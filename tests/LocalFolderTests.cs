@@ -1,0 +1,216 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using PMO_GUI;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace Tests
+{
+	// G8: local folders of an open project (a new folder, a new category, files checked in through
+	// the NewFolder pane), and PMO_LD.exe, which edits a copy of a local Office artifact.
+	public class LocalFolderTests
+	{
+		static readonly string Out = Path.GetDirectoryName(typeof(Form1).Assembly.Location);
+		string dir, picked;
+
+		// A project as the New Project wizard leaves it (method copy, codes) and a file to check in.
+		public LocalFolderTests()
+		{
+			string root = Gui.NewRoot("DE/Acme/Audit/Alpha");
+			dir = Path.Combine(root, "DE/Acme/Audit/Alpha");
+			File.Copy(Path.Combine(Out, "Methodologies/Basic_PMI_Rev1_xmlMethod.xml"), Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml"));
+			File.WriteAllText(Path.Combine(dir, "CodeFile.xml"), "<codes><comp>ACM</comp><proj>ALP</proj></codes>");
+			picked = Path.Combine(root, "Req Spec.txt");
+			File.WriteAllText(picked, "requirements");
+			Gui.WriteConfig(root);
+		}
+
+		static TreeNode Find(TreeNode node, params string[] path)
+		{
+			foreach (string text in path)
+				node = node.Nodes.Cast<TreeNode>().First(n => n.Text == text);
+			return node;
+		}
+
+		static string[] Texts(TreeNode node)
+		{
+			return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+		}
+
+		XmlElement Method()
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml"));
+			return doc.DocumentElement;
+		}
+
+		/// <summary>The project opened as a click in the Projects pane opens it; its tree.</summary>
+		static TreeView Open(Form1 w)
+		{
+			Gui.Call(w, "OpenProj", "Alpha");
+			return Gui.Get<TreeView>(w, "treeProjItems");
+		}
+
+		/// <summary>Picks the marker node, types the name into the pane and clicks Create.</summary>
+		static void Create(Form1 w, TreeNode marker, string name)
+		{
+			marker.TreeView.SelectedNode = marker;
+			NewFolder pane = Gui.Get<NewFolder>(w, "NewFolder1");
+			pane.tboxFolderName.Text = name;
+			pane.butNew.PerformClick();
+		}
+
+		/// <summary>
+		/// Picks "Click to browse for Artifacts", answers the file dialog with file, gives the pane's
+		/// code and (as NewArtifact left it, or as given) the version, and answers Yes.
+		/// </summary>
+		static void CheckIn(Form1 w, TreeNode browse, string file, string code, string vers)
+		{
+			StakeholderTests.OnDialog("DialogForm", d =>
+			{
+				d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = file;
+				d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+			});
+			browse.TreeView.SelectedNode = browse;
+			NewFolder pane = Gui.Get<NewFolder>(w, "NewFolder1");
+			pane.tboxCode.Text = code;
+			Form1.pstvers = vers ?? Form1.pstvers;
+			pane.radYes.PerformClick();
+		}
+
+		[Fact]
+		public void FolderCategoryAndACheckedInFileGoIntoTheMethodFileAndTree()
+		{
+			string[] folder = null, category = null, artifact = null;
+			string listed = null;
+			Gui.RunMain(w =>
+			{
+				TreeView items = Open(w);
+				Create(w, items.Nodes[2], "Docs");
+				folder = Texts(Find(items.Nodes[3], "Docs"));
+				Create(w, Find(items.Nodes[3], "Docs", "Click to Create a new Category"), "Specs");
+				category = Texts(Find(items.Nodes[3], "Docs", "Specs"));
+				CheckIn(w, Find(items.Nodes[3], "Docs", "Specs", "Click to browse for Artifacts"), picked, "RS", null);
+				artifact = Texts(Find(items.Nodes[3], "Docs", "Specs"));
+				listed = Gui.Get<ListView>(w, "listArtif").Items[0].Text;
+			});
+			Assert.Equal(new string[] { "Click to browse for Artifacts", "Click to Create a new Category" }, folder);
+			Assert.Equal(new string[] { "Click to browse for Artifacts" }, category);
+			Assert.Equal(new string[] { "Req Spec", "Click to browse for Artifacts" }, artifact);
+			XmlNode step = Method()["Docs"]["Specs"].FirstChild;
+			Assert.Equal("Req Spec", step["object"]["name"].InnerText);
+			Assert.Equal(".txt", step["object"]["WordDoc"].GetAttribute("Extn"));
+			XmlNode entry = step["object"]["exit"]["out"];
+			Assert.Matches(@"^\d{4}_\d\d_\d\dT\d{6}_ACM_ALP_RS_v1-0$", entry["mask"].InnerText);
+			Assert.Equal("Req_Spec", entry["template"].InnerText);
+			string name = Form1.SetArtFileName(entry["mask"].InnerText, "Req_Spec");
+			Assert.Equal(name, listed);
+			Assert.Equal("requirements", File.ReadAllText(Path.Combine(dir, "Docs/Specs/Req Spec", name + ".txt")));
+		}
+
+		// A file checked in again under the same artifact is a new version when its major version is
+		// higher; the same version again is refused.
+		[Fact]
+		public void CheckingInAgainAddsAHigherMajorAndRefusesTheSameVersion()
+		{
+			string messages = "";
+			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					messages += Gui.Get<string>(f, "msgbox_text") + "|";
+					f.DialogResult = DialogResult.OK;
+				}
+			};
+			t.Start();
+			Gui.RunMain(w =>
+			{
+				TreeView items = Open(w);
+				Create(w, items.Nodes[2], "Docs");
+				// the tree is built anew after each check-in
+				Func<TreeNode> browse = () => Find(items.Nodes[3], "Docs", "Click to browse for Artifacts");
+				CheckIn(w, browse(), picked, "RS", null);
+				CheckIn(w, browse(), picked, "RS", "2-0");
+				CheckIn(w, browse(), picked, "RS", "2-0");
+			});
+			t.Stop();
+			Assert.Equal("An artifact with the same name and version exists!\r\nRetry creating another version!|", messages);
+			string[] masks = Method()["Docs"].FirstChild["object"]["exit"].ChildNodes.Cast<XmlNode>().Select(o => o["mask"].InnerText).ToArray();
+			Assert.Equal(new string[] { "v1-0", "v2-0" }, masks.Select(m => m.Substring(m.LastIndexOf('_') + 1)));
+			Assert.Equal(masks.Select(m => Form1.SetArtFileName(m, "Req_Spec") + ".txt"),
+				Directory.GetFiles(Path.Combine(dir, "Docs/Req Spec")).Select(Path.GetFileName).OrderBy(n => n.Substring(n.LastIndexOf('_'))));
+		}
+
+		// PMO_LD.exe, started as ShowEditArtif starts it, copies the artifact, opens the copy in Word;
+		// when the user closes Word, the message file says whether the user changed and saved it.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void PmoLdReportsAChangedCopy(bool change)
+		{
+			string src = Path.Combine(dir, "Plan v1-0.doc"), dest = Path.Combine(dir, "Plan v1-1.doc"), mess = Path.Combine(dir, "mess.xml");
+			File.WriteAllText(src, "Plan\n");
+			File.WriteAllText(mess, "<changed>0</changed>");
+			ProcessStartInfo start = new ProcessStartInfo("mono", "PMO_LD.exe " + (mess + "," + src + "," + dest + ",.doc").Replace(" ", "~|~"));
+			start.UseShellExecute = false;
+			start.WorkingDirectory = Out;
+			using (Process ld = Process.Start(start))
+			{
+				try
+				{
+					int word = WordOf(ld.Id);
+					if (change)
+					{
+						Word.Application app = new Word.Application();
+						object path = dest, none = Missing.Value, no = false;
+						Word.Document doc = app.Documents.Open(ref path, ref none, ref none, ref none, ref none, ref none,
+							ref none, ref none, ref none, ref none, ref none, ref none);
+						doc.Content.Text += "Scope: all\n";
+						doc.SaveAs(ref path, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none);
+						app.Quit(ref no, ref none, ref none);
+					}
+					Process.GetProcessById(word).Kill();
+					Assert.True(ld.WaitForExit(20000));
+				}
+				finally
+				{
+					if (!ld.HasExited)
+						ld.Kill();
+				}
+			}
+			XmlDocument said = new XmlDocument();
+			said.Load(mess);
+			Assert.Equal(change ? "1" : "0", said.DocumentElement.InnerText);
+			Assert.Equal(change ? "Plan\nScope: all\n" : "Plan\n", File.ReadAllText(dest));
+		}
+
+		/// <summary>
+		/// The WINWORD process the given process started (others may run Word too), once the
+		/// document had time to open.
+		/// </summary>
+		static int WordOf(int parent)
+		{
+			for (int i = 0; i < 200; i++, Thread.Sleep(100))
+				foreach (string proc in Directory.GetDirectories("/proc"))
+				{
+					string stat;
+					try { stat = File.ReadAllText(proc + "/stat"); }
+					catch { continue; }
+					string[] f = stat.Substring(stat.LastIndexOf(')') + 2).Split(' ');
+					if (stat.Contains("(WINWORD)") && f[1] == parent.ToString())
+					{
+						Thread.Sleep(1000);
+						return int.Parse(Path.GetFileName(proc));
+					}
+				}
+			throw new Exception("PMO_LD did not start Word");
+		}
+	}
+}
