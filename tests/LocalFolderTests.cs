@@ -149,7 +149,8 @@ namespace Tests
 		}
 
 		// PMO_LD.exe, started as ShowEditArtif starts it, copies the artifact, opens the copy in Word;
-		// when the user closes Word, the message file says whether the user changed and saved it.
+		// when the user closes Word, the message file says whether the user changed and saved it, and
+		// an unchanged copy is gone.
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
@@ -188,7 +189,7 @@ namespace Tests
 			XmlDocument said = new XmlDocument();
 			said.Load(mess);
 			Assert.Equal(change ? "1" : "0", said.DocumentElement.InnerText);
-			Assert.Equal(change ? "Plan\nScope: all\n" : "Plan\n", File.ReadAllText(dest));
+			Assert.Equal(change ? "Plan\nScope: all\n" : null, File.Exists(dest) ? File.ReadAllText(dest) : null);
 		}
 
 		/// <summary>

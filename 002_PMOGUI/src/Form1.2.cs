@@ -852,7 +852,8 @@ namespace PMO_GUI
 				{
 					string locMessFile = procMessFile + "," + filSource + "," 
 						+ filDest + "," + templname;
-					locMessFile = locMessFile.Replace(" ", "~|~");
+					// Mono takes '\' in the arguments as an escape: the paths go with '/'
+					locMessFile = locMessFile.Replace(" ", "~|~").Replace("\\", "/");
 
 					procEdit.StartInfo.Arguments = locMessFile;
 

@@ -66,8 +66,9 @@ namespace PMO_LD
 		}
 
 		/// <summary>
-		/// The copy is closed: a changed copy is reported, then this process ends by killing itself,
-		/// as PMO_DM does, which also lets go of Word or Excel.
+		/// The copy is closed: a changed copy is reported; an unchanged one is deleted, as the main
+		/// program deletes a copy opened by the shell, so that no version is entered for it. Then
+		/// this process ends by killing itself, as PMO_DM does, which also lets go of Word or Excel.
 		/// </summary>
 		static void Closed()
 		{
@@ -78,6 +79,8 @@ namespace PMO_LD
 				xmd.DocumentElement.InnerText = "1";
 				xmd.Save(messFile);
 			}
+			else
+				File.Delete(dest);
 			Process.GetCurrentProcess().Kill();
 		}
 		#endregion
