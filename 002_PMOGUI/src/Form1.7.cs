@@ -24,6 +24,9 @@ namespace PMO_GUI
 			WordProc = new ArrayList();
 			bookIcon = this.Icon;
 			MyDocPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+			// PMO_LD.exe, editing a local artifact's copy, puts "1" here when the user changed it
+			procMessFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PMO_GUI", "PMO_LD.xml");
+			File.WriteAllText(procMessFile, "<changed>0</changed>");
 
 			// the create button sits on the tool bar
 			xpButton1.Text = "Create Artifact";
