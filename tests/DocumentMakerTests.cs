@@ -209,19 +209,24 @@ namespace Tests
 			f.Dispose();
 		}
 
-		static void Click(string button)
+		internal static void Click(string button)
 		{
 			Xdo("search --sync --onlyvisible --name ^" + button + "$ sleep 0.5 mousemove --window %1 10 1 click 1");
 		}
 
-		static void Xdo(string args)
+		// A window destroyed while xdotool looks at it (the Author dialog just closed, another test's
+		// notifier ending) fails it with BadWindow before it has clicked or typed: it looks again.
+		internal static void Xdo(string args)
 		{
-			using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardError = true }))
-			{
-				if (!x.WaitForExit(20000))
-					x.Kill();
-				Assert.True(x.HasExited && x.ExitCode == 0, "xdotool " + args + ": " + (x.HasExited ? x.StandardError.ReadToEnd() : "timed out"));
-			}
+			string error = "BadWindow";
+			for (int i = 0; i < 5 && error.Contains("BadWindow"); i++)
+				using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardError = true }))
+				{
+					if (!x.WaitForExit(20000))
+						x.Kill();
+					error = !x.HasExited ? "timed out" : x.ExitCode == 0 ? "" : x.StandardError.ReadToEnd();
+				}
+			Assert.True(error == "", "xdotool " + args + ": " + error);
 		}
 		#endregion
 	}

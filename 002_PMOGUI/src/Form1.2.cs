@@ -961,9 +961,10 @@ namespace PMO_GUI
 				+ atendList + "," + meetingData + "," + CApplication.ThisApp.Config.PageZoomLevel + "," + newvers;
 			editMessFile = editMessFile.Replace(" ", "~|~");
 
-			procEdit.StartInfo.Arguments = editMessFile;
+			// one quoted argument: Mono's command line parser takes a bare '\' as an escape
+			procEdit.StartInfo.Arguments = "\"" + editMessFile + "\"";
 
-			procEdit.StartInfo.FileName = System.IO.Directory.GetCurrentDirectory() + "\\PMO_DM.exe";
+			procEdit.StartInfo.FileName = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "PMO_DM.exe");
 
 			procEdit.StartInfo.Verb = "Open";
 			procEdit.EnableRaisingEvents = true;

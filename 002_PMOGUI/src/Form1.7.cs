@@ -184,9 +184,24 @@ namespace PMO_GUI
 			}));
 		}
 
+		/// <summary>
+		/// Edits the selected version (listArtif's selected row) of the selected artifact: its mask,
+		/// template, check and audit are the exit option that NewVers steps to the next minor version
+		/// for PMO_DM, and that EditArtApply writes into the method file when PMO_DM exits.
+		/// </summary>
 		private void EditArtCmd()
 		{
-			// TODO(G6)
+			if (bEditing || listArtif.SelectedItems.Count == 0)
+				return;
+			ListViewItem itm = listArtif.SelectedItems[0];
+			selArtif = treeProjItems.SelectedNode;
+			oldArtFile = itm.Text;
+			strExReq = itm.SubItems[2].Text;
+			strEdAud = itm.SubItems[3].Text;
+			strNam = itm.SubItems[5].Text;
+			strExMask = itm.SubItems[6].Text;
+			strExTempl = itm.SubItems[7].Text;
+			NewVers(strNam);
 		}
 
 		/// <summary>
@@ -400,14 +415,30 @@ namespace PMO_GUI
 			menuPMOHelp_Click(sender, e);
 		}
 
+		// the first click of the double click has selected the version (ItemClicked)
 		private void listBar1_ItemDoubleClicked(object sender, ItemClickedEventArgs e)
 		{
-			// TODO(G6)
+			EditArtCmd();
 		}
 
+		/// <summary>
+		/// Selects the clicked version: its list bar item and group, and listArtif's row of the same
+		/// file (the item's caption is "File: " and the row's text); a right click shows its menu.
+		/// </summary>
 		private void listArtifBar_ItemClicked(object sender, ItemClickedEventArgs e)
 		{
-			// TODO(G7)
+			selListBarItem = e.Item;
+			selListBarGroup = e.Group;
+			listArtif.SelectedItems.Clear();
+			foreach (ListViewItem itm in listArtif.Items)
+				if ("File: " + itm.Text == e.Item.Caption)
+				{
+					selListItem = itm;
+					itm.Selected = true;
+				}
+			menuEditArtifact1.Enabled = !bEditing;
+			if (e.MouseButton == MouseButtons.Right)
+				contextMenu1.Show(listArtifBar, listArtifBar.PointToClient(Control.MousePosition));
 		}
 
 		private void menuNew_Click(object sender, System.EventArgs e)
@@ -432,7 +463,7 @@ namespace PMO_GUI
 
 		private void menuEditArtifact_Click(object sender, System.EventArgs e)
 		{
-			// TODO(G6)
+			EditArtCmd();
 		}
 
 		private void normDisp_Click(object sender, System.EventArgs e)
