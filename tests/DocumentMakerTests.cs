@@ -214,13 +214,13 @@ namespace Tests
 			Xdo("search --sync --onlyvisible --name ^" + button + "$ sleep 0.5 mousemove --window %1 10 1 click 1");
 		}
 
-		// A window destroyed while xdotool looks at it (the Author dialog just closed, another test's
-		// notifier ending) fails it with BadWindow before it has clicked or typed: it looks again.
+		// A window destroyed while xdotool looks at it (the Author dialog closing, on a busy machine
+		// window by window) fails it with BadWindow before it has clicked or typed: it looks again.
 		internal static void Xdo(string args)
 		{
 			string error = "BadWindow";
-			for (int i = 0; i < 5 && error.Contains("BadWindow"); i++)
-				using (Process x = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardError = true }))
+			for (int i = 0; i < 10 && error.Contains("BadWindow"); i++)
+				using (Process x = Process.Start(new ProcessStartInfo("xdotool", (i > 0 ? "sleep 0.5 " : "") + args) { UseShellExecute = false, RedirectStandardError = true }))
 				{
 					if (!x.WaitForExit(20000))
 						x.Kill();
