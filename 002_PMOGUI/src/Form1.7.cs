@@ -139,7 +139,7 @@ namespace PMO_GUI
 
 		#endregion
 
-		#region Missing members filled by later jobs
+		#region Projects, artifacts and menus
 
 		/// <summary>
 		/// Creates the next version of the selected artifact: NewArt takes its step, last mask and
