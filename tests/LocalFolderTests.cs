@@ -2,13 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using PMO_GUI;
 using Xunit;
-using Word = Microsoft.Office.Interop.Word;
 
 namespace Tests
 {
@@ -112,6 +110,8 @@ namespace Tests
 			string name = Form1.SetArtFileName(entry["mask"].InnerText, "Req_Spec");
 			Assert.Equal(name, listed);
 			Assert.Equal("requirements", File.ReadAllText(Path.Combine(dir, "Docs/Specs/Req Spec", name + ".txt")));
+			// the refilled tree is shown, not the stakeholder list
+			Assert.False(File.Exists(Path.Combine(dir, "stakeholder_list.xml")));
 		}
 
 		// A file checked in again under the same artifact is a new version when its major version is
@@ -148,35 +148,30 @@ namespace Tests
 				Directory.GetFiles(Path.Combine(dir, "Docs/Req Spec")).Select(Path.GetFileName).OrderBy(n => n.Substring(n.LastIndexOf('_'))));
 		}
 
-		// PMO_LD.exe, started as ShowEditArtif starts it, copies the artifact, opens the copy in Word;
-		// when the user closes Word, the message file says whether the user changed and saved it, and
-		// an unchanged copy is gone.
+		// Edit Artifact on a checked-in local .doc starts PMO_LD.exe, which opens a copy in Word; when
+		// the user closes Word, a changed copy is entered as the next version and listed, an
+		// unchanged one is gone and no version is entered.
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
-		public void PmoLdReportsAChangedCopy(bool change)
+		public void EditingALocalDocEntersAChangedCopy(bool change)
 		{
-			string src = Path.Combine(dir, "Plan v1-0.doc"), dest = Path.Combine(dir, "Plan v1-1.doc"), mess = Path.Combine(dir, "mess.xml");
-			File.WriteAllText(src, "Plan\n");
-			File.WriteAllText(mess, "<changed>0</changed>");
-			ProcessStartInfo start = new ProcessStartInfo("mono", "PMO_LD.exe " + (mess + "," + src + "," + dest + ",.doc").Replace(" ", "~|~"));
-			start.UseShellExecute = false;
-			start.WorkingDirectory = Out;
-			using (Process ld = Process.Start(start))
+			string plan = Path.Combine(Path.GetDirectoryName(picked), "Plan.doc"), art = Path.Combine(dir, "Docs/Plan");
+			File.WriteAllText(plan, "Plan\n");
+			string[] listed = null;
+			Gui.RunMain(w =>
 			{
+				TreeView items = Open(w);
+				Create(w, items.Nodes[2], "Docs");
+				CheckIn(w, Find(items.Nodes[3], "Docs", "Click to browse for Artifacts"), plan, "PL", null);
+				Gui.Get<ListView>(w, "listArtif").Items[0].Selected = true;
+				Gui.Call(w, "menuEditArtifact_Click", w, EventArgs.Empty);
+				Process ld = Gui.Get<Process>(w, "procEdit");
 				try
 				{
 					int word = WordOf(ld.Id);
 					if (change)
-					{
-						Word.Application app = new Word.Application();
-						object path = dest, none = Missing.Value, no = false;
-						Word.Document doc = app.Documents.Open(ref path, ref none, ref none, ref none, ref none, ref none,
-							ref none, ref none, ref none, ref none, ref none, ref none);
-						doc.Content.Text += "Scope: all\n";
-						doc.SaveAs(ref path, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none, ref none);
-						app.Quit(ref no, ref none, ref none);
-					}
+						File.AppendAllText(Directory.GetFiles(art, "*_v1-1.doc").Single(), "Scope: all\n");
 					Process.GetProcessById(word).Kill();
 					Assert.True(ld.WaitForExit(20000));
 				}
@@ -184,12 +179,21 @@ namespace Tests
 				{
 					if (!ld.HasExited)
 						ld.Kill();
+					for (int i = 0; i < 100 && Gui.Get<bool>(w, "bEditing"); i++)
+					{
+						Application.DoEvents();
+						Thread.Sleep(50);
+					}
 				}
-			}
-			XmlDocument said = new XmlDocument();
-			said.Load(mess);
-			Assert.Equal(change ? "1" : "0", said.DocumentElement.InnerText);
-			Assert.Equal(change ? "Plan\nScope: all\n" : null, File.Exists(dest) ? File.ReadAllText(dest) : null);
+				listed = Gui.Get<ListView>(w, "listArtif").Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+			});
+			string[] masks = Method()["Docs"].FirstChild["object"]["exit"].ChildNodes.Cast<XmlNode>().Select(o => o["mask"].InnerText).ToArray();
+			Assert.Equal(change ? new string[] { "v1-0", "v1-1" } : new string[] { "v1-0" }, masks.Select(m => m.Substring(m.LastIndexOf('_') + 1)));
+			string[] files = masks.Select(m => Form1.SetArtFileName(m, "Plan")).ToArray();
+			Assert.Equal(files, listed);
+			Assert.Equal(files.Select(n => n + ".doc"), Directory.GetFiles(art, "*.doc").Select(Path.GetFileName).OrderBy(n => n.Substring(n.LastIndexOf('_'))));
+			if (change)
+				Assert.Equal("Plan\nScope: all\n", File.ReadAllText(Path.Combine(art, files[1] + ".doc")));
 		}
 
 		/// <summary>

@@ -164,11 +164,17 @@ namespace Tests
 		public void OpeningAProjectBuildsItsArtifactTree()
 		{
 			string logo;
-			Setup(out logo);
+			string root = Setup(out logo);
+			string type = Path.Combine(root, "USA", "Acme Widgets", "IT");
 			Gui.RunMain(w =>
 			{
 				NewProject(w, logo);
 				Check();
+				// a second project, a copy of the first
+				Directory.CreateDirectory(Path.Combine(type, "Intranet"));
+				foreach (string f in Directory.GetFiles(Path.Combine(type, "Website Relaunch")))
+					File.Copy(f, Path.Combine(type, "Intranet", Path.GetFileName(f)));
+				Gui.Call(w, "BrowseProj", 0);
 				ListView list = Gui.Get<ListView>(w, "listView1");
 				list.Items[0].Selected = true;
 				Gui.Call(w, "listView1_Click", list, EventArgs.Empty);
@@ -188,6 +194,19 @@ namespace Tests
 				tree.SelectedNode = tree.Nodes[1];
 				Assert.Equal("Collapse All", tree.Nodes[1].Text);
 				Assert.All(phases, p => Assert.True(p.IsExpanded));
+
+				// another project opened after Expand All, then after the open project's node was
+				// selected: its tree, and no stakeholder list over it
+				foreach (string other in new string[] { "Intranet", "Website Relaunch" })
+				{
+					Gui.Call(w, "OpenProj", other);
+					Assert.Equal(new string[] { "Method: Basic_PMI_Rev1", "Collapse All", "Click To Add A New Folder", other, "Stakeholders" },
+						tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+					Assert.Equal(3, tree.Nodes[3].Nodes.Count);
+					Assert.False(Gui.Get<STKControl>(w, "stkControl1").Enabled);
+					Assert.False(File.Exists(Path.Combine(type, other, "stakeholder_list.xml")));
+					tree.SelectedNode = tree.Nodes[3];
+				}
 			});
 		}
 
@@ -201,15 +220,15 @@ namespace Tests
 			{
 				NewProject(w, logo);
 				Check();
-				// versions as Edit Artifact records them: v1-1, v1-2 and v2-0 to v11-0 past the
-				// template's v0-0; every one has its file but v1-2
+				// versions as Edit Artifact records them: v1-1, v1-2 and v2-0 to v10-0 past the
+				// template's v0-0, eleven major versions; every one has its file but v1-2
 				XmlDocument meth = new XmlDocument();
 				meth.Load(Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml"));
 				XmlNode exit = meth.SelectSingleNode("//step[object/name='Project Charter']/object/exit");
 				string files = Path.Combine(dir, "Initiation", "Project Charter");
 				Directory.CreateDirectory(files);
 				File.WriteAllText(Path.Combine(files, "2005_01_01_XXX_Project_Charter_v0-0.doc"), "");
-				string[] masks = Enumerable.Range(1, 11).Select(v => string.Format("2024_{0:00}_01T090000_AWI_v{0}-0", v)).ToArray();
+				string[] masks = Enumerable.Range(1, 10).Select(v => string.Format("2024_{0:00}_01T090000_AWI_v{0}-0", v)).ToArray();
 				foreach (string mask in new string[] { masks[0], "2024_01_15T090000_AWI_v1-1", "2024_01_20T090000_AWI_v1-2" }.Concat(masks.Skip(1)))
 				{
 					exit.InnerXml += "<out><cond>Yes</cond><mask>" + mask + "</mask><check>Yes</check><template>Project_Charter</template></out>";
@@ -224,14 +243,16 @@ namespace Tests
 				TreeView tree = Gui.Get<TreeView>(w, "treeProjItems");
 				tree.SelectedNode = tree.Nodes[3].Nodes[0].Nodes[0];
 				ListBarGroup[] groups = Gui.Get<ListBar>(w, "listArtifBar").Groups.Cast<ListBarGroup>().ToArray();
-				Assert.Equal(13, groups.Length);
-				Assert.Equal("Project Charter Created: 2024.11.01 v11", groups[0].Caption);
-				Assert.Equal("Project Charter Created: 2024.01.01 v1", groups[10].Caption);
+				Assert.Equal(12, groups.Length);
+				Assert.Equal("Project Charter Created: 2024.10.01 v10", groups[0].Caption);
+				Assert.Equal("Project Charter Created: 2024.01.01 v1", groups[9].Caption);
 				Assert.Equal(new string[] { "File: 2024_01_15T090000_AWI_Project_Charter_v1-1", "File: 2024_01_01T090000_AWI_Project_Charter_v1-0" },
-					groups[10].Items.Cast<ListBarItem>().Select(i => i.Caption));
-				Assert.Equal("Project Charter Created: 2005.01.01 v0", groups[11].Caption);
-				Assert.Equal("Left click to see older versions or right click to refresh.", groups[12].Caption);
-				Assert.Equal(13, Gui.Get<ListView>(w, "listArtif").Items.Count);
+					groups[9].Items.Cast<ListBarItem>().Select(i => i.Caption));
+				Assert.Equal("Project Charter Created: 2005.01.01 v0", groups[10].Caption);
+				Assert.Equal("Left click to see older versions or right click to refresh.", groups[11].Caption);
+				// the ten newest show, the pager holds the oldest
+				Assert.Equal(Enumerable.Range(0, 12).Select(i => i != 10), groups.Select(g => g.Visible));
+				Assert.Equal(12, Gui.Get<ListView>(w, "listArtif").Items.Count);
 			});
 		}
 

@@ -25,6 +25,8 @@ namespace Tests
 		{
 			string root = Gui.NewRoot("DE/Acme/Audit/Alpha", "US/Globex/IT/Beta");
 			string alpha = Path.Combine(root, "DE/Acme/Audit/Alpha");
+			File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "Methodologies/Basic_PMI_Rev1_xmlMethod.xml"), Path.Combine(alpha, "Basic_PMI_Rev1_xmlMethod.xml"));
+			File.WriteAllText(Path.Combine(alpha, "CodeFile.xml"), "<codes><comp>ACM</comp><proj>ALP</proj></codes>");
 			Gui.WriteConfig(root);
 			bool keptOnNo = false;
 			Gui.RunMain(w =>
@@ -36,10 +38,10 @@ namespace Tests
 				keptOnNo = Directory.Exists(alpha) && Gui.Get<ListView>(w, "listView1").Items.Count == 2;
 
 				// Alpha open, its stakeholder list shown, then its node picked in the artifact tree
-				Form1.actProj = "DE\\Acme\\Audit\\Alpha";
+				Gui.Call(w, "OpenProj", "Alpha");
 				TreeView items = Gui.Get<TreeView>(w, "treeProjItems");
-				items.SelectedNode = items.Nodes.Add("Stakeholders");
-				items.SelectedNode = items.Nodes.Add("Alpha");
+				items.SelectedNode = items.Nodes[4];
+				items.SelectedNode = items.Nodes[3];
 				StakeholderTests.OnDialog("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
 				Gui.Call(w, "menuItem5_Click", null, EventArgs.Empty);
 

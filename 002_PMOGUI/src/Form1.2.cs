@@ -625,8 +625,7 @@ namespace PMO_GUI
 						if(snum == "0")
 						{
 							ListBarGroup lbGrMeth = new ListBarGroup(sartif);
-							nartGrp = listArtifBar.Groups.Count;
-							if(nartGrp>0)
+							if(listArtifBar.Groups.Count>0)
 							{
 								listArtifBar.Groups.InsertBefore(listArtifBar.Groups[0],lbGrMeth);
 								listArtifBar.Groups[0].Selected=true;
@@ -635,6 +634,7 @@ namespace PMO_GUI
 							{
 								listArtifBar.Groups.Add(lbGrMeth);
 							}
+							nartGrp = listArtifBar.Groups.Count;
 							lbGrMeth.View =  NETXP.Controls.Bars.ListBarGroupView.SmallIcons;
 							ListBarItem lbItem;
 							lbItem = new ListBarItem ("File: " + srcName);
@@ -857,7 +857,7 @@ namespace PMO_GUI
 
 					procEdit.StartInfo.Arguments = locMessFile;
 
-					procEdit.StartInfo.FileName = System.IO.Directory.GetCurrentDirectory() + "\\PMO_LD.exe";
+					procEdit.StartInfo.FileName = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "PMO_LD.exe");
 
 					procEdit.StartInfo.Verb = "Open";
 					procEdit.EnableRaisingEvents = true;

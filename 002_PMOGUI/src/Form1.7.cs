@@ -249,7 +249,11 @@ namespace PMO_GUI
 			meth.Load(methFile);
 
 			treeProjItems.BeginUpdate();
+			// Mono's Clear selects the next node each time it removes the selected one and raises
+			// AfterSelect for it: the nodes go without the handler
+			treeProjItems.AfterSelect -= new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 			treeProjItems.Nodes.Clear();
+			treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 			treeProjItems.Nodes.Add("Method: " + Path.GetFileName(methFile).Replace(defOutxml, ""));
 			TreeNode toggle = treeProjItems.Nodes.Add("Collapse All");
 			toggle.ImageIndex = 5;
@@ -283,7 +287,9 @@ namespace PMO_GUI
 			// the open project was in it: its tree and panes are cleared
 			if((CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\").ToLower().StartsWith((path + "\\").ToLower()))
 			{
+				treeProjItems.AfterSelect -= new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 				treeProjItems.Nodes.Clear();
+				treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 				listArtif.Items.Clear();
 				listArtifBar.Groups.Clear();
 				stkControl1.Enabled = false;
