@@ -249,11 +249,7 @@ namespace PMO_GUI
 			meth.Load(methFile);
 
 			treeProjItems.BeginUpdate();
-			// Mono's Clear selects the next node each time it removes the selected one and raises
-			// AfterSelect for it: the nodes go without the handler
-			treeProjItems.AfterSelect -= new TreeViewEventHandler(this.treeProjItems_AfterSelect);
-			treeProjItems.Nodes.Clear();
-			treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
+			ClearProjItems();
 			treeProjItems.Nodes.Add("Method: " + Path.GetFileName(methFile).Replace(defOutxml, ""));
 			TreeNode toggle = treeProjItems.Nodes.Add("Collapse All");
 			toggle.ImageIndex = 5;
@@ -265,6 +261,17 @@ namespace PMO_GUI
 			// an open project can take artifacts and its own logos
 			menuEdit1.Enabled = true;
 			commandBarButtonItem3.Enabled = true;
+		}
+
+		/// <summary>
+		/// Mono's Clear selects the next node each time it removes the selected one and raises
+		/// AfterSelect for it: the nodes go without the handler.
+		/// </summary>
+		private void ClearProjItems()
+		{
+			treeProjItems.AfterSelect -= new TreeViewEventHandler(this.treeProjItems_AfterSelect);
+			treeProjItems.Nodes.Clear();
+			treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 		}
 
 		/// <summary>A step is an artifact of the node; any other element is a folder or phase below it.</summary>
@@ -287,9 +294,7 @@ namespace PMO_GUI
 			// the open project was in it: its tree and panes are cleared
 			if((CApplication.ThisApp.Config.ProjectRoot + "\\" + actProj + "\\").ToLower().StartsWith((path + "\\").ToLower()))
 			{
-				treeProjItems.AfterSelect -= new TreeViewEventHandler(this.treeProjItems_AfterSelect);
-				treeProjItems.Nodes.Clear();
-				treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
+				ClearProjItems();
 				listArtif.Items.Clear();
 				listArtifBar.Groups.Clear();
 				stkControl1.Enabled = false;
