@@ -76,40 +76,121 @@ namespace Tests
 		}
 	}
 
-	// G11: Tools > Options edits the lookup lists in projInfo.xml and the zoom in options.xml.
+	// G11: Tools > Options edits the lookup lists in projInfo.xml, the authors in authInfo.xml and
+	// the zoom and polling time in options.xml.
 	public class OptionsTests
 	{
+		/// <summary>Tools > Options on root: act in the dialog, then OK; the program goes on.</summary>
+		static void InOptions(string root, Action<Options> act)
+		{
+			Gui.WriteConfig(root);
+			Gui.RunMain(w =>
+			{
+				Dialogs.When<Options>(o => { act(o); o.butOK.PerformClick(); });
+				Gui.Call(w, "menuOptions_Click", w, EventArgs.Empty);
+				Assert.True(w.Visible);
+			});
+			Dialogs.Check();
+		}
+
+		/// <summary>Picks the combo's "&lt;Add ...&gt;" entry and answers the add dialog with value.</summary>
+		static void Add(Options o, string combo, string value)
+		{
+			Dialogs.When<AddEntryDialog>(d => { d.Value = value; d.butOK.PerformClick(); });
+			ComboBox c = Gui.Get<ComboBox>(o, combo);
+			c.SelectedIndex = c.Items.Count - 1;
+		}
+
 		[Fact]
 		public void EditAndDeleteReachProjInfoAndZoomReachesOptions()
 		{
 			string root = Gui.NewRoot("USA/Acme/Audit/P1");
 			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>USA<company>Acme</company><company>Globex</company>"
 				+ "<type>Audit</type><manager>Bob</manager><manager>Carl</manager></country></projinfo>");
-			Gui.WriteConfig(root);
-			Gui.RunMain(w =>
+			string addedComp = null, addedAuth = null;
+			InOptions(root, o =>
 			{
-				Dialogs.When<Options>(o =>
-				{
-					ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
-					comp.SelectedIndex = comp.Items.IndexOf("Globex");
-					Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
-					Dialogs.Click(o, "butEditComp");
-					ComboBox man = Gui.Get<ComboBox>(o, "comboProjManager");
-					man.SelectedIndex = man.Items.IndexOf("Carl");
-					Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
-					Dialogs.Click(o, "butEditManager");
-					o.comboZoom.SelectedIndex = o.comboZoom.Items.IndexOf("150%");
-					o.butOK.PerformClick();
-				});
-				Gui.Call(w, "menuOptions_Click", w, EventArgs.Empty);
+				ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
+				comp.SelectedIndex = comp.Items.IndexOf("Globex");
+				Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
+				Dialogs.Click(o, "butEditComp");
+				ComboBox man = Gui.Get<ComboBox>(o, "comboProjManager");
+				man.SelectedIndex = man.Items.IndexOf("Carl");
+				Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
+				Dialogs.Click(o, "butEditManager");
+				o.comboZoom.SelectedIndex = o.comboZoom.Items.IndexOf("150%");
+
+				// An added entry is selected, so deleting it right away works
+				Add(o, "comboCompany", "Hooli");
+				addedComp = comp.Text;
+				Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
+				Dialogs.Click(o, "butEditComp");
+				Add(o, "comboAuthor", "Ann");
+				addedAuth = Gui.Get<ComboBox>(o, "comboAuthor").Text;
+				Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+				Gui.Call(o, "butDelAuth_Click", o, EventArgs.Empty);
 			});
-			Dialogs.Check();
+			Assert.Equal("Hooli", addedComp);
+			Assert.Equal("Ann", addedAuth);
 			XmlDocument info = new XmlDocument();
 			info.Load(Path.Combine(root, "projInfo.xml"));
 			Assert.Equal("USA<company>Acme</company><company>Initech</company><type>Audit</type><manager>Bob</manager>", info.DocumentElement.FirstChild.InnerXml);
 			XmlDocument opts = new XmlDocument();
 			opts.Load(Path.Combine(root, "options.xml"));
 			Assert.Equal("150%", opts.DocumentElement["pagewidth"].InnerText);
+			Assert.DoesNotContain("Ann", File.ReadAllText(Path.Combine(root, "authInfo.xml")));
+		}
+
+		[Fact]
+		public void OkOnAFreshRootWritesNoEmptyProjectInfo()
+		{
+			string root = Gui.NewRoot();
+			InOptions(root, o => { });
+			Assert.False(File.Exists(Path.Combine(root, "projInfo.xml")));
+		}
+
+		[Fact]
+		public void ChosenPollingTimeIsShownOnReopening()
+		{
+			string root = Gui.NewRoot();
+			InOptions(root, o => o.cmbPolling.SelectedIndex = o.cmbPolling.Items.IndexOf("15"));
+			string seen = null;
+			InOptions(root, o => seen = o.cmbPolling.Text);
+			Assert.Equal("15", seen);
+		}
+
+		[Fact]
+		public void EveryCompanyAndTypeOfAProjectIsLocked()
+		{
+			string[] comps = { "Acme", "Mid", "Bolt", "Zeta", "Kappa", "Omega" }, types = { "Audit", "IT", "Sales", "Ops", "Legal", "HR" };
+			string info = "";
+			string root = Gui.NewRoot();
+			for (int i = 0; i < comps.Length; i++)
+			{
+				Directory.CreateDirectory(Path.Combine(root, "USA", comps[i], types[i], "P" + i));
+				info += "<company>" + comps[i] + "</company><type>" + types[i] + "</type>";
+			}
+			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>USA" + info + "</country></projinfo>");
+			string seen = "";
+			InOptions(root, o =>
+			{
+				foreach (string[] names in new[] { comps, types })
+				{
+					bool company = names == comps;
+					ComboBox combo = Gui.Get<ComboBox>(o, company ? "comboCompany" : "comboProjType");
+					foreach (string name in names)
+					{
+						combo.SelectedIndex = combo.Items.IndexOf(name);
+						Dialogs.When(f => f is EditPref || f.GetType().Name == "MessageBoxForm", f =>
+						{
+							seen += f is EditPref ? name + " editable;" : "";
+							f.Close();
+						});
+						Dialogs.Click(o, company ? "butEditComp" : "butEditType");
+					}
+				}
+			});
+			Assert.Equal("", seen);
 		}
 	}
 

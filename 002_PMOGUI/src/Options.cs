@@ -1100,7 +1100,7 @@ namespace PMO_GUI
 						// "B" has no "<", so no dialog opens.
 						int nx = comboCompany.Items.Count;
 						comboCompany.Items.Insert(nx - 1,ncomp);
-						comboCompany.SelectedIndex = nx - 1;
+						comboCompany.SelectedIndex = -1; comboCompany.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1121,7 +1121,7 @@ namespace PMO_GUI
 					{
 						int nx = comboProjManager.Items.Count;
 						comboProjManager.Items.Insert(nx - 1,npm);
-						comboProjManager.SelectedIndex = nx - 1;
+						comboProjManager.SelectedIndex = -1; comboProjManager.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1140,7 +1140,7 @@ namespace PMO_GUI
 					{
 						int nx = comboProjType.Items.Count;
 						comboProjType.Items.Insert(nx - 1,npt);
-						comboProjType.SelectedIndex = nx - 1;
+						comboProjType.SelectedIndex = -1; comboProjType.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1166,7 +1166,7 @@ namespace PMO_GUI
 					{
 						int nx = comboProjDepartment.Items.Count;
 						comboProjDepartment.Items.Insert(nx - 1,npd);
-						comboProjDepartment.SelectedIndex = nx - 1;
+						comboProjDepartment.SelectedIndex = -1; comboProjDepartment.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1190,7 +1190,7 @@ namespace PMO_GUI
 					{
 						int nx = comboProjOwner.Items.Count;
 						comboProjOwner.Items.Insert(nx - 1,npo);
-						comboProjOwner.SelectedIndex = nx - 1;
+						comboProjOwner.SelectedIndex = -1; comboProjOwner.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1329,7 +1329,7 @@ namespace PMO_GUI
 
 			// projCompanies holds the company-level node texts from the project tree. A company
 			// that already appears there is locked against editing or deletion.
-			if (projCompanies.BinarySearch(comboCompany.Text) >= 0) 
+			if (projCompanies.IndexOf(comboCompany.Text) >= 0) 
 			{
 				MessageBox.Show("You cannot edit an company related to an existing project!");
 				return;
@@ -1408,7 +1408,7 @@ namespace PMO_GUI
 				return;
 			}
 
-			if (projTypes.BinarySearch(comboProjType.Text) >= 0) 
+			if (projTypes.IndexOf(comboProjType.Text) >= 0) 
 			{
 				MessageBox.Show("You cannot edit a project type related to an existing project!");
 				return;
@@ -1657,9 +1657,11 @@ namespace PMO_GUI
 		}
 		private void butOK_Click(object sender, System.EventArgs e)
 		{
-			// Writes all pending project info edits. The button's DialogResult.OK closes the
-			// dialog after this runs.
-			doc.Save(prinfFile);
+			// Writes all pending project info edits. Until the file exists the document is empty
+			// (the first add writes the file), so there is nothing to write. The button's
+			// DialogResult.OK closes the dialog after this runs.
+			if (File.Exists(prinfFile))
+				doc.Save(prinfFile);
 			CApplication.ThisApp.Config.Save();
 		}
 
@@ -1862,7 +1864,7 @@ namespace PMO_GUI
 					{
 						int nx = comboAuthor.Items.Count;
 						comboAuthor.Items.Insert(nx - 1,nauth);
-						comboAuthor.SelectedIndex = nx - 1;
+						comboAuthor.SelectedIndex = -1; comboAuthor.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1880,7 +1882,7 @@ namespace PMO_GUI
 					{
 						int nx = comboAuthComp.Items.Count;
 						comboAuthComp.Items.Insert(nx - 1,ncomp);
-						comboAuthComp.SelectedIndex = nx - 1;
+						comboAuthComp.SelectedIndex = -1; comboAuthComp.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1898,7 +1900,7 @@ namespace PMO_GUI
 					{
 						int nx = comboDepartment.Items.Count;
 						comboDepartment.Items.Insert(nx - 1,ndept);
-						comboDepartment.SelectedIndex = nx - 1;
+						comboDepartment.SelectedIndex = -1; comboDepartment.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1916,7 +1918,7 @@ namespace PMO_GUI
 					{
 						int nx = comboAutEmail.Items.Count;
 						comboAutEmail.Items.Insert(nx - 1,nemail);
-						comboAutEmail.SelectedIndex = nx - 1;
+						comboAutEmail.SelectedIndex = -1; comboAutEmail.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1934,7 +1936,7 @@ namespace PMO_GUI
 					{
 						int nx = comboAutPhone.Items.Count;
 						comboAutPhone.Items.Insert(nx - 1,nphone);
-						comboAutPhone.SelectedIndex = nx - 1;
+						comboAutPhone.SelectedIndex = -1; comboAutPhone.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -1952,7 +1954,7 @@ namespace PMO_GUI
 					{
 						int nx = comboFax.Items.Count;
 						comboFax.Items.Insert(nx - 1,nfax);
-						comboFax.SelectedIndex = nx - 1;
+						comboFax.SelectedIndex = -1; comboFax.SelectedIndex = nx - 1;
 					}
 				}
 			}
@@ -2046,7 +2048,11 @@ namespace PMO_GUI
 
         private void cmbPolling_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CApplication.ThisApp.Config.PageZoomLevel = cmbPolling.Text;
+            // Kept in the options file's polling element, as comboZoom keeps pagewidth.
+            docopt.Load(optFile);
+            XmlNodeList m = docopt.GetElementsByTagName("polling");
+            m[0].InnerText = cmbPolling.Text;
+            docopt.Save(optFile);
         }
     }
 }
