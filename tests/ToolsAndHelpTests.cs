@@ -228,11 +228,51 @@ namespace Tests
 			Assert.Equal(small, images.DocumentElement["Head"].InnerText);
 			Assert.Equal("", images.DocumentElement["Foot"].InnerText);
 		}
+
+		[Fact]
+		public void WithNoProjectOpenItWarnsAndTheProgramGoesOn()
+		{
+			Gui.WriteConfig(Gui.NewRoot());
+			string warned = null;
+			Gui.RunMain(w =>
+			{
+				Form1.actProj = null;
+				Dialogs.Message(text => warned = text);
+				Dialogs.When<Customize>(c => c.butOK.PerformClick());
+				Gui.Call(w, "commandBarButtonItem3_Click", w, EventArgs.Empty);
+				Assert.True(w.Visible);
+			});
+			Dialogs.Check();
+			Assert.Equal("First create project and then retry!", warned);
+		}
 	}
 
-	// G13: Display Style > Office 2003 and Default recolour the window.
+	// G13: a pane closed by its caption's close button comes back through View; Display Style >
+	// Office 2003 and Default recolour the window.
 	public class DisplayStyleTests
 	{
+		[Theory]
+		[InlineData("realPanel1", "addProjPane_Click")]
+		[InlineData("realPanel3", "addArtPane_Click")]
+		public void AClosedPaneComesBackThroughView(string pane, string viewItem)
+		{
+			Gui.WriteConfig(Gui.NewRoot());
+			Gui.RunMain(w =>
+			{
+				Control panel = Gui.Get<Control>(w, pane), inner = Gui.Get<Control>(w, "realPanel2");
+				Button close = null;
+				foreach (Control caption in panel.Controls)
+					foreach (Control c in caption.Controls)
+						if (c is Button && c.Text == "x")
+							close = (Button) c;
+				close.PerformClick();
+				Assert.False(panel.Visible);
+				Gui.Call(w, viewItem, w, EventArgs.Empty);
+				Assert.True(panel.Visible);
+				Assert.False(panel.Bounds.IntersectsWith(inner.Bounds));
+			});
+		}
+
 		[Fact]
 		public void SchemeChangesTheTreeColour()
 		{

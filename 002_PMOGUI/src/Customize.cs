@@ -35,8 +35,10 @@ namespace PMO_GUI
 			//
 			InitializeComponent();
 			// Forward slashes in the relative part become backslashes, so root "C:\PMO" and dir
-			// "Acme/P1" give "C:\PMO\Acme\P1".
-			projDirectory = pRoot + "\\" + pDir.Replace("/","\\");
+			// "Acme/P1" give "C:\PMO\Acme\P1". With no project open (pDir null) it stays unset,
+			// and Load warns that the project does not exist.
+			if (pDir != null)
+				projDirectory = pRoot + "\\" + pDir.Replace("/","\\");
 		}
 
 		/// <summary>

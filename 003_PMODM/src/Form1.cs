@@ -218,6 +218,9 @@ namespace PMO_DM
 			// For Word the panel stays hidden until DocOpen sees the document open.
 			if(extn==".doc") {Visible = false;}
 
+			// Mono shrinks the window when ControlBox is set after ClientSize, so the bar gets
+			// its designed size back here.
+			ClientSize = new System.Drawing.Size(114, 71);
 			SetDesktopLocation(5,5);
 			bQuit = false;
 			if(artVers.IndexOf("-")>=0)

@@ -1,6 +1,7 @@
 // Stand-in for the NETXP control library (NETXP.dll), written from the project's callers: the
 // docking of NETXP.Controls.Docking. Panels stay where the form's designer docks them; the
-// extender knows them by title, and the tab control shows one page at a time under a row of tabs.
+// extender knows them by title, a panel that allows docking gets a caption with a close button,
+// and the tab control shows one page at a time under a row of tabs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -148,6 +149,35 @@ namespace NETXP.Controls.Docking
 	#endregion
 
 	#region Docking manager
+	/// <summary>
+	/// The caption over a docked panel: its title and a close button that hides the panel until
+	/// DockingManager.ShowDockObject shows it again. The panel's contents move below it.
+	/// </summary>
+	internal class DockCaption : Label
+	{
+		private const int HEIGHT = 18;
+
+		internal DockCaption(Control panel, string title)
+		{
+			Text = title;
+			TextAlign = ContentAlignment.MiddleLeft;
+			BackColor = SystemColors.Highlight;
+			ForeColor = SystemColors.HighlightText;
+			Bounds = new Rectangle(0, 0, panel.Width, HEIGHT);
+			Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+			Button close = new XPButton();
+			close.Text = "x";
+			close.BackColor = SystemColors.Control;
+			close.ForeColor = SystemColors.ControlText;
+			close.Bounds = new Rectangle(Width - HEIGHT, 0, HEIGHT, HEIGHT);
+			close.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			close.Click += delegate { panel.Visible = false; };
+			Controls.Add(close);
+			panel.Padding = new Padding(0, HEIGHT, 0, 0);
+			panel.Controls.Add(this);
+		}
+	}
+
 	public class DockObjectCollection
 	{
 		private DockingManagerExtender owner;
@@ -271,6 +301,9 @@ namespace NETXP.Controls.Docking
 
 		private void ContainerLoad(object sender, EventArgs e)
 		{
+			foreach (Control c in panels)
+				if (true.Equals(allowDocking[c]))
+					new DockCaption(c, (string)titles[c]);
 			KeepInnerControlInside();
 			if (Loading != null) Loading(this, EventArgs.Empty);
 		}
