@@ -25,7 +25,7 @@ namespace PMO_GUI
                 object label = labels[i];
                 object filled = labels[i] + " " + values[i];
                 Wd.Content.Find.Execute(ref label, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
-                    ref missing, ref missing, ref filled, ref missing, ref missing, ref missing, ref missing, ref missing);
+                    ref missing, ref missing, ref filled, ref replOne, ref missing, ref missing, ref missing, ref missing);
             }
         }
     }

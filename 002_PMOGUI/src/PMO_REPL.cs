@@ -44,6 +44,8 @@ namespace PMO_GUI
         private Image imgFoot;
 
         private static object missing = System.Reflection.Missing.Value;
+        // Find.Execute replaces nothing unless told how many: each placeholder or label is one.
+        private static object replOne = WdReplace.wdReplaceOne;
 
         private bool bImg;
 
@@ -328,7 +330,7 @@ namespace PMO_GUI
                         Microsoft.Office.Interop.Word.Find find = hf.Range.Find;
                         find.Execute(ref objOldStr, ref missing, ref missing, ref missing,
                                     ref missing, ref missing, ref missing, ref missing, ref missing,
-                                    ref objNewStr, ref missing,
+                                    ref objNewStr, ref replOne,
                                     ref missing, ref missing, ref missing, ref missing);
                     }
                     catch
@@ -364,7 +366,7 @@ namespace PMO_GUI
                             Microsoft.Office.Interop.Word.Find find = hf.Range.Find;
                             find.Execute(ref objOldText, ref missing, ref missing, ref missing,
                                 ref missing, ref missing, ref missing, ref missing, ref missing,
-                                ref objNewText, ref missing,
+                                ref objNewText, ref replOne,
                                 ref missing, ref missing, ref missing, ref missing);
                         }
                         catch

@@ -24,6 +24,10 @@ namespace PMO_DM
 		/// Passed for every optional COM argument that is left at its default.
 		/// </summary>
 		static private object missing = System.Reflection.Missing.Value;
+		/// <summary>
+		/// Find.Execute replaces nothing unless told how many: old labels are replaced wherever they are.
+		/// </summary>
+		static private object replAll = WdReplace.wdReplaceAll;
 		static private string outDir;
 		static private string inPath;
 		static private string rtfPath;
@@ -398,7 +402,7 @@ namespace PMO_DM
 					Find fnfot = foot.Range.Find;
 					fnfot.Execute(ref findstr, ref missing, ref missing,
 						ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref repstr,
-						ref missing, ref missing, ref missing, ref missing, ref missing);
+						ref replAll, ref missing, ref missing, ref missing, ref missing);
 				}
 			}
 	
@@ -479,7 +483,7 @@ namespace PMO_DM
 				{
 					fnot.Execute(ref pot, ref missing, ref missing,
 						ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref rap ,
-						ref missing, ref missing, ref missing, ref missing, ref missing);
+						ref replAll, ref missing, ref missing, ref missing, ref missing);
 				}
 				catch{} 
 			}

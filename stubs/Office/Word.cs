@@ -208,6 +208,13 @@ namespace Microsoft.Office.Interop.Word
 		public Columns Columns => new Columns();
 	}
 
+	public enum WdReplace
+	{
+		wdReplaceNone = 0,
+		wdReplaceOne = 1,
+		wdReplaceAll = 2
+	}
+
 	public class Find
 	{
 		Range range;
@@ -218,9 +225,9 @@ namespace Microsoft.Office.Interop.Word
 		}
 
 		// Finds FindText in the range, ignoring case unless MatchCase is true (Word's default), and
-		// says whether it is there. With a ReplaceWith it replaces the first match, or every match
-		// with Replace = wdReplaceAll (2); wdReplaceNone (0) replaces nothing. Other options are not
-		// looked at.
+		// says whether it is there. With a ReplaceWith it replaces the first match with Replace =
+		// wdReplaceOne (1), or every match with wdReplaceAll (2); wdReplaceNone (0), Word's default
+		// when Replace is left out, replaces nothing. Other options are not looked at.
 		public bool Execute(ref object FindText, ref object MatchCase, ref object MatchWholeWord, ref object MatchWildcards,
 			ref object MatchSoundsLike, ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format,
 			ref object ReplaceWith, ref object Replace, ref object MatchKashida, ref object MatchDiacritics,
@@ -233,7 +240,7 @@ namespace Microsoft.Office.Interop.Word
 			if (find.Length == 0 || at < 0)
 				return false;
 			string with = ReplaceWith as string;
-			int mode = Replace == null || Replace is Missing ? 1 : Convert.ToInt32(Replace);
+			int mode = Replace == null || Replace is Missing ? 0 : Convert.ToInt32(Replace);
 			if (with == null || mode == 0)
 				return true;
 			while (at >= 0)
