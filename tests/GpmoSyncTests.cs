@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using PMO_GUI;
 using PMO_GUI.GlobalPmoService;
 using PMO_GUI.ObjectModel;
+using PMO_GUI.ObjectModel.Commands;
 using PMO_GUI.ObjectModel.GPMO;
 using PMO_GUI.ObjectModel.Projects;
 using Xunit;
@@ -205,6 +206,17 @@ namespace Tests
 			Assert.Equal("spec B", File.ReadAllText(Path.Combine(root, "US/Globex/IT/Beta/Docs/spec.txt")));
 			Assert.Equal(new string[] { "v1-0", "v2-0" }, Versions(VersionArtData.Collection.LoadFromXml(Path.Combine(root, "DE/Acme/Audit/Shared/artdata.xml"))));
 			Assert.Equal(new string[] { "v1-0", "v2-0" }, Versions(VersionArtData.Collection.LoadFromXml(new MemoryStream(Encoding.UTF8.GetBytes(srv.Download("Shared", "artdata.xml"))))));
+		}
+
+		[Fact]
+		public void SyncOfAProjectNotOnTheServerCreatesItAndUploadsItsFiles()
+		{
+			string root = Gui.NewRoot("DE/Acme/Audit/Gamma/Plan");
+			File.WriteAllText(Path.Combine(root, "DE/Acme/Audit/Gamma/Plan/plan.txt"), "plan G");
+			Gui.WriteConfig(root, "gpmoServiceUrl", srv.Url, "gpmoUsername", "ann",
+				"gpmoPassword", Convert.ToBase64String(Encoding.Unicode.GetBytes("secret")));
+			Gui.RunMain(w => new CmdSyncProject(Path.Combine(root, "DE/Acme/Audit"), "Gamma").Execute());
+			Assert.Equal("plan G", srv.Download("Gamma", "Plan\\plan.txt"));
 		}
 
 		[Fact]

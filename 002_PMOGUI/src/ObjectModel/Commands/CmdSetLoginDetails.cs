@@ -28,9 +28,8 @@ namespace PMO_GUI.ObjectModel.Commands
 				parent = CApplication.ThisApp.WndMain;
 			}
 
-			Login loginDlg = new Login();
-			
-			return loginDlg.ShowDialog(parent);
+			using (Login loginDlg = new Login())
+				return loginDlg.ShowDialog(parent);
 		}
 	}
 }

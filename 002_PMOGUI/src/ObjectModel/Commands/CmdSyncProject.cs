@@ -32,11 +32,11 @@ namespace PMO_GUI.ObjectModel.Commands
 			GpmoProject gpmoProject=null;
 			try
 			{
-				// Any failure here is treated as "project not on server", as long as the user may
-				// create it.
+				// A project not on the server is created, as long as the user may create it; any
+				// other failure ends the sync.
 				gpmoProject=user.GetProject(project.Name);
 			}
-			catch(Exception)
+			catch(GpmoProjectNotExistsException)
 			{
 				if(!user.CanCreateProject(project.Name))
 				{
@@ -44,7 +44,7 @@ namespace PMO_GUI.ObjectModel.Commands
 				}
 			}
 
-			// Still null means the lookup failed but creation is allowed.
+			// Still null means the project is not on the server but creation is allowed.
 			if(gpmoProject==null)
 			{
 				gpmoProject=user.CreateProject(project);

@@ -15,7 +15,7 @@ namespace PMO_GUI.ObjectModel.GPMO
             }
 
             public GlobalPMO(string serviceUrl, string sertPath) :
-                this(serviceUrl, null, 5 * 60)
+                this(serviceUrl, sertPath, 5 * 60)
             {
             }
 
@@ -89,7 +89,8 @@ namespace PMO_GUI.ObjectModel.GPMO
                 if (!suc)
                     return null;
                 else
-                    return new GpmoProject(user, p);
+                    // The server assigns the Id, so its stored copy is read back.
+                    return GetProject(user, p.ProjectName);
             }
 
             public GpmoProjectArtifact.Collection EnumArtifacts(GlobalPMOUser user, GpmoProject project)

@@ -102,7 +102,7 @@ namespace PMO_GUI.ObjectModel.GPMO
         public void Upload(ProjectArtifact pa)
         {
             // Read the file from disk.
-            using (FileStream fs = new FileStream(pa.Path, FileMode.Open))
+            using (FileStream fs = new FileStream(pa.Path, FileMode.Open, FileAccess.Read))
             {
                 // Read entire file into data array.
                 BinaryReader br = new BinaryReader(fs);
