@@ -489,8 +489,8 @@ namespace PMO_GUI
 		}
 
 		/// <summary>
-		/// Stretches the text boxes to fill the pane and re-anchors the buttons. With the pane at
-		/// Left 0 and 296 wide, tWidth is 9 + 90 + 1 = 100 and newWidth is 296 - 100 - 15 = 181.
+		/// Stretches the text boxes to fill the pane and re-anchors the buttons. With the pane
+		/// 296 wide, tWidth is 9 + 90 + 1 = 100 and newWidth is 296 - 100 - 15 = 181.
 		/// </summary>
 		private void ChangeWidths()
 		{
@@ -499,9 +499,7 @@ namespace PMO_GUI
 			int tWidth=labPhone.Right+1;
 
 			int newWidth;
-			// Right is measured in the parent's coordinates, so the width depends on where the
-			// pane sits as well as on its size.
-			newWidth=this.Right-tWidth-tboxRIdent;
+			newWidth=this.Width-tWidth-tboxRIdent;
 			
 			tboxName.Width=newWidth;
 			tboxJobTitle.Width=newWidth;
@@ -534,7 +532,7 @@ namespace PMO_GUI
 			butAdd.Location=new Point(tboxName.Right-butAdd.Width-1,butAdd.Location.Y);
 			// This takes Add's width and row because both buttons have the same size and share one
 			// place.
-			butReplace.Location=new Point(tboxName.Right-butAdd.Width,butAdd.Location.Y);
+			butReplace.Location=new Point(tboxName.Right-butAdd.Width-1,butAdd.Location.Y);
 
 			butImport.Location=new Point(tboxName.Right-butImport.Width,butImport.Location.Y);
 			butManual.Location=new Point(labPhone.Left,butManual.Location.Y);
