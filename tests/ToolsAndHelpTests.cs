@@ -230,6 +230,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ALogoFileThatIsGoneKeepsBothEntries()
+		{
+			string root = Gui.NewRoot("USA/Acme/Audit/P1");
+			string small = Path.Combine(root, "small.bmp"), gone = Path.Combine(root, "gone.bmp");
+			string images = Path.Combine(root, "USA/Acme/Audit/P1/images.xml");
+			new Bitmap(16, 16).Save(small, System.Drawing.Imaging.ImageFormat.Bmp);
+			File.WriteAllText(images, "<Images><Head>" + gone + "</Head><Foot>" + small + "</Foot></Images>");
+			Gui.WriteConfig(root);
+			Gui.RunMain(w =>
+			{
+				Form1.actProj = "USA\\Acme\\Audit\\P1";
+				Dialogs.When<Customize>(c => c.butOK.PerformClick());
+				Gui.Call(w, "commandBarButtonItem3_Click", w, EventArgs.Empty);
+				Form1.actProj = null;
+			});
+			Dialogs.Check();
+			XmlDocument doc = new XmlDocument();
+			doc.Load(images);
+			Assert.Equal(gone, doc.DocumentElement["Head"].InnerText);
+			Assert.Equal(small, doc.DocumentElement["Foot"].InnerText);
+		}
+
+		[Fact]
 		public void WithNoProjectOpenItWarnsAndTheProgramGoesOn()
 		{
 			Gui.WriteConfig(Gui.NewRoot());

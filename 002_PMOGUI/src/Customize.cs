@@ -167,8 +167,7 @@ namespace PMO_GUI
 			imgPath = projDirectory + "\\images.xml";
 			doc = new XmlDocument();
 			// Any exception in this block, not only a missing file, reaches the catch. That
-			// includes a logo path that no longer loads, and the catch then overwrites images.xml
-			// with empty Head and Foot entries.
+			// includes a logo path that no longer loads, which keeps its entry.
 			try
 			{
 				doc.Load(imgPath);
@@ -188,10 +187,13 @@ namespace PMO_GUI
               }
 			catch 
 			{
-				// Cannot find images.xml and have to create another
-				doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>"
-					+ "<Images><Head></Head><Foot></Foot></Images>");
-				doc.Save(imgPath);
+				// Cannot find images.xml (or its entries) and have to create another
+				if (doc.DocumentElement == null || doc.DocumentElement.FirstChild == null)
+				{
+					doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>"
+						+ "<Images><Head></Head><Foot></Foot></Images>");
+					doc.Save(imgPath);
+				}
                 pictHead.Image = Image.FromFile("none.ico");
                 pictFoot.Image = Image.FromFile("none.ico");
             }
@@ -224,7 +226,9 @@ namespace PMO_GUI
 					// The change stays in memory. It reaches images.xml only when OK is pressed,
 					// and Cancel discards it.
 					doc.DocumentElement.FirstChild.InnerText=fileImgHead;
+					Image old = pictHead.Image;
 					pictHead.Image = Image.FromFile(fileImgHead);
+					old.Dispose();
 				}
 				else
 				{
@@ -261,7 +265,9 @@ namespace PMO_GUI
 				{
 					imgPath = projDirectory + "\\images.xml";
 					doc.DocumentElement.LastChild.InnerText=fileImgFoot;
+					Image old = pictFoot.Image;
 					pictFoot.Image = Image.FromFile(fileImgFoot);
+					old.Dispose();
 				}
 				else
 				{
