@@ -128,7 +128,7 @@ namespace PMO_GUI
                 string result = System.Text.Encoding.ASCII.GetString(response);
 
                 string[] results = result.Split('|');
-                if (results.Length > 0)
+                if (results.Length > 2)
                 {
                     splash splashWin = new splash();
                     splashWin.labDate.Text = DateTime.Now.ToString();
@@ -140,7 +140,7 @@ namespace PMO_GUI
             catch
             {
             }
-
+            client.Dispose();
 
 
         }
