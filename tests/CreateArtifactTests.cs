@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -145,6 +147,38 @@ namespace Tests
 			Assert.Equal("Version: 1.1\nPrepared By: Bob\n", made[2]);
 			VersionArtData.Collection store = VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"));
 			Assert.Equal("Ann", store["v1-0"].AuthorName);
+		}
+
+		// The user's own Excel and Word, open while the budget workbook is made, stay open: only the
+		// Excel and Word started for it are ended.
+		[Fact]
+		public void MakingAWorkbookLeavesTheUsersExcelAndWordOpen()
+		{
+			string dir = NewProject();
+			Process[] user = new string[] { "EXCEL", "WINWORD" }.Select(n => Process.Start(new ProcessStartInfo(Path.Combine(
+				Directory.GetCurrentDirectory(), n)) { UseShellExecute = false, RedirectStandardInput = true })).ToArray();
+			bool[] open = null;
+			Gui.RunMain(w =>
+			{
+				try
+				{
+					Create(w, "Planning", "Project Budget", "menuCreateArtifact_Click");
+				}
+				finally
+				{
+					// ended here, or a creation waiting on them would keep the window from closing
+					open = user.Select(p => !p.WaitForExit(1000)).ToArray();
+					foreach (Process p in user.Where(p => !p.HasExited))
+						p.Kill();
+					for (int i = 0; i < 100 && Gui.Get<bool>(w, "bCreating"); i++)
+					{
+						Application.DoEvents();
+						Thread.Sleep(50);
+					}
+				}
+			});
+			Assert.Equal(new bool[] { true, true }, open);
+			Assert.Single(Directory.GetFiles(Path.Combine(dir, "Planning", "Project Budget"), "*.xls"));
 		}
 
 		// A status report asks for its distribution list, meeting minutes for their attendees and

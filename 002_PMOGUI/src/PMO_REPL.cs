@@ -604,8 +604,8 @@ namespace PMO_GUI
 
         /// <summary>
         /// Opens the template in Word and runs the same macro as the .doc path, then saves Excel's
-        /// active workbook under the output name. No field filling happens here. Excel is stopped
-        /// by killing the first "EXCEL" process found, which may not be the one started above.
+        /// active workbook under the output name. No field filling happens here. Excel and Word are
+        /// quit once the workbook is saved.
         /// </summary>
         private void ConvertToXLS()
         {
@@ -629,6 +629,8 @@ namespace PMO_GUI
             }
             catch
             {
+                object noSave = false;
+                Word.Quit(ref noSave, ref missing, ref missing);
                 return;
             }
  
@@ -659,19 +661,13 @@ namespace PMO_GUI
                                        Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, missing, missing, missing, missing);
 
 
-           
-            Process[] processExcel = Process.GetProcessesByName("EXCEL");
-            processExcel[0].Kill();
+            // Excel and Word are ended through the instances started above: a process found by
+            // name may be the user's own Excel or Word.
+            Excel.Quit();
 
-            Process[] processWord = Process.GetProcessesByName("WINWORD");
-                        
             bool lbFalse = false;
             object oFalse = lbFalse;
             Word.Quit(ref oFalse, ref missing, ref missing);
-            
-            // This waits on whichever "WINWORD" process is listed first, and it is read before
-            // Quit is called.
-            processWord[0].WaitForExit();
         }
 
 

@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Excel's interop assembly (Microsoft.Office.Interop.Excel), written from
 // this project's callers (002 PMO_REPL.cs, 003 Form1.cs) with the members they use. A workbook is
 // the text of its file; a worksheet saves its workbook. While an Application is open a process
-// named EXCEL runs (Host.cs); the callers end it by killing it. No HeaderFooter, Table, Row or Find
-// here: the callers import this namespace beside Word's and use Word's by their plain names.
+// named EXCEL runs (Host.cs); Quit ends it. No HeaderFooter, Table, Row or Find here: the callers
+// import this namespace beside Word's and use Word's by their plain names.
 using System.Diagnostics;
 using System.IO;
 
@@ -20,8 +20,7 @@ namespace Microsoft.Office.Interop.Excel
 		Process excel = Host.Start("EXCEL");
 		Workbooks workbooks = new Workbooks();
 
-		// Raised for the open workbook when EXCEL ends (the callers kill it; so does the user
-		// closing Excel).
+		// Raised for the open workbook when EXCEL ends (Quit, or the user closing Excel).
 		public event AppEvents_WorkbookBeforeCloseEventHandler WorkbookBeforeClose;
 
 		public Application()
@@ -38,6 +37,11 @@ namespace Microsoft.Office.Interop.Excel
 		public bool Visible { get; set; }
 
 		public Workbooks Workbooks => workbooks;
+
+		public void Quit()
+		{
+			Host.End(excel);
+		}
 
 		// The workbook opened last; before any, the content Word copied last (as a template's
 		// ActivateObject macro hands its sheet to Excel), or null when there is none.

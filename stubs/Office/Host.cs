@@ -1,10 +1,10 @@
 // Shared by the stand-ins for Word and Excel (Word.cs, Excel.cs): the content last copied in Word,
-// and the processes WINWORD and EXCEL. The callers find, wait for and kill Word and Excel by process
-// name (Process.GetProcessesByName), so while an Application object is open a process of that name
-// runs. Mono names another process after its executable file (a managed .exe run by mono is
-// "mono-sgen"), so the build copies the system's cat beside this assembly as WINWORD and EXCEL
-// (Office.csproj). Started with a pipe as its input, each one runs until it is killed, or until
-// the program that started it ends and the pipe closes.
+// and the processes WINWORD and EXCEL. The main program finds Word by process name
+// (Process.GetProcessesByName), as a user sees Word and Excel running, so while an Application
+// object is open a process of that name runs. Mono names another process after its executable
+// file (a managed .exe run by mono is "mono-sgen"), so the build copies the system's cat beside
+// this assembly as WINWORD and EXCEL (Office.csproj). Started with a pipe as its input, each one
+// runs until it is killed, or until the program that started it ends and the pipe closes.
 using System.Diagnostics;
 using System.IO;
 
