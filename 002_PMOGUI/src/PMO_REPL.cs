@@ -216,15 +216,15 @@ namespace PMO_GUI
             string artPath2 = artdoc + extn;
             object artNewFile = artPath2;
 
-            // The fill works on ActiveDocument, which the macro may have switched away from
-            // WordDoc.
-            InitialAutoFill(Word.ActiveDocument);
-
-            // This puts the whole filled content on the clipboard.
-            Word.ActiveDocument.Content.Copy();
-            
             try
             {
+                // The fill works on ActiveDocument, which the macro may have switched away from
+                // WordDoc.
+                InitialAutoFill(Word.ActiveDocument);
+
+                // This puts the whole filled content on the clipboard.
+                Word.ActiveDocument.Content.Copy();
+
                 Word.ActiveDocument.SaveAs(ref artNewFile,
                                            ref missing, ref missing, ref missing, ref missing, ref missing,
                                            ref missing, ref missing, ref missing, ref missing, ref missing);
@@ -237,6 +237,9 @@ namespace PMO_GUI
             }
             catch
             {
+                // A fill or save that failed leaves nothing to keep: Word closes the documents unsaved.
+                object oFalse = false;
+                Word.Quit(ref oFalse, ref missing, ref missing);
             }
         }
 
@@ -307,7 +310,7 @@ namespace PMO_GUI
         {
             string[] sHT = { "", "", "", "", "", "", "", "", "", "" };
             sHT[0] = selectedProj;
-            // There are only ten slots. Once nHT reaches 10, the lookup throws out of this method.
+            // There are ten slots; past the last, each placeholder gets the last slot's value.
             string[] sFT = { artVers, compCode, artVers, artVers, artVers, artVers, artVers, artVers, artVers, artVers };
 
             HeaderFooter hf = null;
@@ -346,19 +349,20 @@ namespace PMO_GUI
                 {
                     while (i >= 0)
                     {
-                        // A "<" with no closing ">" gives j = -1, which makes Substring throw.
+                        // A "<" with no closing ">" is no placeholder and ends the scan.
                         j = srcText.IndexOf('>', i + 1);
+                        if (j < 0) break;
 
                         object objOldText = srcText.Substring(i, j - i + 1);
                         object objNewText = null;
 
                         if (bH)
                         {
-                            objNewText = sHT[nHT];
+                            objNewText = sHT[System.Math.Min(nHT, sHT.Length - 1)];
                         }
                         else
                         {
-                            objNewText = sFT[nHT];
+                            objNewText = sFT[System.Math.Min(nHT, sFT.Length - 1)];
                         }
 
                         try
@@ -446,9 +450,9 @@ namespace PMO_GUI
                 try
                 {
                     string strRow = tb.Rows[i].Range.Text;
-                    // Once all seven labels are used up, n is past the end and every later row
-                    // throws into the empty catch.
-                    indStr = strRow.IndexOf(oldStr[n]);
+                    // Once all seven labels are used up, every later row is tested as a signature
+                    // or revision table.
+                    indStr = n < oldStr.Length ? strRow.IndexOf(oldStr[n]) : -1;
                     if (indStr >= 0)
                     {                   
                         if (oldStr[n].ToLower().IndexOf("stakeholders") < 0)
@@ -710,13 +714,13 @@ namespace PMO_GUI
             }
             else if (m > n)
             {
-                // Deletes rows max(n,2) through m-1. Each delete shifts the later rows up, so the
-                // rows removed are not the ones those indexes first pointed to.
-                int maxRows = System.Math.Max(n, 2);
+                // Deletes rows n+1 through m, which leaves one data row per entry, the last row
+                // among them. Each delete shifts the later rows up into the same index.
+                int maxRows = n + 1;
 
-                for (j = maxRows; j < m; j++)
+                for (j = maxRows; j <= m; j++)
                 {
-                    tb.Rows[j].Delete();
+                    tb.Rows[maxRows].Delete();
                 }
             }
             int k1 = n + 1;
