@@ -59,19 +59,7 @@ namespace Tests
 		[Fact]
 		public void FewerThanFifteenFieldsSayWrongInput()
 		{
-			string shown = null;
-			Timer t = new Timer();
-			t.Tick += delegate
-			{
-				foreach (Form box in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToArray())
-				{
-					shown = Gui.Get<string>(box, "msgbox_text");
-					box.DialogResult = DialogResult.OK;
-				}
-			};
-			t.Start();
-			Main(arg.Substring(0, arg.LastIndexOf(',')));
-			t.Stop();
+			string shown = Answered(() => Main(arg.Substring(0, arg.LastIndexOf(','))));
 			foreach (PMO_DM.Form1 f in Application.OpenForms.OfType<PMO_DM.Form1>().ToArray())
 				End(f);
 			Assert.Equal("Wrong input!", shown);
@@ -85,29 +73,42 @@ namespace Tests
 			string shown = null;
 			RunMaker(arg, f =>
 			{
-				Timer t = new Timer();
-				t.Tick += delegate
-				{
-					PMO_DM.ArtData d = Application.OpenForms.OfType<PMO_DM.ArtData>().FirstOrDefault();
-					if (d == null)
-						return;
-					if (shown != null)
-					{
-						d.DialogResult = DialogResult.Cancel; // OK did not close it
-						return;
-					}
-					shown = d.tboxAuthor.Text;
-					d.tboxAuthor.Text = "Carl New";
-					((IButtonControl) d.AcceptButton).PerformClick();
-				};
-				t.Start();
-				Gui.Call(f, "butPref_Click", null, EventArgs.Empty);
-				t.Stop();
+				shown = ChangeAuthor(f, "Carl New");
 				SaveAndQuit(f);
 			});
 			Assert.Equal("Ann Old", shown);
 			Assert.Equal("Charter\nVersion: 1.2\nAuthor: Carl New\n", File.ReadAllText(NewVersion));
 			Assert.Equal("Carl New", VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"))["v1-2"].AuthorName);
+		}
+
+		// D2: a store without a record of the version edited (as PMO_DM wrote them before 10fd742:
+		// no "v") keeps its records. The project's author, where there is one, is the edited
+		// version's; the changed author is the new version's.
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void AStoreWithoutTheEditedVersionKeepsItsRecords(bool projectAuthor)
+		{
+			ArtData author = new ArtData();
+			author.AuthorName = "Ann Old";
+			VersionArtData.Collection store = new VersionArtData.Collection();
+			store.Add(new VersionArtData("v1-0", author));
+			store.Add(new VersionArtData("1-1", author));
+			store.Save(Path.Combine(dir, "artdata.xml"));
+			if (projectAuthor)
+				ArtData.Save(author, Path.Combine(dir, "..", "..", "artdata.xml"));
+			string shown = null;
+			RunMaker(arg, f =>
+			{
+				shown = ChangeAuthor(f, "Carl New");
+				SaveAndQuit(f);
+			});
+			store = VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"));
+			Assert.Equal(projectAuthor ? "Ann Old" : "", shown);
+			Assert.Equal(new string[] { "v1-0", "1-1" }, store.Cast<VersionArtData>().Take(2).Select(r => r.Version));
+			Assert.Equal("Carl New", store["v1-2"].AuthorName);
+			if (projectAuthor)
+				Assert.Equal("Charter\nVersion: 1.2\nAuthor: Carl New\n", File.ReadAllText(NewVersion));
 		}
 
 		// D3: the user's edit, made in Word, is saved as the new version with its version field, and
@@ -133,6 +134,55 @@ namespace Tests
 				Assert.Equal("Ann Old", store["v1-2"].AuthorName);
 			}
 			Assert.Equal("Charter\nVersion: 1.1\nAuthor: Ann Old\n", File.ReadAllText(Path.Combine(dir, "Charter_v1-1.doc")));
+		}
+
+		// D3: a save that fails (a folder has the new version's name) says so, and Word keeps the
+		// edited document open, to be saved by hand.
+		[Fact]
+		public void AFailedSaveLeavesTheEditedDocumentInWord()
+		{
+			Directory.CreateDirectory(NewVersion);
+			string shown = null, kept = null;
+			RunMaker(arg, f =>
+			{
+				Gui.Get<Word.Document>(f, "AuxWord_doc").Content.Text += "Scope: all\n";
+				shown = Answered(() => SaveAndQuit(f));
+				kept = Gui.Get<Word.Application>(f, "Word_App").ActiveDocument.Content.Text;
+			});
+			Assert.Equal("Word failed to save current document. Try to save workbook manually.", shown);
+			Assert.Equal("Charter\nVersion: 1.2\nAuthor: Ann Old\nScope: all\n", kept);
+		}
+
+		// D3, D4 on a workbook: Save and Quit (saving it) and Quit end the Excel started for it, and
+		// leave the user's own Excel open.
+		[Theory]
+		[InlineData("Save.and.Quit")]
+		[InlineData("Quit")]
+		public void AWorkbookLeavesTheUsersExcelOpen(string button)
+		{
+			File.WriteAllText(Path.Combine(dir, "Charter_v1-1.xls"), "Charter\n");
+			string bin = AppDomain.CurrentDomain.BaseDirectory;
+			ProcessStartInfo start = new ProcessStartInfo("mono", "PMO_DM.exe \"" + arg.Replace(".doc", ".xls") + "\"");
+			start.UseShellExecute = false;
+			start.WorkingDirectory = bin;
+			using (Process user = Process.Start(new ProcessStartInfo(Path.Combine(bin, "EXCEL")) { UseShellExecute = false, RedirectStandardInput = true }))
+			using (Process dm = Process.Start(start))
+			{
+				try
+				{
+					Click(button);
+					Assert.True(dm.WaitForExit(20000));
+					Assert.False(user.WaitForExit(1000));
+				}
+				finally
+				{
+					if (!dm.HasExited)
+						dm.Kill();
+					if (!user.HasExited)
+						user.Kill();
+				}
+			}
+			Assert.Equal(button != "Quit", File.Exists(Path.Combine(dir, "Charter_v1-2.xls")));
 		}
 
 		// D4: Quit after a changed author writes nothing.
@@ -190,6 +240,51 @@ namespace Tests
 			Main(arg);
 			if (failure != null)
 				throw failure;
+		}
+
+		// Runs act while answering message boxes with OK (Mono's keeps its text in msgbox_text); the
+		// text of the last one.
+		static string Answered(Action act)
+		{
+			string shown = null;
+			Timer t = new Timer();
+			t.Tick += delegate
+			{
+				foreach (Form box in Application.OpenForms.Cast<Form>().Where(o => o.GetType().Name == "MessageBoxForm").ToArray())
+				{
+					shown = Gui.Get<string>(box, "msgbox_text");
+					box.DialogResult = DialogResult.OK;
+				}
+			};
+			t.Start();
+			act();
+			t.Stop();
+			return shown;
+		}
+
+		// Preferences (butPref_Click): the author shown is changed to author, and OK; the author shown.
+		static string ChangeAuthor(PMO_DM.Form1 f, string author)
+		{
+			string shown = null;
+			Timer t = new Timer();
+			t.Tick += delegate
+			{
+				PMO_DM.ArtData d = Application.OpenForms.OfType<PMO_DM.ArtData>().FirstOrDefault();
+				if (d == null)
+					return;
+				if (shown != null)
+				{
+					d.DialogResult = DialogResult.Cancel; // OK did not close it
+					return;
+				}
+				shown = d.tboxAuthor.Text;
+				d.tboxAuthor.Text = author;
+				((IButtonControl) d.AcceptButton).PerformClick();
+			};
+			t.Start();
+			Gui.Call(f, "butPref_Click", null, EventArgs.Empty);
+			t.Stop();
+			return shown;
 		}
 
 		// Save and Quit (butExit_Click) up to its kill.

@@ -279,7 +279,8 @@ namespace PMO_DM
 				{
 					VersionArtData.Collection artCol = VersionArtData.Collection.LoadFromXml(commonPath);
 					// Version keys are "v" plus major-minor. If the collection file or key is
-					// missing, it is seeded from the artdata file under the current version.
+					// missing, it is seeded from the artdata file under the current version; the
+					// records it holds stay.
 					artData = artCol["v"+curVers];
 				}
 				catch(Exception)
@@ -287,8 +288,10 @@ namespace PMO_DM
 					if(artPath!=string.Empty && File.Exists(artPath))
 					{
                         VersionArtData.Collection artCol = new VersionArtData.Collection();	
+						try{artCol = VersionArtData.Collection.LoadFromXml(commonPath);}
+						catch{}
 						artData = PMO_GUI.ObjectModel.ArtData.LoadFromXML(artPath);
-						artCol.Add(new VersionArtData("v"+artVers.Replace(".","-"),artData));   
+						artCol.Add(new VersionArtData("v"+curVers,artData));   
 						artCol.Save(commonPath);
 					}
 				}
@@ -569,9 +572,9 @@ namespace PMO_DM
 			catch
 			{
 				System.Windows.Forms.MessageBox.Show("Word failed to save current document. Try to save workbook manually.");
+				// Word stays open with the document, to be saved by hand.
+				return;
 			}
-			// Word is quit without saving even after SaveAs2000 failed, so edits not saved by hand
-			// are lost.
 			object tmpvb =  false;
 			Word_App.Quit(ref tmpvb, ref missing, ref missing);
 		}
@@ -584,17 +587,11 @@ namespace PMO_DM
 			catch
 			{
 				System.Windows.Forms.MessageBox.Show("Excell failed to save current workbook. Try to save workbook manually.");
+				// Excel stays open with the workbook, to be saved by hand.
+				return;
 			}
-			Process [] p;
-			// Every process named EXCEL is killed, including ones this program did not start.
-			p = Process.GetProcessesByName("EXCEL");
-			if(p.Length>0)
-			{
-				foreach(Process pr in p)
-				{
-					pr.Kill();
-				}
-			}
+			// Only the Excel started here is quit: another one may be the user's.
+			Excel_app.Quit();
 		}
 		private void butExit_Click(object sender, System.EventArgs e)
 		{
@@ -627,15 +624,9 @@ namespace PMO_DM
 				}
 				if(extn==".xls")
 				{
-					Process [] p;
-					p = Process.GetProcessesByName("EXCEL");
-					if(p.Length>0)
-					{
-						foreach(Process pr in p)
-						{
-							pr.Kill();
-						}
-					}
+					// Only the Excel started here is quit, its workbook unsaved.
+					Excel_app.DisplayAlerts = false;
+					Excel_app.Quit();
 				}
 				bInsWord = false;
 			}
@@ -884,9 +875,11 @@ namespace PMO_DM
 			catch
 			{
                 // The collection is seeded with empty author data under the current version so
-                // later loads find a key.
+                // later loads find a key; the records it holds stay.
                 VersionArtData.Collection artCol = new VersionArtData.Collection();	
-                artCol.Add(new VersionArtData("v"+artVers.Replace(".","-"), new PMO_GUI.ObjectModel.ArtData()));   
+                try{artCol = VersionArtData.Collection.LoadFromXml(commonPath);}
+                catch{}
+                artCol.Add(new VersionArtData("v"+curVers, new PMO_GUI.ObjectModel.ArtData()));   
                 artCol.Save(commonPath);
             }
 			if(oldInfo.ShowDialog()==DialogResult.OK) 

@@ -36,6 +36,9 @@ namespace Microsoft.Office.Interop.Excel
 
 		public bool Visible { get; set; }
 
+		// Off, Quit asks nothing and closes the workbooks unsaved.
+		public bool DisplayAlerts { get; set; } = true;
+
 		public Workbooks Workbooks => workbooks;
 
 		public void Quit()
