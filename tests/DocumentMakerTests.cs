@@ -54,12 +54,14 @@ namespace Tests
 			});
 		}
 
-		// D1: one field short gives the message (Mono's message box keeps it in msgbox_text); Main then
-		// runs a window that Application.Exit has already ended, left here to End.
+		// D1: one field short gives the message (Mono's message box keeps it in msgbox_text), and Main
+		// ends; the quit that its Application.Exit posted is taken here, before another test's window
+		// runs, and any window left is ended.
 		[Fact]
 		public void FewerThanFifteenFieldsSayWrongInput()
 		{
 			string shown = Answered(() => Main(arg.Substring(0, arg.LastIndexOf(','))));
+			Application.DoEvents();
 			foreach (PMO_DM.Form1 f in Application.OpenForms.OfType<PMO_DM.Form1>().ToArray())
 				End(f);
 			Assert.Equal("Wrong input!", shown);

@@ -213,6 +213,7 @@ namespace PMO_DM
 			{
 				System.Windows.Forms.MessageBox.Show("Wrong input!");
 				System.Windows.Forms.Application.Exit();
+				return;
 			}
 			System.Windows.Forms.Application.Run(new Form1());
 		}
@@ -600,7 +601,7 @@ namespace PMO_DM
 			{
 				SavTempl();
 			}
-			catch{}
+			catch(Exception ex) {System.Windows.Forms.MessageBox.Show("Saving failed: "+ex.Message);}
 			System.Diagnostics.Process.GetCurrentProcess().Kill();
 			Close();
 		}
@@ -822,9 +823,10 @@ namespace PMO_DM
 				if(nrows>nvals)
 			{
 				int ini = Math.Max(nvals, 2);
+				// Each delete shifts the later rows up into the same index.
 				for(j=ini; j<nrows; j++)
 				{
-					tb.Rows[j].Delete();
+					tb.Rows[ini].Delete();
 				}
 			}
 			int nparams = nvals+1;
