@@ -36,11 +36,13 @@ namespace Microsoft.Office.Interop.Excel
 
 		public bool Visible { get; set; }
 
-		// Off, Quit asks nothing and closes the workbooks unsaved.
+		// Excel asks on Quit whether to save a changed workbook; with DisplayAlerts off it closes it
+		// unsaved. The stand-in never asks.
 		public bool DisplayAlerts { get; set; } = true;
 
 		public Workbooks Workbooks => workbooks;
 
+		// Ends EXCEL; nothing is saved.
 		public void Quit()
 		{
 			Host.End(excel);
