@@ -313,8 +313,8 @@ namespace PMO_DM
 
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Killing the process is the only way this program exits. It also ends any COM
-			// references held to Word or Excel.
+			// Once the bar runs, killing the process is the only way this program exits. It also
+			// ends any COM references held to Word or Excel.
 			System.Diagnostics.Process.GetCurrentProcess().Kill();
 		}
 		private void SavTempl()
