@@ -886,6 +886,7 @@ namespace PMO_GUI
 
 					DateTime cDate = System.IO.File.GetCreationTime(filDest);
 					procEdit.StartInfo.FileName = filDest;
+					procEdit.StartInfo.Arguments = "";
 
 					string[] perms = procEdit.StartInfo.Verbs;
 					string curVerb = "Open";

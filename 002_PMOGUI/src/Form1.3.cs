@@ -798,6 +798,7 @@ namespace PMO_GUI
                 }
                 else
                     strDist = "No";
+                distLst.Dispose();
             }
             return strDist;
         }
@@ -874,6 +875,7 @@ namespace PMO_GUI
                 }
                 else
                     strDist = "No";
+                distLst.Dispose();
             }
             return strDist;
         }

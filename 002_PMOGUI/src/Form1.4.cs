@@ -194,7 +194,7 @@ public partial class Form1 : System.Windows.Forms.Form
         // Keeps every group inset by 5 px on each side whenever the pane is resized.
         foreach (System.Windows.Forms.Control ctrl in xpTaskPane1.Controls)
         {
-            ctrl.Left = xpTaskPane1.Left + 5;
+            ctrl.Left = 5;
             ctrl.Width = xpTaskPane1.Width - 10;
         }
     }

@@ -143,7 +143,7 @@ namespace PMO_GUI {
 				// selLev is the selected node's path with the first tree level stripped off, for
 				// example "Root\Ph\Cat" becomes "\Ph\Cat". It is appended to the methodology
 				// file's folder to reach the artifact's folder on disk.
-				string selLev = selArtNode.FullPath.Replace(selLevels[0], "");
+				string selLev = selNodePath.Substring(selLevels[0].Length);
 
 				destMeth = methFile.Substring(0, ii) + selLev;
 				string artName = selListItem.SubItems[5].Text;
@@ -161,11 +161,10 @@ namespace PMO_GUI {
 						// With a single group, a mask ending in '0' marks the template version,
 						// and that one is refused.
 						if( listArtifBar.Groups.Count > 1 || artMask[artMask.Length - 1] != '0'){
-							// The file is deleted before the XML entry is removed. If
-							// DelArtFromMeth then finds no match, the file is gone while its entry
-							// and list item stay.
-							File.Delete(artTempl);
+							// The file is deleted once its XML entry is removed. If
+							// DelArtFromMeth finds no match, the file, entry and list item stay.
 							if(DelArtFromMeth(locTempl, artName, sFileName, artMask, extn)){
+								File.Delete(artTempl);
 								selListBarGroup.Items.Remove(selListBarItem);
 
 								// An emptied group is dropped and the whole right pane is rebuilt.
@@ -187,7 +186,9 @@ namespace PMO_GUI {
 						MessageBox.Show("Cannot Delete all Artifacts!");
 					}
 				}
-				catch{}
+				catch(System.Exception ex){
+					CApplication.ThisApp.ShowError(ex);
+				}
 			}
 			catch{}
 		}
@@ -287,13 +288,13 @@ namespace PMO_GUI {
 
 							string xmlFil = apath + "\\artdata.xml";
 							ObjectModel.VersionArtData.Collection aCollection = new ObjectModel.VersionArtData.Collection();
-							// A missing or unreadable artdata.xml falls back to an empty
-							// collection, and saving that empty collection then rewrites the file.
+							// A missing artdata.xml falls back to an empty collection, which is
+							// saved; one that cannot be read stops the delete here, kept as it is.
 							try{
 								ObjectModel.VersionArtData.Collection aCo = ObjectModel.VersionArtData.Collection.LoadFromXml(xmlFil);
 								aCollection = aCo;
 							}
-							catch(System.Exception){}
+							catch(FileNotFoundException){}
 
 							aCollection.RemoveByVersion(majVers);
 							aCollection.Save(xmlFil);
@@ -777,8 +778,8 @@ namespace PMO_GUI {
 			string txt = treeView1.SelectedNode.Text;
 			string ppRoot = CApplication.ThisApp.Config.ProjectRoot;
 			// The levels below the project root give the kind of node, from 1 for Country to 7 for
-			// Artifact. At level 6 the node is a Sub-Phase when deeper levels exist below it in
-			// the path. The search picks the first level whose name equals the node text, so a
+			// Artifact. At level 6 the node is a Sub-Phase when folders exist below it on disk.
+			// The search picks the first level whose name equals the node text, so a
 			// repeated folder name maps to its shallower level.
 			string result = path.Replace(ppRoot, "");
 			string type = "PPMO Projects Root";
@@ -808,7 +809,7 @@ namespace PMO_GUI {
 					type = "Phase/Local Folder";
 					break;
 				case 6:
-					if(levs.Length > 6){
+					if(Directory.GetDirectories(path).Length > 0){
 						type = "Sub-Phase/Category";
 					}
 					else{

@@ -416,11 +416,12 @@ namespace PMO_GUI
 								stepN = n1.FirstChild.NextSibling;
 								XmlNode authN = stepN.NextSibling.NextSibling;
 								string fn = SetArtFileName(stepN.InnerText,authN.InnerText);
-								string tAdmin1 = n.NextSibling.InnerText ;
+								string tAdmin1 = t.NextSibling.InnerText ;
 								if(tAdmin1.IndexOf(fn) < 0)
 								{
 									tAdmin1 = tAdmin1 + "|" + fn;
 								}
+								t.NextSibling.InnerText = tAdmin1;
 								string t11 = stepN.InnerText;
 								// Step names end in "_vMAJOR-MINOR". For "x_v2-1", dv is
 								// {"2","1"}. The name needs a '-' after the version, or dv[1]
@@ -701,8 +702,10 @@ namespace PMO_GUI
 		/// </summary>
 		private string GetCurTime()
 		{
-			string m_now = System.DateTime.Now.ToString(); 
-			string m_hr = System.DateTime.Now.Hour.ToString(); 
+			// one reading of the clock gives the hour, minute and second
+			System.DateTime dtNow = System.DateTime.Now;
+			string m_now = dtNow.ToString(); 
+			string m_hr = dtNow.Hour.ToString(); 
 			// DateTime.Hour is already 0 to 23, so the PM check never finds a value below 12 that
 			// needs 12 added.
 			if ( m_now.LastIndexOf( "PM") >= 0 || m_now.LastIndexOf( "AM") >= 0) 
@@ -726,13 +729,13 @@ namespace PMO_GUI
 				m_hr = "0" + m_hr; 
 			}
  
-			string m_min = System.DateTime.Now.Minute.ToString(); 
+			string m_min = dtNow.Minute.ToString(); 
 			if( m_min.Length < 2 )
 			{
 				m_min = "0" + m_min; 
 			}
 
-			string m_sec = System.DateTime.Now.Second.ToString(); 
+			string m_sec = dtNow.Second.ToString(); 
 			if( m_sec.Length < 2 ) 
 			{
 				m_sec = "0" + m_sec; 
@@ -755,8 +758,9 @@ namespace PMO_GUI
 				CmdSetLoginDetails theCmd = new CmdSetLoginDetails();
 				theCmd.Execute();
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
+				CApplication.ThisApp.ShowError(ex);
 			}
 		}
 
