@@ -150,6 +150,40 @@ namespace Tests
 				meth.SelectNodes("//object[name='Project Charter']/exit/out/mask").Cast<XmlNode>().Select(n => n.InnerText));
 		}
 
+		// A version with no minor part (a method's "_v1") is edited into its first minor: PMO_DM gets
+		// 1-1 for the version and the new file.
+		[Fact]
+		public void AVersionWithNoMinorPartIsEditedIntoItsFirstMinor()
+		{
+			Versions("1");
+			string[] fields = null;
+			Gui.RunMain(w =>
+			{
+				Open(w);
+				Click(w, 0, MouseButtons.Left);
+				Gui.Call(w, "menuEditArtifact_Click", w, EventArgs.Empty);
+				Process dm = Gui.Get<Process>(w, "procEdit");
+				fields = dm.StartInfo.Arguments.Trim('"').Split(',');
+				try
+				{
+					DocumentMakerTests.Click("Quit");
+				}
+				finally
+				{
+					if (!dm.WaitForExit(20000))
+						dm.Kill();
+					for (int i = 0; i < 100 && Gui.Get<bool>(w, "bEditing"); i++)
+					{
+						Application.DoEvents();
+						Thread.Sleep(50);
+					}
+				}
+			});
+			Assert.Equal("1-1", fields[7]);
+			Assert.Equal("1-1", fields[14]);
+			Assert.EndsWith("_ACM_ALP_Project_Charter_v1-1.doc", fields[1]);
+		}
+
 		// The template (a major's first version, while its group is the only one) and the last
 		// version are refused; another is deleted with its file, exit option and record.
 		[Fact]

@@ -811,11 +811,11 @@ namespace PMO_GUI
 			string methname2 = artxel.SubItems[0].Text;
 			string templname = artxel.SubItems[8].Text;
 			string curvers = artxel.SubItems[1].Text;
-			// Increments the minor version, e.g. "2-3" becomes "2-4". This needs a dash in the
-			// version, or indexing sver[1] throws; Issue_Report items keep their version.
+			// Increments the minor version, e.g. "2-3" becomes "2-4"; a version with no minor part
+			// counts as minor 0, so "2" becomes "2-1". Issue_Report items keep their version.
 			if(methname2.IndexOf("Issue_Report")<0)
 			{
-				string[] sver = curvers.Split(new char[]{'-'});
+				string[] sver = (curvers + "-0").Split(new char[]{'-'});
 				int nver = int.Parse(sver[1]) + 1;
 				curvers = sver[0] + "-" + nver.ToString();
 			}

@@ -712,9 +712,9 @@ namespace PMO_GUI
                         if (testOut.IndexOf("Issue_Report") < 0)
                         {
                             string[] stringSeparators1 = new string[] { "-" };
-                            string[] result = verInc.Split(stringSeparators1, StringSplitOptions.None);
-                            // Issue reports keep a plain integer version. All other names need a
-                            // "major-minor" suffix, or int.Parse/indexing throws.
+                            string[] result = (verInc + "-0").Split(stringSeparators1, StringSplitOptions.None);
+                            // Issue reports keep a plain integer version. All other names step to
+                            // the next minor; a version with no minor part counts as minor 0.
                             nture = int.Parse(result[1]) + 1;
                             result[1] = nture.ToString();
                             verInc = result[0] + "-" + result[1];
