@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -66,10 +67,14 @@ namespace Tests
 			o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
 		}
 
-		[Fact]
-		public void CreateArtifactMakesTheFirstVersionFromTheTemplateAndListsIt()
+		// The company code as the wizard makes it, one of "AT&T" too: it goes into the mask as text.
+		[Theory]
+		[InlineData("ACM")]
+		[InlineData("AT&")]
+		public void CreateArtifactMakesTheFirstVersionFromTheTemplateAndListsIt(string comp)
 		{
 			string dir = NewProject();
+			File.WriteAllText(Path.Combine(dir, "CodeFile.xml"), "<codes><comp>" + SecurityElement.Escape(comp) + "</comp><proj>ALP</proj></codes>");
 			string[] listed = null;
 			Gui.RunMain(w =>
 			{
@@ -79,7 +84,7 @@ namespace Tests
 			string[] made = Directory.GetFiles(Path.Combine(dir, "Initiation", "Project Charter"), "*.doc");
 			Assert.Single(made);
 			string name = Path.GetFileNameWithoutExtension(made[0]);
-			Assert.Matches(@"^\d{4}_\d\d_\d\dT\d{6}_ACM_ALP_Project_Charter_v1-0$", name);
+			Assert.Matches(@"^\d{4}_\d\d_\d\dT\d{6}_" + comp + "_ALP_Project_Charter_v1-0$", name);
 			Assert.Equal(new string[] { name }, listed);
 			string text = File.ReadAllText(made[0]);
 			Assert.Contains("Project Name: Alpha\n", text);
@@ -92,6 +97,30 @@ namespace Tests
 			XmlNodeList masks = meth.SelectNodes("//object[name='Project Charter']/exit/out/mask");
 			Assert.Single(masks);
 			Assert.Equal(name.Replace("Project_Charter_", ""), masks[0].InnerText);
+		}
+
+		// A method file that cannot be read (here cut short) when an artifact is to be made is
+		// named and kept as it is.
+		[Fact]
+		public void AnUnreadableMethodFileIsNamedAndKept()
+		{
+			string dir = NewProject(), meth = Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml");
+			string cut = File.ReadAllText(meth).Substring(0, 200), message = null;
+			Gui.RunMain(w =>
+			{
+				Gui.Call(w, "OpenProj", "Alpha");
+				TreeView items = Gui.Get<TreeView>(w, "treeProjItems");
+				items.SelectedNode = items.Nodes[3].Nodes[0].Nodes[0];
+				File.WriteAllText(meth, cut);
+				StakeholderTests.OnDialog("MessageBoxForm", f =>
+				{
+					message = Gui.Get<string>(f, "msgbox_text");
+					f.DialogResult = DialogResult.OK;
+				});
+				Gui.Call(w, "menuCreateArtifact_Click", w, EventArgs.Empty);
+			});
+			Assert.NotNull(message);
+			Assert.Equal(cut, File.ReadAllText(meth));
 		}
 
 		// The new mask: today's date and time, the project's codes for the method's XXX, the next

@@ -7,6 +7,7 @@ using System.IO;
 using System.Xml;
 using System.Data;
 using System.Reflection;
+using System.Security;
 using Microsoft.Office.Interop;
 namespace PMO_GUI
 {
@@ -68,9 +69,9 @@ namespace PMO_GUI
                     // Assumes the node order name, entry, exit, root element under the artifact. A
                     // missing sibling throws here.
                     XmlNode xnnEntry = xn.NextSibling;
-                    // Values are concatenated raw into InnerXml, so a '<' or '&' in a mask or
-                    // template makes this line throw.
-                    xnnEntry.InnerXml = "<in><cond>" + entCond + "</cond><mask>" + entMask + "</mask><check>" + entReq + "</check><template>" + entTempl + "</template></in>";
+                    // Values are escaped into InnerXml, so a '<' or '&' in a mask or template
+                    // stays text.
+                    xnnEntry.InnerXml = "<in><cond>" + SecurityElement.Escape(entCond) + "</cond><mask>" + SecurityElement.Escape(entMask) + "</mask><check>" + SecurityElement.Escape(entReq) + "</check><template>" + SecurityElement.Escape(entTempl) + "</template></in>";
                     XmlNode xnExit = xnnEntry.NextSibling;
                     //Test for new exit option
                     bool bInsertNew = true;
@@ -114,7 +115,7 @@ namespace PMO_GUI
                     {
                         XmlElement xnewnode = tempMeth.CreateElement("out");
                         XmlNode xnnew = xnExit.AppendChild(xnewnode);
-                        xnnew.InnerXml = "<cond>" + exCond + "</cond><mask>" + exMask + "</mask><check>" + exReq + "</check><template>" + exTempl + "</template>";
+                        xnnew.InnerXml = "<cond>" + SecurityElement.Escape(exCond) + "</cond><mask>" + SecurityElement.Escape(exMask) + "</mask><check>" + SecurityElement.Escape(exReq) + "</check><template>" + SecurityElement.Escape(exTempl) + "</template>";
                         //Fix for empty artifact string
                         if (xnoRoot.InnerText.IndexOf(@"{\rtf1") == 0)
                             xnoRoot.InnerText = Path.GetFileNameWithoutExtension(outName);
@@ -430,7 +431,13 @@ namespace PMO_GUI
             catch (Exception e11)
             {
                 string strError = e11.Message;
-                // An unreadable method file is overwritten with an empty "meth" root.
+                // A method file that is there but cannot be read is kept and named; a missing one
+                // is made anew with an empty "meth" root.
+                if (File.Exists(methFile))
+                {
+                    CApplication.ThisApp.ShowError(strError);
+                    return false;
+                }
                 tempMeth.LoadXml("<?xml version='1.0' encoding='utf-8' ?><meth></meth>");
                 tempMeth.Save(methFile);
             }
