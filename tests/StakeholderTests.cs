@@ -105,13 +105,17 @@ namespace Tests
 			Assert.Equal(shown, Rows(file));
 		}
 
-		[Fact]
-		public void ImportAddsTheCheckedContactsNotPresentYet()
+		// The address book may hold a distribution list among the contacts; it is no contact.
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void ImportAddsTheCheckedContactsNotPresentYet(bool distList)
 		{
 			string root = Gui.NewRoot(Proj);
 			string contacts = Path.Combine(root, "contacts.txt");
 			File.WriteAllLines(contacts, new string[] {
 				"Ann\tBoss\tboss@acme.com",
+				distList ? "DistList:Team" : "",
 				"Dan\tDev\tdan@acme.com\tIT\tAcme\t1\t2\t3\tMain St 1",
 				"Eve\tOps\teve@acme.com" });
 			Gui.WriteConfig(root);

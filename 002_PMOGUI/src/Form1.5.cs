@@ -385,9 +385,10 @@ namespace PMO_GUI {
 				stkControl1.listSTK.Items.Clear();
 				stkControl1.listSTK.CheckBoxes = true;
 				// Outlook item collections start at 1, so the loop runs from 1 to Count inclusive.
-				// The cast assumes every item in the contacts folder is a contact item.
+				// Items that are not contacts, such as distribution lists, are passed over.
 				for(int i = 1; i <= cNames.Count; i++){
-					Microsoft.Office.Interop.Outlook._ContactItem aCont = (_ContactItem)cNames[i];
+					Microsoft.Office.Interop.Outlook._ContactItem aCont = cNames[i] as _ContactItem;
+					if(aCont == null) continue;
 					ListViewItem lvItem = stkControl1.listSTK.Items.Add(aCont.FullName);
 					lvItem.SubItems.Add(aCont.JobTitle);
 					string aEmail = "";

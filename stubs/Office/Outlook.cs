@@ -3,7 +3,8 @@
 // contacts file named by the environment variable PMO_OUTLOOK_CONTACTS: one contact a line, its
 // fields separated by tabs in this order: FullName, JobTitle, Email1Address, Department,
 // CompanyName, BusinessTelephoneNumber, HomeTelephoneNumber, MobileTelephoneNumber,
-// BusinessAddress (fields left off are empty; blank lines are no contacts). Without that file
+// BusinessAddress (fields left off are empty; blank lines are no contacts). A line "DistList:<name>"
+// is a distribution list, which Outlook keeps among the contacts as a DistListItem. Without that file
 // Outlook is not installed: creating the application throws the COMException of a class that is
 // not registered.
 using System;
@@ -80,7 +81,7 @@ namespace Microsoft.Office.Interop.Outlook
 				Items items = new Items();
 				foreach (string line in File.ReadAllLines(file))
 					if (line.Trim() != "")
-						items.list.Add(new ContactItem(line.Split('\t')));
+						items.list.Add(line.StartsWith("DistList:") ? (object) new DistListItem(line.Substring(9)) : new ContactItem(line.Split('\t')));
 				return items;
 			}
 		}
@@ -127,5 +128,16 @@ namespace Microsoft.Office.Interop.Outlook
 		public string HomeTelephoneNumber => Field(6);
 		public string MobileTelephoneNumber => Field(7);
 		public string BusinessAddress => Field(8);
+	}
+
+	// An item of the contacts folder that is no contact.
+	public class DistListItem
+	{
+		internal DistListItem(string name)
+		{
+			DLName = name;
+		}
+
+		public string DLName { get; }
 	}
 }
