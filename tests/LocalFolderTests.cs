@@ -82,43 +82,54 @@ namespace Tests
 			pane.radYes.PerformClick();
 		}
 
-		[Fact]
-		public void FolderCategoryAndACheckedInFileGoIntoTheMethodFileAndTree()
+		// Folder and category names as the user types them, spaces too (the method file keeps them
+		// as element names that read back the same), and a file with or without an extension.
+		[Theory]
+		[InlineData("Docs", "Specs", "Req Spec.txt")]
+		[InlineData("My Docs", "Test Plans", "Req Spec.txt")]
+		[InlineData("Docs", "Specs", "Req Spec")]
+		public void FolderCategoryAndACheckedInFileGoIntoTheMethodFileAndTree(string fold, string cat, string file)
 		{
 			string[] folder = null, category = null, artifact = null;
-			string listed = null;
+			string listed = null, ext = Path.GetExtension(file);
+			picked = Path.Combine(Path.GetDirectoryName(picked), file);
+			File.WriteAllText(picked, "requirements");
 			Gui.RunMain(w =>
 			{
 				TreeView items = Open(w);
-				Create(w, items.Nodes[2], "Docs");
-				folder = Texts(Find(items.Nodes[3], "Docs"));
-				Create(w, Find(items.Nodes[3], "Docs", "Click to Create a new Category"), "Specs");
-				category = Texts(Find(items.Nodes[3], "Docs", "Specs"));
-				CheckIn(w, Find(items.Nodes[3], "Docs", "Specs", "Click to browse for Artifacts"), picked, "RS", null);
-				artifact = Texts(Find(items.Nodes[3], "Docs", "Specs"));
+				Create(w, items.Nodes[2], fold);
+				folder = Texts(Find(items.Nodes[3], fold));
+				Create(w, Find(items.Nodes[3], fold, "Click to Create a new Category"), cat);
+				category = Texts(Find(items.Nodes[3], fold, cat));
+				CheckIn(w, Find(items.Nodes[3], fold, cat, "Click to browse for Artifacts"), picked, "RS", null);
+				artifact = Texts(Find(items.Nodes[3], fold, cat));
 				listed = Gui.Get<ListView>(w, "listArtif").Items[0].Text;
 			});
 			Assert.Equal(new string[] { "Click to browse for Artifacts", "Click to Create a new Category" }, folder);
 			Assert.Equal(new string[] { "Click to browse for Artifacts" }, category);
 			Assert.Equal(new string[] { "Req Spec", "Click to browse for Artifacts" }, artifact);
-			XmlNode step = Method()["Docs"]["Specs"].FirstChild;
+			XmlNode step = Method()[XmlConvert.EncodeLocalName(fold)][XmlConvert.EncodeLocalName(cat)].FirstChild;
 			Assert.Equal("Req Spec", step["object"]["name"].InnerText);
-			Assert.Equal(".txt", step["object"]["WordDoc"].GetAttribute("Extn"));
+			Assert.Equal(ext, step["object"]["WordDoc"].GetAttribute("Extn"));
 			XmlNode entry = step["object"]["exit"]["out"];
 			Assert.Matches(@"^\d{4}_\d\d_\d\dT\d{6}_ACM_ALP_RS_v1-0$", entry["mask"].InnerText);
 			Assert.Equal("Req_Spec", entry["template"].InnerText);
 			string name = Form1.SetArtFileName(entry["mask"].InnerText, "Req_Spec");
 			Assert.Equal(name, listed);
-			Assert.Equal("requirements", File.ReadAllText(Path.Combine(dir, "Docs/Specs/Req Spec", name + ".txt")));
+			Assert.Equal("requirements", File.ReadAllText(Path.Combine(dir, fold, cat, "Req Spec", name + ext)));
 			// the refilled tree is shown, not the stakeholder list
 			Assert.False(File.Exists(Path.Combine(dir, "stakeholder_list.xml")));
 		}
 
 		// A file checked in again under the same artifact is a new version when its major version is
-		// higher; the same version again is refused.
-		[Fact]
-		public void CheckingInAgainAddsAHigherMajorAndRefusesTheSameVersion()
+		// higher; the same version again is refused. A name with an ampersand is kept as text.
+		[Theory]
+		[InlineData("Req Spec")]
+		[InlineData("R&D Spec")]
+		public void CheckingInAgainAddsAHigherMajorAndRefusesTheSameVersion(string art)
 		{
+			picked = Path.Combine(Path.GetDirectoryName(picked), art + ".txt");
+			File.WriteAllText(picked, "requirements");
 			string messages = "";
 			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
 			t.Tick += delegate
@@ -144,8 +155,29 @@ namespace Tests
 			Assert.Equal("An artifact with the same name and version exists!\r\nRetry creating another version!|", messages);
 			string[] masks = Method()["Docs"].FirstChild["object"]["exit"].ChildNodes.Cast<XmlNode>().Select(o => o["mask"].InnerText).ToArray();
 			Assert.Equal(new string[] { "v1-0", "v2-0" }, masks.Select(m => m.Substring(m.LastIndexOf('_') + 1)));
-			Assert.Equal(masks.Select(m => Form1.SetArtFileName(m, "Req_Spec") + ".txt"),
-				Directory.GetFiles(Path.Combine(dir, "Docs/Req Spec")).Select(Path.GetFileName).OrderBy(n => n.Substring(n.LastIndexOf('_'))));
+			Assert.Equal(masks.Select(m => Form1.SetArtFileName(m, art.Replace(' ', '_')) + ".txt"),
+				Directory.GetFiles(Path.Combine(dir, "Docs", art)).Select(Path.GetFileName).OrderBy(n => n.Substring(n.LastIndexOf('_'))));
+		}
+
+		// A method file that cannot be read (here cut short) is named when a folder is to go into
+		// it, and stays as it is.
+		[Fact]
+		public void AnUnreadableMethodFileIsNamedWhenAFolderIsAdded()
+		{
+			string meth = Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml"), cut = File.ReadAllText(meth).Substring(0, 200), message = null;
+			Gui.RunMain(w =>
+			{
+				TreeView items = Open(w);
+				File.WriteAllText(meth, cut);
+				StakeholderTests.OnDialog("MessageBoxForm", f =>
+				{
+					message = Gui.Get<string>(f, "msgbox_text");
+					f.DialogResult = DialogResult.OK;
+				});
+				Create(w, items.Nodes[2], "Docs");
+			});
+			Assert.NotNull(message);
+			Assert.Equal(cut, File.ReadAllText(meth));
 		}
 
 		// Edit Artifact on a checked-in local .doc starts PMO_LD.exe, which opens a copy in Word; when

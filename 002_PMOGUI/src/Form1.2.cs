@@ -334,13 +334,13 @@ namespace PMO_GUI
 			ListViewItem lait = null;
 			foreach (XmlNode flev in xdoc05.DocumentElement)
 			{
-				if(flev.Name == strFLev)
+				if(XmlConvert.DecodeName(flev.Name) == strFLev)
 				{
 					int ibreak = 0;
 					foreach (XmlNode phs in flev)
 					{
 						{
-							if(phs.Name == strPhase)
+							if(XmlConvert.DecodeName(phs.Name) == strPhase)
 							{
 								listArtifBar.Groups.Clear();
 								if(sav == 0)
@@ -368,7 +368,7 @@ namespace PMO_GUI
 				}
 				else
 				{
-					if(flev.Name == strPhase && strFLev == sanit)
+					if(XmlConvert.DecodeName(flev.Name) == strPhase && strFLev == sanit)
 					{
 						listArtifBar.Groups.Clear();
 						if(sav == 0)
@@ -391,12 +391,12 @@ namespace PMO_GUI
 					
 						// This inner block runs only if flev.Name equals both strPhase and
 						// strFLev.
-						if(ibreak==0 && flev.Name == strFLev)
+						if(ibreak==0 && XmlConvert.DecodeName(flev.Name) == strFLev)
 						{
 							foreach (XmlNode phs in flev)
 							{
 								{
-									if(phs.Name == strPhase)
+									if(XmlConvert.DecodeName(phs.Name) == strPhase)
 									{
 										listArtifBar.Groups.Clear();
 										if(sav == 0)

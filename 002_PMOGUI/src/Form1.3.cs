@@ -64,7 +64,7 @@ namespace PMO_GUI
                 // Matches on three things: the artifact name, a step node whose name contains the
                 // selected tree level, and a parent node equal to strTest. When strFLev is the
                 // project folder name itself, the parent is the "meth" root.
-                if (xn.InnerText == arname && xn.ParentNode.ParentNode.ParentNode.Name.IndexOf(selLev) >= 0 && xn.ParentNode.ParentNode.ParentNode.ParentNode.Name == strTest)
+                if (xn.InnerText == arname && XmlConvert.DecodeName(xn.ParentNode.ParentNode.ParentNode.Name).IndexOf(selLev) >= 0 && XmlConvert.DecodeName(xn.ParentNode.ParentNode.ParentNode.ParentNode.Name) == strTest)
                 {
                     // Assumes the node order name, entry, exit, root element under the artifact. A
                     // missing sibling throws here.
@@ -357,8 +357,7 @@ namespace PMO_GUI
 
                     NewFolder.selPath = openFileDialog1.FileName;
                     NewFolder.selFile = Path.GetFileName(NewFolder.selPath);
-                    // The extension is stripped from the name through Replace, which removes every
-                    // occurrence, not just the trailing one.
+                    // The name is shown without its extension, which a file may not have.
                     NewFolder.selExt = NewFolder.selExt = Path.GetExtension(NewFolder.selPath);
 
                     if (NewFolder.selFile != "")
@@ -367,7 +366,7 @@ namespace PMO_GUI
                         NewFolder1.labWarn.Left = 4;
                         NewFolder1.labOrig.Text = NewFolder.selFile;
                         string ext1 = NewFolder.selExt;
-                        NewFolder1.tboxFName.Text = NewFolder.selFile.Replace(ext1, "");
+                        NewFolder1.tboxFName.Text = NewFolder.selFile.Substring(0, NewFolder.selFile.Length - ext1.Length);
                         NewFolder1.tboxExt.Text = NewFolder.selExt;
                         NewFolder1.tboxCode.Text = Abbrev(NewFolder1.tboxFName.Text);
                         NewFolder1.labWarn.Text = "You have selected the file " + NewFolder.selFile + " to be checked in. Would you like PersonalPMO to version control this file?";

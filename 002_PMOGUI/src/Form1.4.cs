@@ -14,6 +14,7 @@ using NETXP.Controls.TaskPane;
 using NETXP.Controls.Docking;
 using NETXP.Library;
 using NETXP.Controls;
+using System.Security;
 using System.Security.Principal;
 using PMO_Desk_v03;
 
@@ -506,8 +507,9 @@ public partial class Form1 : System.Windows.Forms.Form
                 AddLocalArtif(doc, NewFolder.action);
             }
         }
-        catch
+        catch (Exception ex)
         {
+            CApplication.ThisApp.ShowError(ex);
         }
     }
 
@@ -551,7 +553,7 @@ public partial class Form1 : System.Windows.Forms.Form
                 // second-level tree nodes. The search stops counting at 2.
                 if (nExist < 2)
                 {
-                    newElem = doc.CreateElement(fname);
+                    newElem = doc.CreateElement(XmlConvert.EncodeLocalName(fname));
                     newElem.SetAttribute("depth", "0");
                     newElem.InnerXml = methFrag(1, 0, fname, "Click to Create a new Category", "", "");
                     doc.DocumentElement.AppendChild(newElem);
@@ -587,13 +589,13 @@ public partial class Form1 : System.Windows.Forms.Form
                     string[] hiearname = selectedFolder.Split('\\');
                     // The category goes into the first element named after the last path segment
                     // whose depth attribute is "0". It is prepended, so it appears first.
-                    XmlNodeList nlist = doc.GetElementsByTagName(hiearname[hiearname.Length - 1]);
+                    XmlNodeList nlist = doc.GetElementsByTagName(XmlConvert.EncodeLocalName(hiearname[hiearname.Length - 1]));
                     foreach (XmlNode nd in nlist)
                     {
                         XmlAttribute att = nd.Attributes["depth"];
                         if (att.InnerText == "0")
                         {
-                            nd.InnerXml = methFrag(0, 0, fname, "Click to browse for Artifacts", "", "") + nd.InnerXml;
+                            nd.InnerXml = methFrag(0, 0, XmlConvert.EncodeLocalName(fname), "Click to browse for Artifacts", "", "") + nd.InnerXml;
                             break;
                         }
                     }
@@ -632,8 +634,8 @@ public partial class Form1 : System.Windows.Forms.Form
             newNode = FindNewArtNode(par, parpar, out nExist);
 
             string[] hiearname1 = selectedFolder.Split('\\');
-            XmlNode ndActiveCat = doc.GetElementsByTagName(hiearname1[hiearname1.Length - 1]).Item(0);
-            XmlNodeList nodes = doc.GetElementsByTagName(hiearname1[hiearname1.Length - 1]);
+            XmlNode ndActiveCat = doc.GetElementsByTagName(XmlConvert.EncodeLocalName(hiearname1[hiearname1.Length - 1])).Item(0);
+            XmlNodeList nodes = doc.GetElementsByTagName(XmlConvert.EncodeLocalName(hiearname1[hiearname1.Length - 1]));
             string mask = NewFolder.mask;
             string[] newfver = mask.Split('_');
             // The mask ends in "_vMAJOR-MINOR". For example, "Plan_v2-0" gives artNum_v "v2-0",
@@ -649,7 +651,7 @@ public partial class Form1 : System.Windows.Forms.Form
             // tree node. The root "meth" stands for the project itself.
             foreach (XmlNode nd in nodes)
             {
-                string ndparname = nd.ParentNode.Name;
+                string ndparname = XmlConvert.DecodeName(nd.ParentNode.Name);
                 if (ndparname == "meth") ndparname = proj_name;
                 if (ndparname == selArtif.Parent.Parent.Text)
                 {
@@ -670,7 +672,7 @@ public partial class Form1 : System.Windows.Forms.Form
                     MessageBox.Show("Destination Path Too Long!", "Path Too Long", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                ndActiveCat.InnerXml = methFrag1(1, 0, "", nam1, mask, NewFolder.selExt) + ndActiveCat.InnerXml; //add fname
+                ndActiveCat.InnerXml = methFrag1(1, 0, "", SecurityElement.Escape(nam1), SecurityElement.Escape(mask), SecurityElement.Escape(NewFolder.selExt)) + ndActiveCat.InnerXml; //add fname
             }
             else
             {
@@ -717,7 +719,7 @@ public partial class Form1 : System.Windows.Forms.Form
                         }
                         // The new version entry is appended after the existing ones, so the
                         // versions stay in creation order.
-                        string newMask = "<out><cond>Yes</cond><mask>" + mask + "</mask><check>Yes</check><template>" + nam + "</template></out>";
+                        string newMask = "<out><cond>Yes</cond><mask>" + SecurityElement.Escape(mask) + "</mask><check>Yes</check><template>" + SecurityElement.Escape(nam) + "</template></out>";
                         ndMask.InnerXml += newMask;
                         break;
                     }

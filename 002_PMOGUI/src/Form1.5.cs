@@ -21,8 +21,8 @@ namespace PMO_GUI {
 		/// Builds the XML for a methodology step. When depth is 0 it wraps a single step in a new
 		/// xnam element marked depth="1". Otherwise it returns two sibling steps with the same
 		/// order: a "Click to browse" placeholder followed by the real one. The template value is
-		/// the name with spaces turned into underscores. Values are pasted in unescaped, so names
-		/// holding XML markup characters produce malformed XML.
+		/// the name with spaces turned into underscores. Values are pasted in as given: callers pass
+		/// xnam as an element name (XmlConvert) and the others escaped.
 		/// </summary>
 		private string methFrag(int depth, int nord, string xnam, string filnam, string mask, string extn){
 			string retStr = "";
@@ -229,7 +229,7 @@ namespace PMO_GUI {
 				// Matches a step only when its name equals anam and the element three levels up
 				// (the level element holding the step) has selLevel in its tag name. The walk
 				// assumes every name sits at step/object/name.
-				if(node.InnerText == anam && node.ParentNode.ParentNode.ParentNode.Name.IndexOf(selLevel) >=0){
+				if(node.InnerText == anam && XmlConvert.DecodeName(node.ParentNode.ParentNode.ParentNode.Name).IndexOf(selLevel) >=0){
 					XmlNode node2 = node.NextSibling;
 					XmlNode node0 = node2.NextSibling;
 					// node0 is the exit element, two siblings after name, so each nodu here is an

@@ -274,7 +274,10 @@ namespace PMO_GUI
 			treeProjItems.AfterSelect += new TreeViewEventHandler(this.treeProjItems_AfterSelect);
 		}
 
-		/// <summary>A step is an artifact of the node; any other element is a folder or phase below it.</summary>
+		/// <summary>
+		/// A step is an artifact of the node; any other element is a folder or phase below it, named
+		/// as the user gave it (AddLocalArtif encodes a name that is no XML name).
+		/// </summary>
 		private void AddMethNodes(XmlNode xn, TreeNode tn)
 		{
 			foreach (XmlNode sub in xn.ChildNodes)
@@ -282,7 +285,7 @@ namespace PMO_GUI
 				if (sub.Name == "step")
 					AddPhNode(sub, tn);
 				else
-					AddMethNodes(sub, tn.Nodes.Add(sub.Name));
+					AddMethNodes(sub, tn.Nodes.Add(XmlConvert.DecodeName(sub.Name)));
 			}
 		}
 
