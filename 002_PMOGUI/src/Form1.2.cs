@@ -334,13 +334,13 @@ namespace PMO_GUI
 			ListViewItem lait = null;
 			foreach (XmlNode flev in xdoc05.DocumentElement)
 			{
-				if(flev.Name == strFLev)
+				if(XmlConvert.DecodeName(flev.Name) == strFLev)
 				{
 					int ibreak = 0;
 					foreach (XmlNode phs in flev)
 					{
 						{
-							if(phs.Name == strPhase)
+							if(XmlConvert.DecodeName(phs.Name) == strPhase)
 							{
 								listArtifBar.Groups.Clear();
 								if(sav == 0)
@@ -368,7 +368,7 @@ namespace PMO_GUI
 				}
 				else
 				{
-					if(flev.Name == strPhase && strFLev == sanit)
+					if(XmlConvert.DecodeName(flev.Name) == strPhase && strFLev == sanit)
 					{
 						listArtifBar.Groups.Clear();
 						if(sav == 0)
@@ -391,12 +391,12 @@ namespace PMO_GUI
 					
 						// This inner block runs only if flev.Name equals both strPhase and
 						// strFLev.
-						if(ibreak==0 && flev.Name == strFLev)
+						if(ibreak==0 && XmlConvert.DecodeName(flev.Name) == strFLev)
 						{
 							foreach (XmlNode phs in flev)
 							{
 								{
-									if(phs.Name == strPhase)
+									if(XmlConvert.DecodeName(phs.Name) == strPhase)
 									{
 										listArtifBar.Groups.Clear();
 										if(sav == 0)
@@ -811,11 +811,11 @@ namespace PMO_GUI
 			string methname2 = artxel.SubItems[0].Text;
 			string templname = artxel.SubItems[8].Text;
 			string curvers = artxel.SubItems[1].Text;
-			// Increments the minor version, e.g. "2-3" becomes "2-4". This needs a dash in the
-			// version, or indexing sver[1] throws; Issue_Report items keep their version.
+			// Increments the minor version, e.g. "2-3" becomes "2-4"; a version with no minor part
+			// counts as minor 0, so "2" becomes "2-1". Issue_Report items keep their version.
 			if(methname2.IndexOf("Issue_Report")<0)
 			{
-				string[] sver = curvers.Split(new char[]{'-'});
+				string[] sver = (curvers + "-0").Split(new char[]{'-'});
 				int nver = int.Parse(sver[1]) + 1;
 				curvers = sver[0] + "-" + nver.ToString();
 			}
@@ -886,6 +886,7 @@ namespace PMO_GUI
 
 					DateTime cDate = System.IO.File.GetCreationTime(filDest);
 					procEdit.StartInfo.FileName = filDest;
+					procEdit.StartInfo.Arguments = "";
 
 					string[] perms = procEdit.StartInfo.Verbs;
 					string curVerb = "Open";

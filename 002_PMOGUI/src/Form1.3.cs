@@ -7,6 +7,7 @@ using System.IO;
 using System.Xml;
 using System.Data;
 using System.Reflection;
+using System.Security;
 using Microsoft.Office.Interop;
 namespace PMO_GUI
 {
@@ -63,14 +64,14 @@ namespace PMO_GUI
                 // Matches on three things: the artifact name, a step node whose name contains the
                 // selected tree level, and a parent node equal to strTest. When strFLev is the
                 // project folder name itself, the parent is the "meth" root.
-                if (xn.InnerText == arname && xn.ParentNode.ParentNode.ParentNode.Name.IndexOf(selLev) >= 0 && xn.ParentNode.ParentNode.ParentNode.ParentNode.Name == strTest)
+                if (xn.InnerText == arname && XmlConvert.DecodeName(xn.ParentNode.ParentNode.ParentNode.Name).IndexOf(selLev) >= 0 && XmlConvert.DecodeName(xn.ParentNode.ParentNode.ParentNode.ParentNode.Name) == strTest)
                 {
                     // Assumes the node order name, entry, exit, root element under the artifact. A
                     // missing sibling throws here.
                     XmlNode xnnEntry = xn.NextSibling;
-                    // Values are concatenated raw into InnerXml, so a '<' or '&' in a mask or
-                    // template makes this line throw.
-                    xnnEntry.InnerXml = "<in><cond>" + entCond + "</cond><mask>" + entMask + "</mask><check>" + entReq + "</check><template>" + entTempl + "</template></in>";
+                    // Values are escaped into InnerXml, so a '<' or '&' in a mask or template
+                    // stays text.
+                    xnnEntry.InnerXml = "<in><cond>" + SecurityElement.Escape(entCond) + "</cond><mask>" + SecurityElement.Escape(entMask) + "</mask><check>" + SecurityElement.Escape(entReq) + "</check><template>" + SecurityElement.Escape(entTempl) + "</template></in>";
                     XmlNode xnExit = xnnEntry.NextSibling;
                     //Test for new exit option
                     bool bInsertNew = true;
@@ -114,7 +115,7 @@ namespace PMO_GUI
                     {
                         XmlElement xnewnode = tempMeth.CreateElement("out");
                         XmlNode xnnew = xnExit.AppendChild(xnewnode);
-                        xnnew.InnerXml = "<cond>" + exCond + "</cond><mask>" + exMask + "</mask><check>" + exReq + "</check><template>" + exTempl + "</template>";
+                        xnnew.InnerXml = "<cond>" + SecurityElement.Escape(exCond) + "</cond><mask>" + SecurityElement.Escape(exMask) + "</mask><check>" + SecurityElement.Escape(exReq) + "</check><template>" + SecurityElement.Escape(exTempl) + "</template>";
                         //Fix for empty artifact string
                         if (xnoRoot.InnerText.IndexOf(@"{\rtf1") == 0)
                             xnoRoot.InnerText = Path.GetFileNameWithoutExtension(outName);
@@ -356,8 +357,7 @@ namespace PMO_GUI
 
                     NewFolder.selPath = openFileDialog1.FileName;
                     NewFolder.selFile = Path.GetFileName(NewFolder.selPath);
-                    // The extension is stripped from the name through Replace, which removes every
-                    // occurrence, not just the trailing one.
+                    // The name is shown without its extension, which a file may not have.
                     NewFolder.selExt = NewFolder.selExt = Path.GetExtension(NewFolder.selPath);
 
                     if (NewFolder.selFile != "")
@@ -366,7 +366,7 @@ namespace PMO_GUI
                         NewFolder1.labWarn.Left = 4;
                         NewFolder1.labOrig.Text = NewFolder.selFile;
                         string ext1 = NewFolder.selExt;
-                        NewFolder1.tboxFName.Text = NewFolder.selFile.Replace(ext1, "");
+                        NewFolder1.tboxFName.Text = NewFolder.selFile.Substring(0, NewFolder.selFile.Length - ext1.Length);
                         NewFolder1.tboxExt.Text = NewFolder.selExt;
                         NewFolder1.tboxCode.Text = Abbrev(NewFolder1.tboxFName.Text);
                         NewFolder1.labWarn.Text = "You have selected the file " + NewFolder.selFile + " to be checked in. Would you like PersonalPMO to version control this file?";
@@ -430,7 +430,13 @@ namespace PMO_GUI
             catch (Exception e11)
             {
                 string strError = e11.Message;
-                // An unreadable method file is overwritten with an empty "meth" root.
+                // A method file that is there but cannot be read is kept and named; a missing one
+                // is made anew with an empty "meth" root.
+                if (File.Exists(methFile))
+                {
+                    CApplication.ThisApp.ShowError(strError);
+                    return false;
+                }
                 tempMeth.LoadXml("<?xml version='1.0' encoding='utf-8' ?><meth></meth>");
                 tempMeth.Save(methFile);
             }
@@ -712,9 +718,9 @@ namespace PMO_GUI
                         if (testOut.IndexOf("Issue_Report") < 0)
                         {
                             string[] stringSeparators1 = new string[] { "-" };
-                            string[] result = verInc.Split(stringSeparators1, StringSplitOptions.None);
-                            // Issue reports keep a plain integer version. All other names need a
-                            // "major-minor" suffix, or int.Parse/indexing throws.
+                            string[] result = (verInc + "-0").Split(stringSeparators1, StringSplitOptions.None);
+                            // Issue reports keep a plain integer version. All other names step to
+                            // the next minor; a version with no minor part counts as minor 0.
                             nture = int.Parse(result[1]) + 1;
                             result[1] = nture.ToString();
                             verInc = result[0] + "-" + result[1];
@@ -798,6 +804,7 @@ namespace PMO_GUI
                 }
                 else
                     strDist = "No";
+                distLst.Dispose();
             }
             return strDist;
         }
@@ -874,6 +881,7 @@ namespace PMO_GUI
                 }
                 else
                     strDist = "No";
+                distLst.Dispose();
             }
             return strDist;
         }

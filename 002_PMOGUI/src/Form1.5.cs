@@ -21,8 +21,8 @@ namespace PMO_GUI {
 		/// Builds the XML for a methodology step. When depth is 0 it wraps a single step in a new
 		/// xnam element marked depth="1". Otherwise it returns two sibling steps with the same
 		/// order: a "Click to browse" placeholder followed by the real one. The template value is
-		/// the name with spaces turned into underscores. Values are pasted in unescaped, so names
-		/// holding XML markup characters produce malformed XML.
+		/// the name with spaces turned into underscores. Values are pasted in as given: callers pass
+		/// xnam as an element name (XmlConvert) and the others escaped.
 		/// </summary>
 		private string methFrag(int depth, int nord, string xnam, string filnam, string mask, string extn){
 			string retStr = "";
@@ -143,7 +143,7 @@ namespace PMO_GUI {
 				// selLev is the selected node's path with the first tree level stripped off, for
 				// example "Root\Ph\Cat" becomes "\Ph\Cat". It is appended to the methodology
 				// file's folder to reach the artifact's folder on disk.
-				string selLev = selArtNode.FullPath.Replace(selLevels[0], "");
+				string selLev = selNodePath.Substring(selLevels[0].Length);
 
 				destMeth = methFile.Substring(0, ii) + selLev;
 				string artName = selListItem.SubItems[5].Text;
@@ -161,11 +161,10 @@ namespace PMO_GUI {
 						// With a single group, a mask ending in '0' marks the template version,
 						// and that one is refused.
 						if( listArtifBar.Groups.Count > 1 || artMask[artMask.Length - 1] != '0'){
-							// The file is deleted before the XML entry is removed. If
-							// DelArtFromMeth then finds no match, the file is gone while its entry
-							// and list item stay.
-							File.Delete(artTempl);
+							// The file is deleted once its XML entry is removed. If
+							// DelArtFromMeth finds no match, the file, entry and list item stay.
 							if(DelArtFromMeth(locTempl, artName, sFileName, artMask, extn)){
+								File.Delete(artTempl);
 								selListBarGroup.Items.Remove(selListBarItem);
 
 								// An emptied group is dropped and the whole right pane is rebuilt.
@@ -187,7 +186,9 @@ namespace PMO_GUI {
 						MessageBox.Show("Cannot Delete all Artifacts!");
 					}
 				}
-				catch{}
+				catch(System.Exception ex){
+					CApplication.ThisApp.ShowError(ex);
+				}
 			}
 			catch{}
 		}
@@ -228,7 +229,7 @@ namespace PMO_GUI {
 				// Matches a step only when its name equals anam and the element three levels up
 				// (the level element holding the step) has selLevel in its tag name. The walk
 				// assumes every name sits at step/object/name.
-				if(node.InnerText == anam && node.ParentNode.ParentNode.ParentNode.Name.IndexOf(selLevel) >=0){
+				if(node.InnerText == anam && XmlConvert.DecodeName(node.ParentNode.ParentNode.ParentNode.Name).IndexOf(selLevel) >=0){
 					XmlNode node2 = node.NextSibling;
 					XmlNode node0 = node2.NextSibling;
 					// node0 is the exit element, two siblings after name, so each nodu here is an
@@ -287,13 +288,13 @@ namespace PMO_GUI {
 
 							string xmlFil = apath + "\\artdata.xml";
 							ObjectModel.VersionArtData.Collection aCollection = new ObjectModel.VersionArtData.Collection();
-							// A missing or unreadable artdata.xml falls back to an empty
-							// collection, and saving that empty collection then rewrites the file.
+							// A missing artdata.xml falls back to an empty collection, which is
+							// saved; one that cannot be read stops the delete here, kept as it is.
 							try{
 								ObjectModel.VersionArtData.Collection aCo = ObjectModel.VersionArtData.Collection.LoadFromXml(xmlFil);
 								aCollection = aCo;
 							}
-							catch(System.Exception){}
+							catch(FileNotFoundException){}
 
 							aCollection.RemoveByVersion(majVers);
 							aCollection.Save(xmlFil);
@@ -384,9 +385,10 @@ namespace PMO_GUI {
 				stkControl1.listSTK.Items.Clear();
 				stkControl1.listSTK.CheckBoxes = true;
 				// Outlook item collections start at 1, so the loop runs from 1 to Count inclusive.
-				// The cast assumes every item in the contacts folder is a contact item.
+				// Items that are not contacts, such as distribution lists, are passed over.
 				for(int i = 1; i <= cNames.Count; i++){
-					Microsoft.Office.Interop.Outlook._ContactItem aCont = (_ContactItem)cNames[i];
+					Microsoft.Office.Interop.Outlook._ContactItem aCont = cNames[i] as _ContactItem;
+					if(aCont == null) continue;
 					ListViewItem lvItem = stkControl1.listSTK.Items.Add(aCont.FullName);
 					lvItem.SubItems.Add(aCont.JobTitle);
 					string aEmail = "";
@@ -777,8 +779,8 @@ namespace PMO_GUI {
 			string txt = treeView1.SelectedNode.Text;
 			string ppRoot = CApplication.ThisApp.Config.ProjectRoot;
 			// The levels below the project root give the kind of node, from 1 for Country to 7 for
-			// Artifact. At level 6 the node is a Sub-Phase when deeper levels exist below it in
-			// the path. The search picks the first level whose name equals the node text, so a
+			// Artifact. At level 6 the node is a Sub-Phase when folders exist below it on disk.
+			// The search picks the first level whose name equals the node text, so a
 			// repeated folder name maps to its shallower level.
 			string result = path.Replace(ppRoot, "");
 			string type = "PPMO Projects Root";
@@ -808,7 +810,7 @@ namespace PMO_GUI {
 					type = "Phase/Local Folder";
 					break;
 				case 6:
-					if(levs.Length > 6){
+					if(Directory.GetDirectories(path).Length > 0){
 						type = "Sub-Phase/Category";
 					}
 					else{
