@@ -55,9 +55,10 @@ namespace Tests
 
 		/// <summary>
 		/// File > New Project: the wizard's pages filled (lookup entries added through their dialogs,
-		/// the default method chosen, the header logo picked in the file dialog), then Finish.
+		/// the default method chosen, the header logo picked in the file dialog), then Finish; a
+		/// project code given is typed over the derived one.
 		/// </summary>
-		static void NewProject(Form1 w, string logo)
+		static void NewProject(Form1 w, string logo, string projCode = null)
 		{
 			When(f => f is SetupNewProj, f =>
 			{
@@ -66,11 +67,14 @@ namespace Tests
 				Add(wiz, "comboProjType", "IT");
 				Add(wiz, "comboProjManager", "Jane Doe");
 				Gui.Get<TextBox>(wiz, "tboxProjName").Text = "Website Relaunch";
+				if (projCode != null)
+					wiz.ProjCode = projCode;
 				wiz.NextButton.PerformClick();
 				Gui.Get<ListView>(wiz, "listView1").Items[0].Selected = true;
 				wiz.NextButton.PerformClick();
 				Add(wiz, "comboAuthor", "John Smith");
 				Add(wiz, "comboAutEmail", "jsmith@acme.com");
+				Add(wiz, "comboDepartment", "Finance");
 				When(d => d.Text == "Open", d =>
 				{
 					d.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = logo;
@@ -138,7 +142,7 @@ namespace Tests
 			string[] listed = null;
 			Gui.RunMain(w =>
 			{
-				NewProject(w, logo);
+				NewProject(w, logo, "R&D");
 				Check();
 				ListViewItem row = Gui.Get<ListView>(w, "listView1").Items[0];
 				listed = new string[] { row.Text, row.SubItems[1].Text };
@@ -150,14 +154,57 @@ namespace Tests
 			Assert.Equal(method, Load(Path.Combine(root, "USA", "Acme Widgets", "IT", "Basic_PMI_Rev1_xmlMethod.xml")).OuterXml);
 			Assert.Equal(new string[] { "Project Charter,Project_Charter", "Project Budget,Project_Budget", "Project Status Report,Project_Status_Report", "Meeting Minutes,Meeting_Minutes" },
 				Load(Path.Combine(dir, "Basic_PMI_Rev1_artifXML.xml")).ChildNodes.Cast<XmlNode>().Select(n => n.InnerText));
-			Assert.Equal("<comp>AWI</comp><proj>WRE</proj>", Load(Path.Combine(dir, "CodeFile.xml")).InnerXml);
+			Assert.Equal("<comp>AWI</comp><proj>R&amp;D</proj>", Load(Path.Combine(dir, "CodeFile.xml")).InnerXml);
 			ArtData data = ArtData.LoadFromXML(Path.Combine(dir, "artdata.xml"));
-			Assert.Equal(new string[] { "John Smith", "jsmith@acme.com", "Jane Doe", "IT", "Acme Widgets", "USA" },
-				new string[] { data.AuthorName, data.AuthorEmail, data.ProjectManagerName, data.ProjectType, data.ProjectCompany, data.ProjectCountry });
+			Assert.Equal(new string[] { "John Smith", "jsmith@acme.com", "Finance", "Jane Doe", "IT", "Acme Widgets", "USA" },
+				new string[] { data.AuthorName, data.AuthorEmail, data.AuthorDepartment, data.ProjectManagerName, data.ProjectType, data.ProjectCompany, data.ProjectCountry });
 			Assert.Equal(logo, Load(Path.Combine(dir, "images.xml")).FirstChild.InnerText);
 			Assert.Equal("<country>USA<company>Acme Widgets</company><type>IT</type><manager>Jane Doe</manager></country>",
 				Load(Path.Combine(root, "projInfo.xml")).InnerXml);
-			Assert.Equal("<auth>John Smith</auth><email>jsmith@acme.com</email>", Load(Path.Combine(root, "authInfo.xml")).InnerXml);
+			Assert.Equal("<auth>John Smith</auth><email>jsmith@acme.com</email><dept>Finance</dept>", Load(Path.Combine(root, "authInfo.xml")).InnerXml);
+		}
+
+		[Fact]
+		public void FinishLeavesAnExistingProjectOfTheSameNames()
+		{
+			string logo;
+			string root = Setup(out logo);
+			string dir = Path.Combine(root, "USA", "Acme Widgets", "IT", "Website Relaunch");
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "notes.txt"), "kept");
+			string said = null, link = null;
+			Gui.RunMain(w =>
+			{
+				When(f => f is SetupNewProj, f =>
+				{
+					SetupNewProj wiz = (SetupNewProj) f;
+					wiz.Company = "Acme Widgets";
+					wiz.ProjType = "IT";
+					wiz.ProjManager = "Jane Doe";
+					wiz.ProjName = "Website Relaunch";
+					// no method chosen, so a Finish that went on would fail and step back; then the
+					// support link, with no program here to open web pages, and Cancel
+					When(m => m.GetType().Name == "MessageBoxForm", m =>
+					{
+						said = Gui.Get<string>(m, "msgbox_text");
+						m.Close();
+						When(x => x is SetupNewProj, x =>
+						{
+							When(m2 => m2.GetType().Name == "MessageBoxForm", m2 => { link = Gui.Get<string>(m2, "msgbox_text"); m2.Close(); });
+							Gui.Call(wiz, "linkLabel1_LinkClicked", wiz, null);
+							wiz.CancelBtn.Select();
+							wiz.CancelBtn.PerformClick();
+						});
+					});
+					for (int i = 0; i < 4; i++)
+						wiz.NextButton.PerformClick();
+				});
+				Gui.Call(w, "menuNew_Click", null, EventArgs.Empty);
+			});
+			Check();
+			Assert.Equal("This project already exists! Enter another project name.", said);
+			Assert.Equal("kept", File.ReadAllText(Path.Combine(dir, "notes.txt")));
+			Assert.EndsWith("http://www.support.example", link);
 		}
 
 		[Fact]
@@ -259,6 +306,8 @@ namespace Tests
 		[Theory]
 		[InlineData("", "Warning! Project name")]
 		[InlineData("Q3/Q4 Review", "Warning! Project folders")]
+		[InlineData("Q3\\Q4 Review", "Warning! Project folders")]
+		[InlineData("..", "Warning! Project folders")]
 		public void WizardStepsBackFromAMissingOrInvalidName(string name, string warning)
 		{
 			using (SetupNewProj wiz = new SetupNewProj(Gui.NewRoot()))
@@ -288,6 +337,7 @@ namespace Tests
 		[InlineData("Project", "PRO")]
 		[InlineData("Go", "GO")]
 		[InlineData("Road to Rome", "RRO")]
+		[InlineData("New  Site", "NSI")]
 		[InlineData("Big A", "BA")]
 		[InlineData("", "")]
 		public void CodesAbbreviateTheName(string name, string code)
@@ -302,6 +352,7 @@ namespace Tests
 			SetupNewProj wiz = new SetupNewProj(root);
 			Func<string, string, object> add = (val, tag) => Gui.Call(wiz, "AddXML", val, tag);
 			Assert.Equal(new object[] { true, false }, new object[] { add("USA", "country"), add("USA", "country") });
+			wiz.Country = "USA";
 			Assert.Equal(new object[] { true, false }, new object[] { add("Acme", "company"), add("Acme", "company") });
 			wiz.Company = "Acme";
 			Assert.Equal(new object[] { true, false }, new object[] { add("Sales", "dept"), add("Sales", "dept") });

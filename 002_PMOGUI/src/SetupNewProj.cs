@@ -1373,8 +1373,9 @@ namespace PMO_GUI
 		private void Validate_Page_1(object sender, System.EventArgs e)
 		{
 			// Country, company, type and project name become folder names in SetupNewProj_Closing,
-			// so characters from this list are rejected.
-			char[] charPath = {'*', ':', '?', '<', '>', '/', '|', '\"', '&', ','}; 
+			// so characters from this list are rejected, and so is a name of dots and spaces alone
+			// (".." would name the folder above).
+			char[] charPath = {'*', ':', '?', '<', '>', '/', '\\', '|', '\"', '&', ','}; 
 			//Error checking for invalid characters in the Country Name
 			if(Country == "") { 
 				MessageBox.Show("You must enter a country name", "Warning! Country Name", 
@@ -1406,7 +1407,7 @@ namespace PMO_GUI
 				this.BackButton.PerformClick();
 				return; 
 			}
-			int count = this.Country.IndexOfAny(charPath);
+			int count = this.Country.Trim('.', ' ') == "" ? 0 : this.Country.IndexOfAny(charPath);
 			if(count >= 0)
 			{
 				string s = this.Country.Substring(count, 1);
@@ -1416,7 +1417,7 @@ namespace PMO_GUI
 				this.BackButton.PerformClick();
 				return;
 			}				
-			count = this.Company.IndexOfAny(charPath);
+			count = this.Company.Trim('.', ' ') == "" ? 0 : this.Company.IndexOfAny(charPath);
 			if(count >= 0)
 			{
 				string s = this.Company.Substring(count, 1);
@@ -1426,7 +1427,7 @@ namespace PMO_GUI
 				this.BackButton.PerformClick();
 				return;
 			}				
-			count = this.ProjType.IndexOfAny(charPath);
+			count = this.ProjType.Trim('.', ' ') == "" ? 0 : this.ProjType.IndexOfAny(charPath);
 			if(count >= 0)
 			{
 				string s = this.ProjType.Substring(count, 1);
@@ -1436,7 +1437,7 @@ namespace PMO_GUI
 				this.BackButton.PerformClick();
 				return;
 			}				
-			count = this.ProjName.IndexOfAny(charPath);
+			count = this.ProjName.Trim('.', ' ') == "" ? 0 : this.ProjName.IndexOfAny(charPath);
 			if(count >= 0)
 			{
 				string s = this.ProjName.Substring(count, 1);
@@ -1548,17 +1549,24 @@ namespace PMO_GUI
 			// C:\Root\USA\CompA\Build\Site.
 			this.methDir = projRoot + @"\" + this.scountry + @"\" + this.scomp + @"\" + this.stype;
 			this.projDirectory = this.methDir + @"\" + this.projName;
+			// An existing project is not the wizard's to overwrite, nor to delete on Back or Cancel.
+			if (Directory.Exists(this.projDirectory))
+			{
+				this.projDirectory = null;
+				MessageBox.Show("This project already exists! Enter another project name.");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
 			
 			if ( this.CreateProj() == true )
 			{
 				String codefil = this.projDirectory + @"\CodeFile.xml";	
 				XmlDocument xdocCode = new XmlDocument();
-				// The codes are spliced into the markup unescaped, so a code holding XML markup
-				// characters makes LoadXml throw.
+				// The codes are escaped, so a code such as "R&D" is kept as typed.
 				xdocCode.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
 									"<codes>" +
-									"<comp>" + this.compCode + "</comp>" +
-									"<proj>" + this.projCode + "</proj>" + 
+									"<comp>" + System.Security.SecurityElement.Escape(this.compCode) + "</comp>" +
+									"<proj>" + System.Security.SecurityElement.Escape(this.projCode) + "</proj>" + 
 									"</codes>");
 				xdocCode.Save(codefil);
 			}
@@ -1576,7 +1584,7 @@ namespace PMO_GUI
 			String artdatafil = this.projDirectory + @"\artdata.xml";
 			ArtData artd = ArtData.LoadFromXML(artdatafil);
 			
-			artd.ProjectDepartment	=	this.AuthorDepartment;	
+			artd.AuthorDepartment	=	this.AuthorDepartment;	
 			artd.AuthorCompany	=	this.AuthorCompany;	
 			artd.AuthorName		=	this.AuthorName;
 			artd.AuthorEmail	=	this.AuthorEmail;
@@ -1603,7 +1611,7 @@ namespace PMO_GUI
 			String retVal = "";
 			if (name == "") return retVal;
 			name = name.Trim();
-			String[] strParse = name.Split(' ');
+			String[] strParse = name.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
 			if (strParse.Length > 0)
 			{
 				foreach(String s in strParse) 
@@ -1634,6 +1642,16 @@ namespace PMO_GUI
 			return retVal;
 		}
 
+
+		/// <summary>
+		/// An entry's own text, its first text child: the projInfo.xml company
+		/// &lt;company&gt;Acme&lt;dept&gt;Sales&lt;/dept&gt;&lt;/company&gt; is "Acme", where its
+		/// InnerText is "AcmeSales". Options matches the entries by it too.
+		/// </summary>
+		internal static String OwnText(XmlNode node)
+		{
+			return node.FirstChild is XmlText ? node.FirstChild.Value : "";
+		}
 
 		private bool CreateProj()
 		{
@@ -1733,11 +1751,17 @@ namespace PMO_GUI
 			string gotSite = linkLabel1.Text;
 			linkLabel1.LinkArea = new LinkArea(0, gotSite.Length);
 
-			// Navigate to a URL.
-			System.Diagnostics.Process prs = System.Diagnostics.Process.Start(gotSite);
-			// Process.Start returns null when no new process was started. Otherwise the wizard
-			// waits on the UI thread until that process exits.
-			if (prs != null) prs.WaitForExit();
+			// Navigate to a URL. Process.Start returns null when no new process was started; the
+			// wizard does not wait for the browser. With no program to open it, say where to go.
+			try
+			{
+				System.Diagnostics.Process prs = System.Diagnostics.Process.Start(gotSite);
+				if (prs != null) prs.Dispose();
+			}
+			catch
+			{
+				MessageBox.Show(this, "No program is set to open web pages.\r\nOpen it in a browser:\r\n" + gotSite);
+			}
 		}
 
 		private void butLocal_Click(object sender, System.EventArgs e)
@@ -1851,8 +1875,8 @@ namespace PMO_GUI
 
 		private void CancelBtn_Click(object sender, System.EventArgs e)
 		{
-			// projDirectory is set only when Finish is pressed. Before that it is null, and
-			// Directory.Exists returns false.
+			// projDirectory is set only when Finish is pressed. Before that, or when Finish found the
+			// project already there, it is null, and Directory.Exists returns false.
 			if (Directory.Exists(projDirectory)) Directory.Delete(projDirectory, true);
 		}
 
@@ -1891,6 +1915,7 @@ namespace PMO_GUI
 				}
 			}
 			else combo.SelectedIndex = 0;	
+			dialog.Dispose();
 			// Reports whether the dialog was confirmed, even when the value was empty or already
 			// stored.
 			return result == DialogResult.OK;
@@ -1964,10 +1989,9 @@ namespace PMO_GUI
 			{
 				foreach(XmlNode node in root)
 				{
-					// A node counts as existing when its text starts with val. A country node's
-					// text also holds its children's text. A value that is a prefix of a stored
-					// one is treated as existing.
-					if (node.InnerText.IndexOf(val) == 0) // exists
+					// A country exists when its own text is val; its InnerText would also hold its
+					// children's text.
+					if (OwnText(node) == val) // exists
 						return false;
 				}
 				root.AppendChild(xdoc.CreateElement("country")).InnerText = val;
@@ -1978,12 +2002,12 @@ namespace PMO_GUI
 				{
 					foreach(XmlNode node2 in node1)
 					{
-						if (node2.InnerText.IndexOf(val) == 0) // exists
+						if (node2.Name == tag && OwnText(node2) == val) // exists
 							return false;
 					}
-					// The entry goes under the first country whose text starts with the current
-					// Country. A duplicate under any country stops the add with false.
-					if (node1.InnerText.IndexOf(this.Country) == 0)
+					// The entry goes under the country whose own text is the current Country. A
+					// duplicate under any country stops the add with false.
+					if (OwnText(node1) == this.Country)
 					{
 						node1.AppendChild(xdoc.CreateElement(tag)).InnerText = val;
 						break;
@@ -1999,12 +2023,12 @@ namespace PMO_GUI
 					{
 						foreach(XmlNode node3 in node2)
 						{
-							if (node3.InnerText.IndexOf(val) == 0) // exists
+							if (node3.Name == tag && OwnText(node3) == val) // exists
 								return false;
 						}
-						// Dept and owner go under the first company, in any country, whose text
-						// starts with the current Company.
-						if (node2.InnerText.IndexOf(this.Company) == 0)
+						// Dept and owner go under the first company, in any country, whose own
+						// text is the current Company.
+						if (OwnText(node2) == this.Company)
 						{
 							node2.AppendChild(xdoc.CreateElement(tag)).InnerText = val;
 							bFound = true;
@@ -2039,22 +2063,20 @@ namespace PMO_GUI
 
 				foreach(XmlNode node1 in root)
 				{
-					// Takes the first country whose text contains the name anywhere, a looser test
-					// than the prefix check in AddXML.
-					if (node1.InnerText.IndexOf(country) >= 0)
+					// Takes the country whose own text is the name, as AddXML matches it.
+					if (OwnText(node1) == country)
 					{
 						foreach(XmlNode node2 in node1)
 						{	
 							if (node2.Name == "company")
 							{
-								// InnerXml is cut at the first '<' to keep the company's own text.
-								// InnerText would run on into its dept and owner children.
+								// A company with dept or owner children takes its own text; its
+								// InnerText would run on into theirs, its InnerXml has "&amp;" for "&".
 								System.String strCompany = node2.InnerXml;
 								int i	=strCompany.IndexOf("<");
 								if	(i>=0)
 								{
-									int x	=strCompany.Length - i;
-									comboCompany.Items.Add(strCompany.Remove(i,x));
+									comboCompany.Items.Add(OwnText(node2));
 								}else
 								comboCompany.Items.Add(node2.InnerText);
 							}
@@ -2096,11 +2118,11 @@ namespace PMO_GUI
 				foreach(XmlNode node1 in root)
 				{
 			
-					if (node1.InnerText.IndexOf(country) >= 0)
+					if (OwnText(node1) == country)
 					{
 						foreach(XmlNode node2 in node1)
 						{	
-							if (node2.Name == "company" && node2.InnerText.IndexOf(company) == 0)
+							if (node2.Name == "company" && OwnText(node2) == company)
 							{
 								foreach(XmlNode node3 in node2)
 								{
@@ -2202,9 +2224,8 @@ namespace PMO_GUI
 				XmlNode	root = xdoc.DocumentElement;
 				foreach(XmlNode node in root)
 				{
-					// Duplicates are tested by prefix across all tags, so a value that starts like
-					// any stored entry of another kind is also refused.
-					if (node.InnerText.IndexOf(val) == 0) // exists
+					// A duplicate is an entry of the same tag with the same text.
+					if (node.Name == tag && node.InnerText == val) // exists
 						return false;
 				}
 				element = xdoc.CreateElement(tag);
@@ -2213,7 +2234,7 @@ namespace PMO_GUI
 			}
 			else xdoc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
 				"<authinfo>" +
-				"<"+tag+">"+val+"</"+tag+">" + 
+				"<"+tag+">"+System.Security.SecurityElement.Escape(val)+"</"+tag+">" + 
 				"</authinfo>");
 			xdoc.Save(file);
 			return true;
@@ -2250,6 +2271,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboAuthor.Text = this.tboxAuthor.Text;
+			frm.Dispose();
 		}
 
 		private void comboAuthComp_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2272,6 +2294,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboAuthComp.Text = tboxAuthComp.Text;
+			frm.Dispose();
 		}
 
 		private void comboAutEmail_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2294,6 +2317,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboAutEmail.Text = this.tboxAutEmail.Text;
+			frm.Dispose();
 		}
 
 		private void comboDepartment_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2316,6 +2340,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboDepartment.Text = this.tboxDepartment.Text;
+			frm.Dispose();
 		}
 
 		private void comboAutPhone_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2338,6 +2363,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboAutPhone.Text = this.tboxAutPhone.Text;
+			frm.Dispose();
 		}
 
 		private void comboFax_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -2360,6 +2386,7 @@ namespace PMO_GUI
 			}
 			else
 				this.comboFax.Text = this.tboxFax.Text;
+			frm.Dispose();
 		}
 		#endregion //**combos selected item changed
 	}

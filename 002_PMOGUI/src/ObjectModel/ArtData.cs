@@ -15,6 +15,7 @@ namespace PMO_GUI.ObjectModel
 		public string AuthorPhone { get; set; } = string.Empty;
 		public string AuthorFax { get; set; } = string.Empty;
 		public string AuthorCompany { get; set; } = string.Empty;
+		public string AuthorDepartment { get; set; } = string.Empty;
 		public string ProjectDepartment { get; set; } = string.Empty;
 		public string ProjectType { get; set; } = string.Empty;
 		public string ProjectOwner { get; set; } = string.Empty;
@@ -34,6 +35,7 @@ namespace PMO_GUI.ObjectModel
 			AuthorPhone = other.AuthorPhone;
 			AuthorFax = other.AuthorFax;
 			AuthorCompany = other.AuthorCompany;
+			AuthorDepartment = other.AuthorDepartment;
 			ProjectDepartment = other.ProjectDepartment;
 			ProjectType = other.ProjectType;
 			ProjectOwner = other.ProjectOwner;
