@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -157,6 +158,65 @@ namespace Tests
 			string seen = null;
 			InOptions(root, o => seen = o.cmbPolling.Text);
 			Assert.Equal("15", seen);
+			// an options file of an earlier version, with no polling element, keeps a choice too
+			File.WriteAllText(Path.Combine(root, "options.xml"), "<options><pagewidth>100%</pagewidth></options>");
+			InOptions(root, o => o.cmbPolling.SelectedIndex = o.cmbPolling.Items.IndexOf("30"));
+			XmlDocument opts = new XmlDocument();
+			opts.Load(Path.Combine(root, "options.xml"));
+			Assert.Equal("30", opts.DocumentElement["polling"].InnerText);
+		}
+
+		[Fact]
+		public void AFirstCompanyWithAnAmpersandIsWritten()
+		{
+			string root = Gui.NewRoot();
+			string shown = null;
+			InOptions(root, o =>
+			{
+				Add(o, "comboCompany", "Smith & Co");
+				shown = Gui.Get<ComboBox>(o, "comboCompany").Text;
+			});
+			Assert.Equal("Smith & Co", shown);
+			XmlDocument info = new XmlDocument();
+			info.Load(Path.Combine(root, "projInfo.xml"));
+			Assert.Equal("Smith & Co", info.SelectSingleNode("/projinfo/country[1]/company").InnerText);
+		}
+
+		[Fact]
+		public void EntriesAreMatchedByTheirOwnText()
+		{
+			string root = Gui.NewRoot();
+			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>Canada<company>USA Inc</company></country>"
+				+ "<country>USA<company>Big Acme<dept>Sales</dept></company><company>Acme<dept>Acme Ops</dept></company>"
+				+ "<company>Smith &amp; Co<dept>Ops</dept></company><manager>Bob Smith</manager><manager>Bob</manager></country></projinfo>");
+			File.WriteAllText(Path.Combine(root, "authInfo.xml"), "<authinfo><email>Ann.Lee@acme.com</email></authinfo>");
+			object[] companies = null;
+			InOptions(root, o =>
+			{
+				ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
+				companies = comp.Items.Cast<object>().ToArray();
+				// "Acme" renamed and "Bob" deleted, not "Big Acme" and "Bob Smith" before them
+				comp.SelectedIndex = comp.Items.IndexOf("Acme");
+				Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
+				Dialogs.Click(o, "butEditComp");
+				ComboBox man = Gui.Get<ComboBox>(o, "comboProjManager");
+				man.SelectedIndex = man.Items.IndexOf("Bob");
+				Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
+				Dialogs.Click(o, "butEditManager");
+				// "Ann" added beside "Ann.Lee@acme.com"; a Del of a typed name that no entry has adds nothing
+				Add(o, "comboAuthor", "Ann");
+				Gui.Get<ComboBox>(o, "comboAuthor").Text = "Ann Lee";
+				Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+				Gui.Call(o, "butDelAuth_Click", o, EventArgs.Empty);
+			});
+			Assert.Equal(new object[] { "Big Acme", "Acme", "Smith & Co", "<Add A Company>" }, companies);
+			XmlDocument info = new XmlDocument();
+			info.Load(Path.Combine(root, "projInfo.xml"));
+			Assert.Equal("USA<company>Big Acme<dept>Sales</dept></company><company>Initech<dept>Acme Ops</dept></company>"
+				+ "<company>Smith &amp; Co<dept>Ops</dept></company><manager>Bob Smith</manager>", info.DocumentElement.LastChild.InnerXml);
+			XmlDocument auth = new XmlDocument();
+			auth.Load(Path.Combine(root, "authInfo.xml"));
+			Assert.Equal("<email>Ann.Lee@acme.com</email><auth>Ann</auth>", auth.DocumentElement.InnerXml);
 		}
 
 		[Fact]

@@ -1020,12 +1020,13 @@ namespace PMO_GUI
                 }
                 else 
                 {
-                    // An options file without a polling element gets one with "1" in the in-memory
-                    // document; this method does not write it back.
+                    // An options file without a polling element gets one with "1", written back so
+                    // that cmbPolling has its element to keep a choice in.
                     cmbPolling.Text = "1";
                     XmlElement ele = docopt.CreateElement("polling");
                     XmlNode node = docopt.DocumentElement.AppendChild(ele);
                     node.InnerText = "1";
+                    docopt.Save(optFile);
                 }
 			}
 			else
@@ -1225,25 +1226,23 @@ namespace PMO_GUI
 				XmlNode rt = doc.DocumentElement;
 				foreach (XmlNode nd in rt)
 				{
-					// InnerText spans the country and all its descendants, so a country can also
-					// match through the text of a company, type or manager under it. Only the
-					// first matching node is used.
-					if (nd.InnerText.IndexOf(country) >= 0)
+					// The country is matched by its own text; its InnerText spans all its
+					// descendants.
+					if (SetupNewProj.OwnText(nd) == country)
 					{
 						foreach (XmlNode ln in nd)
 						{
 							if (ln.Name == "company")
 							{
 								// A company's InnerXml also holds its nested dept and owner
-								// elements, so the name is cut at the first "<". For example,
+								// elements, so such a company takes its own text. For example,
 								// "Acme<dept>Sales</dept>" gives "Acme"; a company with no
 								// children takes the else branch.
 								string s = ln.InnerXml;
 								int i = s.IndexOf("<");
 								if (i >= 0)
 								{
-									int l = s.Length - i;
-									comboCompany.Items.Add(s.Remove(i,l));
+									comboCompany.Items.Add(SetupNewProj.OwnText(ln));
 								}
 								else
 								{
@@ -1276,8 +1275,8 @@ namespace PMO_GUI
 		}
 
 		/// <summary>
-		/// Fills departments and owners from the first company whose text contains company, within
-		/// the first matching country. It reads doc, so FillCombos1 must have loaded it already.
+		/// Fills departments and owners from the company whose own text is company, within the
+		/// matching country. It reads doc, so FillCombos1 must have loaded it already.
 		/// Nothing is appended when the project info file is absent.
 		/// </summary>
 		private void FillCombos2(string country, string company)
@@ -1291,11 +1290,11 @@ namespace PMO_GUI
 				XmlNode rt = doc.DocumentElement;
 				foreach (XmlNode nd in rt)
 				{
-					if (nd.InnerText.IndexOf(country) >= 0)
+					if (SetupNewProj.OwnText(nd) == country)
 					{
 						foreach (XmlNode lnd in nd)
 						{
-							if (lnd.Name == "company" && lnd.InnerText.IndexOf(company) >= 0)
+							if (lnd.Name == "company" && SetupNewProj.OwnText(lnd) == company)
 							{
 								foreach (XmlNode ln in lnd)
 								{
@@ -1522,9 +1521,9 @@ namespace PMO_GUI
 				{
 					foreach (XmlNode nd in rt)
 					{
-						// A country counts as present when any top-level node's text starts with
-						// val. The new country node holds only text.
-						if (nd.InnerText.IndexOf(val) == 0)
+						// A country counts as present when a top-level node's own text is val.
+						// The new country node holds only text.
+						if (SetupNewProj.OwnText(nd) == val)
 						{
 							return false;
 						}
@@ -1579,25 +1578,25 @@ namespace PMO_GUI
 						// This replaces the whole document, so only the first add on a missing
 						// file lands in this form. Later adds go through the existing-file branch.
 						doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
-							"<projinfo><country>" + val + "</country></projinfo>");
+							"<projinfo><country>" + System.Security.SecurityElement.Escape(val) + "</country></projinfo>");
 					}
 					else if (tag == "company")
 					{
 						doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
-							"<projinfo><country>" + comboCountry.Text + 
-							"<company>" + val + "</company></country></projinfo>");
+							"<projinfo><country>" + System.Security.SecurityElement.Escape(comboCountry.Text) + 
+							"<company>" + System.Security.SecurityElement.Escape(val) + "</company></country></projinfo>");
 					}
 					else if (tag == "type")
 					{
 						doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
-							"<projinfo><country>" + comboCountry.Text + 
-							"<type>" + val + "</type></country></projinfo>");
+							"<projinfo><country>" + System.Security.SecurityElement.Escape(comboCountry.Text) + 
+							"<type>" + System.Security.SecurityElement.Escape(val) + "</type></country></projinfo>");
 					}
 					else if (tag == "manager")
 					{
 						doc.LoadXml("<?xml version='1.0' encoding='utf-8' ?>" +
-							"<projinfo><country>" + comboCountry.Text + 
-							"<manager>" + val + "</manager></country></projinfo>");
+							"<projinfo><country>" + System.Security.SecurityElement.Escape(comboCountry.Text) + 
+							"<manager>" + System.Security.SecurityElement.Escape(val) + "</manager></country></projinfo>");
 					}
 					doc.Save(prinfFile);
 				}
@@ -1606,10 +1605,10 @@ namespace PMO_GUI
 		}
 
 		/// <summary>
-		/// Return codes: 0 means stop. For "add" that is a tag whose text starts with val; for
-		/// "repl" and "del" it is returned after the first matching tag is changed or removed, so
-		/// EditXML reports false for those too. 2 means val was appended under the first node whose
-		/// text starts with prev. 1 means nothing matched.
+		/// Return codes: 0 means stop. For "add" that is a tag whose own text is val; for "repl"
+		/// and "del" it is returned after the first tag whose own text is oldval is changed or
+		/// removed, so EditXML reports false for those too. 2 means val was appended under the
+		/// first node whose own text is prev. 1 means nothing matched.
 		/// </summary>
 		private int HandleCmd(XmlNode rt, string action, string oldval, string val, string tag, string prev)
 		{
@@ -1620,31 +1619,28 @@ namespace PMO_GUI
 				{
 					if (lnd.Name == tag)
 					{
-						// "add" matches on a prefix, while "repl" and "del" match oldval anywhere
-						// in the tag's text. With oldval "Acme", a company "Big Acme" can be the
-						// one replaced or removed, depending on document order.
-						if (action == "add" && lnd.InnerText.IndexOf(val) == 0)
+						// Each action matches the tag's own text, so with oldval "Acme" a company
+						// "Big Acme" is neither replaced nor removed, and a rename leaves the
+						// company's dept and owner children as they are.
+						if (action == "add" && SetupNewProj.OwnText(lnd) == val)
 						{
 							return 0;
 						}
-						else if (action == "repl" && lnd.InnerText.IndexOf(oldval) >= 0)
+						else if (action == "repl" && SetupNewProj.OwnText(lnd) == oldval)
 						{
-							// String Replace on InnerXml changes every occurrence of oldval inside
-							// this tag, including nested dept and owner markup under a company.
-							lnd.InnerXml = lnd.InnerXml.Replace(oldval,val);
+							lnd.FirstChild.Value = val;
 							return 0;
 						}
-						else if (action == "del" && lnd.InnerText.IndexOf(oldval) >= 0)
+						else if (action == "del" && SetupNewProj.OwnText(lnd) == oldval)
 						{
 							nd.RemoveChild(lnd);
 							return 0;
 						}
 					}
 				}
-				// InnerText of a country node includes the text of everything under it. A node
-				// whose own name is prev, or whose first child text starts with prev, gets the new
-				// element.
-				if (nd.InnerText.IndexOf(prev) == 0 && action == "add")
+				// InnerText of a country node includes the text of everything under it, so the
+				// node whose own text is prev gets the new element.
+				if (SetupNewProj.OwnText(nd) == prev && action == "add")
 				{
 					XmlElement ele = doc.CreateElement(tag);
 					XmlNode node = nd.AppendChild(ele);
@@ -1815,7 +1811,8 @@ namespace PMO_GUI
 
 		/// <summary>
 		/// Adds or removes one entry in the author file and writes it at once, unlike the project
-		/// info document, which is only saved on OK. The bool parameter is not read.
+		/// info document, which is only saved on OK. bad is true for an add, false for a Del
+		/// button's removal.
 		/// </summary>
 		private bool AddAuthXML(string val, string tag, bool bad)
 		{
@@ -1827,18 +1824,19 @@ namespace PMO_GUI
 				XmlNode rt = docauth.DocumentElement;
 				foreach (XmlNode nd in rt)
 				{
-					// Any entry of any author tag whose text starts with val is removed and the
-					// file saved, returning false. The Del buttons depend on this removal, and an
-					// add whose value prefixes an existing entry removes that entry and adds
-					// nothing.
-					if (nd.InnerText.IndexOf(val) == 0)
+					// The entry of this tag whose text is val: an add of it adds nothing, a Del
+					// removes it and saves, both returning false.
+					if (nd.Name == tag && nd.InnerText == val)
 					{
+                        if (bad) return false;
                         nd.ParentNode.RemoveChild(nd); 
                         docauth.Save(authinfFile);
                         return false;
                     }
 				}
 
+				// A Del of text that no entry has removes nothing and adds nothing.
+				if (!bad) return false;
 				XmlElement ele = docauth.CreateElement(tag);
 				XmlNode node = rt.AppendChild(ele);
 				node.InnerText = val;
@@ -1846,7 +1844,7 @@ namespace PMO_GUI
 			else 
 			{
 				docauth.LoadXml("<?xml version='1.0' encoding='utf-8' ?><authinfo><" + tag + ">" + 
-					val + "</" + tag + "></authinfo>");
+					System.Security.SecurityElement.Escape(val) + "</" + tag + "></authinfo>");
 			}
 			docauth.Save(authinfFile);
 			return true;
