@@ -104,6 +104,21 @@ namespace Tests
 			return Gui.Get<string>(f, "msgbox_text");
 		}
 
+		/// <summary>
+		/// PMO_DM ended (killed if it has not ended in 20 s) and the edit's end handled: the window
+		/// refuses to close while an edit runs.
+		/// </summary>
+		static void EndEdit(Form1 w, Process dm)
+		{
+			if (!dm.WaitForExit(20000))
+				dm.Kill();
+			for (int i = 0; i < 100 && Gui.Get<bool>(w, "bEditing"); i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(50);
+			}
+		}
+
 		[Fact]
 		public void EditArtifactMakesTheNextVersionInPmoDmAndListsIt()
 		{
@@ -124,14 +139,7 @@ namespace Tests
 				}
 				finally
 				{
-					// the window refuses to close while an edit runs
-					if (!dm.WaitForExit(20000))
-						dm.Kill();
-					for (int i = 0; i < 100 && Gui.Get<bool>(w, "bEditing"); i++)
-					{
-						Application.DoEvents();
-						Thread.Sleep(50);
-					}
+					EndEdit(w, dm);
 				}
 				listed = Bar(w);
 			});
@@ -170,13 +178,7 @@ namespace Tests
 				}
 				finally
 				{
-					if (!dm.WaitForExit(20000))
-						dm.Kill();
-					for (int i = 0; i < 100 && Gui.Get<bool>(w, "bEditing"); i++)
-					{
-						Application.DoEvents();
-						Thread.Sleep(50);
-					}
+					EndEdit(w, dm);
 				}
 			});
 			Assert.Equal("1-1", fields[7]);

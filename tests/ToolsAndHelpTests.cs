@@ -105,13 +105,19 @@ namespace Tests
 		[Fact]
 		public void EditAndDeleteReachProjInfoAndZoomReachesOptions()
 		{
+			// Entries are matched by their own text: "Globex" is renamed and "Carl" deleted, not "Big
+			// Globex" and "Carl Smith" before them, and Canada's "USA Inc" is no company of USA's.
 			string root = Gui.NewRoot("USA/Acme/Audit/P1");
-			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>USA<company>Acme</company><company>Globex</company>"
-				+ "<type>Audit</type><manager>Bob</manager><manager>Carl</manager></country></projinfo>");
+			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>Canada<company>USA Inc</company></country>"
+				+ "<country>USA<company>Acme</company><company>Big Globex<dept>Sales</dept></company><company>Globex<dept>Globex Ops</dept></company>"
+				+ "<company>Smith &amp; Co<dept>Ops</dept></company><type>Audit</type><manager>Bob</manager><manager>Carl Smith</manager><manager>Carl</manager></country></projinfo>");
+			File.WriteAllText(Path.Combine(root, "authInfo.xml"), "<authinfo><email>Ann.Lee@acme.com</email></authinfo>");
 			string addedComp = null, addedAuth = null;
+			object[] companies = null;
 			InOptions(root, o =>
 			{
 				ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
+				companies = comp.Items.Cast<object>().ToArray();
 				comp.SelectedIndex = comp.Items.IndexOf("Globex");
 				Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
 				Dialogs.Click(o, "butEditComp");
@@ -126,20 +132,29 @@ namespace Tests
 				addedComp = comp.Text;
 				Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
 				Dialogs.Click(o, "butEditComp");
+				// "Ann" is added beside "Ann.Lee@acme.com"; a Del of a typed name that no entry has
+				// adds nothing
 				Add(o, "comboAuthor", "Ann");
 				addedAuth = Gui.Get<ComboBox>(o, "comboAuthor").Text;
+				Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+				Gui.Call(o, "butDelAuth_Click", o, EventArgs.Empty);
+				Gui.Get<ComboBox>(o, "comboAuthor").Text = "Ann Lee";
 				Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
 				Gui.Call(o, "butDelAuth_Click", o, EventArgs.Empty);
 			});
 			Assert.Equal("Hooli", addedComp);
 			Assert.Equal("Ann", addedAuth);
+			Assert.Equal(new object[] { "Acme", "Big Globex", "Globex", "Smith & Co", "<Add A Company>" }, companies);
 			XmlDocument info = new XmlDocument();
 			info.Load(Path.Combine(root, "projInfo.xml"));
-			Assert.Equal("USA<company>Acme</company><company>Initech</company><type>Audit</type><manager>Bob</manager>", info.DocumentElement.FirstChild.InnerXml);
+			Assert.Equal("USA<company>Acme</company><company>Big Globex<dept>Sales</dept></company><company>Initech<dept>Globex Ops</dept></company>"
+				+ "<company>Smith &amp; Co<dept>Ops</dept></company><type>Audit</type><manager>Bob</manager><manager>Carl Smith</manager>", info.DocumentElement.LastChild.InnerXml);
 			XmlDocument opts = new XmlDocument();
 			opts.Load(Path.Combine(root, "options.xml"));
 			Assert.Equal("150%", opts.DocumentElement["pagewidth"].InnerText);
-			Assert.DoesNotContain("Ann", File.ReadAllText(Path.Combine(root, "authInfo.xml")));
+			XmlDocument auth = new XmlDocument();
+			auth.Load(Path.Combine(root, "authInfo.xml"));
+			Assert.Equal("<email>Ann.Lee@acme.com</email>", auth.DocumentElement.InnerXml);
 		}
 
 		[Fact]
@@ -180,43 +195,6 @@ namespace Tests
 			XmlDocument info = new XmlDocument();
 			info.Load(Path.Combine(root, "projInfo.xml"));
 			Assert.Equal("Smith & Co", info.SelectSingleNode("/projinfo/country[1]/company").InnerText);
-		}
-
-		[Fact]
-		public void EntriesAreMatchedByTheirOwnText()
-		{
-			string root = Gui.NewRoot();
-			File.WriteAllText(Path.Combine(root, "projInfo.xml"), "<projinfo><country>Canada<company>USA Inc</company></country>"
-				+ "<country>USA<company>Big Acme<dept>Sales</dept></company><company>Acme<dept>Acme Ops</dept></company>"
-				+ "<company>Smith &amp; Co<dept>Ops</dept></company><manager>Bob Smith</manager><manager>Bob</manager></country></projinfo>");
-			File.WriteAllText(Path.Combine(root, "authInfo.xml"), "<authinfo><email>Ann.Lee@acme.com</email></authinfo>");
-			object[] companies = null;
-			InOptions(root, o =>
-			{
-				ComboBox comp = Gui.Get<ComboBox>(o, "comboCompany");
-				companies = comp.Items.Cast<object>().ToArray();
-				// "Acme" renamed and "Bob" deleted, not "Big Acme" and "Bob Smith" before them
-				comp.SelectedIndex = comp.Items.IndexOf("Acme");
-				Dialogs.When<EditPref>(ep => { ep.tboxPref.Text = "Initech"; ep.AcceptButton.PerformClick(); });
-				Dialogs.Click(o, "butEditComp");
-				ComboBox man = Gui.Get<ComboBox>(o, "comboProjManager");
-				man.SelectedIndex = man.Items.IndexOf("Bob");
-				Dialogs.When<EditPref>(ep => { ep.checkDel.Checked = true; ep.AcceptButton.PerformClick(); });
-				Dialogs.Click(o, "butEditManager");
-				// "Ann" added beside "Ann.Lee@acme.com"; a Del of a typed name that no entry has adds nothing
-				Add(o, "comboAuthor", "Ann");
-				Gui.Get<ComboBox>(o, "comboAuthor").Text = "Ann Lee";
-				Dialogs.When(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
-				Gui.Call(o, "butDelAuth_Click", o, EventArgs.Empty);
-			});
-			Assert.Equal(new object[] { "Big Acme", "Acme", "Smith & Co", "<Add A Company>" }, companies);
-			XmlDocument info = new XmlDocument();
-			info.Load(Path.Combine(root, "projInfo.xml"));
-			Assert.Equal("USA<company>Big Acme<dept>Sales</dept></company><company>Initech<dept>Acme Ops</dept></company>"
-				+ "<company>Smith &amp; Co<dept>Ops</dept></company><manager>Bob Smith</manager>", info.DocumentElement.LastChild.InnerXml);
-			XmlDocument auth = new XmlDocument();
-			auth.Load(Path.Combine(root, "authInfo.xml"));
-			Assert.Equal("<email>Ann.Lee@acme.com</email><auth>Ann</auth>", auth.DocumentElement.InnerXml);
 		}
 
 		[Fact]
