@@ -1234,20 +1234,10 @@ namespace PMO_GUI
 						{
 							if (ln.Name == "company")
 							{
-								// A company's InnerXml also holds its nested dept and owner
-								// elements, so such a company takes its own text. For example,
-								// "Acme<dept>Sales</dept>" gives "Acme"; a company with no
-								// children takes the else branch.
-								string s = ln.InnerXml;
-								int i = s.IndexOf("<");
-								if (i >= 0)
-								{
-									comboCompany.Items.Add(SetupNewProj.OwnText(ln));
-								}
-								else
-								{
-									comboCompany.Items.Add(ln.InnerText);
-								}									
+								// A company's InnerText would run on into its nested dept and owner
+								// elements, so it takes its own text. For example,
+								// "Acme<dept>Sales</dept>" gives "Acme".
+								comboCompany.Items.Add(SetupNewProj.OwnText(ln));
 							}
 							if (ln.Name == "type")
 							{

@@ -2070,15 +2070,9 @@ namespace PMO_GUI
 						{	
 							if (node2.Name == "company")
 							{
-								// A company with dept or owner children takes its own text; its
-								// InnerText would run on into theirs, its InnerXml has "&amp;" for "&".
-								System.String strCompany = node2.InnerXml;
-								int i	=strCompany.IndexOf("<");
-								if	(i>=0)
-								{
-									comboCompany.Items.Add(OwnText(node2));
-								}else
-								comboCompany.Items.Add(node2.InnerText);
+								// A company takes its own text: its InnerText would run on into its
+								// dept and owner children, its InnerXml has "&amp;" for "&".
+								comboCompany.Items.Add(OwnText(node2));
 							}
 						
 							if (node2.Name == "type")			comboProjType.Items.Add(node2.InnerText);

@@ -81,7 +81,7 @@ namespace Microsoft.Office.Interop.Outlook
 				Items items = new Items();
 				foreach (string line in File.ReadAllLines(file))
 					if (line.Trim() != "")
-						items.list.Add(line.StartsWith("DistList:") ? (object) new DistListItem(line.Substring(9)) : new ContactItem(line.Split('\t')));
+						items.list.Add(line.StartsWith("DistList:") ? (object) new DistListItem() : new ContactItem(line.Split('\t')));
 				return items;
 			}
 		}
@@ -130,14 +130,6 @@ namespace Microsoft.Office.Interop.Outlook
 		public string BusinessAddress => Field(8);
 	}
 
-	// An item of the contacts folder that is no contact.
-	public class DistListItem
-	{
-		internal DistListItem(string name)
-		{
-			DLName = name;
-		}
-
-		public string DLName { get; }
-	}
+	// An item of the contacts folder that is no contact; none of its members is called.
+	public class DistListItem { }
 }
