@@ -178,7 +178,10 @@ namespace PMO_GUI
 				new AsyncCallback(ArtifCreated), repl);
 		}
 
-		/// <summary>Back on the window's thread: the creation is over and the new version is listed.</summary>
+		/// <summary>
+		/// Back on the window's thread: the creation is over and the new version is listed; a fill or
+		/// save that failed is shown.
+		/// </summary>
 		private void ArtifCreated(IAsyncResult ar)
 		{
 			BeginInvoke(new MethodInvoker(delegate
@@ -186,7 +189,9 @@ namespace PMO_GUI
 				bCreating = false;
 				StatusShow("newart_0");
 				SetRightPane(selArtNode);
-				((AsyncDelegate)ar.AsyncState).EndInvoke(ar);
+				string res = ((AsyncDelegate)ar.AsyncState).EndInvoke(ar);
+				if (res != "OK")
+					MessageBox.Show(this, res, "Create Artifact", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}));
 		}
 

@@ -48,10 +48,12 @@ namespace PMO_GUI
         private static object replOne = WdReplace.wdReplaceOne;
 
         private bool bImg;
+        // What PMOREPL returns: "OK", or the error of a fill or save that failed.
+        private string status = "OK";
 
         /// <summary>
-        /// Runs one fill pass for a template and returns "OK" in every case, even when Word or
-        /// Excel could not be started or opened. Only ".doc" and ".xls" produce output. Any other
+        /// Runs one fill pass for a template and returns "OK", or the error when the fill or the save
+        /// failed. It returns "OK" even when Word or Excel could not be started or opened. Only ".doc" and ".xls" produce output. Any other
         /// extension still loads the stakeholders and version data but writes nothing.
         /// </summary>
         public string PMOREPL(string arg0, string arg1, string arg2, string arg3, string arg4, string arg5, string arg6, string arg7, string arg8,
@@ -149,7 +151,7 @@ namespace PMO_GUI
                 ConvertToXLS();
             }
 
-            return "OK";
+            return status;
         }
 
 
@@ -235,9 +237,10 @@ namespace PMO_GUI
                 WordDoc.Close(ref oFalse, ref missing, ref missing);
                 Word.Quit(ref oFalse, ref missing, ref missing);
             }
-            catch
+            catch (Exception ex)
             {
                 // A fill or save that failed leaves nothing to keep: Word closes the documents unsaved.
+                status = ex.Message;
                 object oFalse = false;
                 Word.Quit(ref oFalse, ref missing, ref missing);
             }
@@ -659,10 +662,17 @@ namespace PMO_GUI
             Word.ActiveDocument.Content.Copy();
                
             // A newly started Excel has no workbook open, so this needs ActiveWorkbook to exist.
-            // Any exception in this method is not caught.
-            Excel.ActiveWorkbook.SaveAs(artNewFile,
-                                       missing, missing, missing, missing, missing,
-                                       Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, missing, missing, missing, missing);
+            // A save that fails is returned to the caller, and Excel and Word are still quit.
+            try
+            {
+                Excel.ActiveWorkbook.SaveAs(artNewFile,
+                                           missing, missing, missing, missing, missing,
+                                           Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlNoChange, missing, missing, missing, missing);
+            }
+            catch (Exception ex)
+            {
+                status = ex.Message;
+            }
 
 
             // Excel and Word are ended through the instances started above: a process found by
