@@ -53,8 +53,9 @@ namespace PMO_GUI
 
         /// <summary>
         /// Runs one fill pass for a template and returns "OK", or the error when the fill or the save
-        /// failed. It returns "OK" even when Word or Excel could not be started or opened. Only ".doc" and ".xls" produce output. Any other
-        /// extension still loads the stakeholders and version data but writes nothing.
+        /// failed. It returns "OK" even when Word or Excel could not be started or opened. Only
+        /// ".doc" and ".xls" produce output. Any other extension still loads the stakeholders and
+        /// version data but writes nothing.
         /// </summary>
         public string PMOREPL(string arg0, string arg1, string arg2, string arg3, string arg4, string arg5, string arg6, string arg7, string arg8,
                               string arg9, string arg10, string arg11, string arg12, string arg13)
