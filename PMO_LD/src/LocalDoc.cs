@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.Excel;
 namespace PMO_LD
 {
 	/// <summary>
-	/// Edits a local artifact for the main program (002 Form1.ShowEditArtif): copies the source to
+	/// Edits a local artifact for the main program (PMO_GUI Form1.ShowEditArtif): copies the source to
 	/// the destination, opens the copy in Word or Excel, and when the user closes it, puts "1" into
 	/// the message file if the saved copy differs from the source.
 	/// </summary>
