@@ -473,7 +473,7 @@ namespace PMO_GUI
 		private void menuNew_Click(object sender, System.EventArgs e)
 		{
 			// the last new project's country, type and company are handed in again
-			CreateNewProject1(projCountry, projType, projCompany);
+			CreateNewProject(projCountry, projType, projCompany);
 		}
 
 		private void menuOpen_Click(object sender, System.EventArgs e)

@@ -84,7 +84,7 @@ namespace PMO_GUI {
 		/// Works like methFrag, but for depth other than 0 it returns only the real step, with no
 		/// placeholder step.
 		/// </summary>
-		private string methFrag1(int depth, int nord, string xnam, string filnam, string mask, string extn){
+		private string methFragNoPlaceholder(int depth, int nord, string xnam, string filnam, string mask, string extn){
 			string retStr = "";
 			string tStr = filnam.Replace(" ", "_");
 			if(depth == 0){

@@ -215,7 +215,7 @@ public partial class Form1 : System.Windows.Forms.Form
     /// The project fields are cleared before the dialog opens, so the dialog starts empty. They are
     /// copied back only on OK, and the project list then reloads.
     /// </summary>
-    private void CreateNewProject1(string scountry, string stype, string scomp)
+    private void CreateNewProject(string scountry, string stype, string scomp)
     {
         compCode = "";
         projCode = "";
@@ -672,7 +672,7 @@ public partial class Form1 : System.Windows.Forms.Form
                     MessageBox.Show("Destination Path Too Long!", "Path Too Long", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                ndActiveCat.InnerXml = methFrag1(1, 0, "", SecurityElement.Escape(nam1), SecurityElement.Escape(mask), SecurityElement.Escape(NewFolder.selExt)) + ndActiveCat.InnerXml; //add fname
+                ndActiveCat.InnerXml = methFragNoPlaceholder(1, 0, "", SecurityElement.Escape(nam1), SecurityElement.Escape(mask), SecurityElement.Escape(NewFolder.selExt)) + ndActiveCat.InnerXml; //add fname
             }
             else
             {
@@ -774,7 +774,7 @@ public partial class Form1 : System.Windows.Forms.Form
                     treeProjItems.SelectedNode = newNode;
                     //Fill the properties pane
                     SetArtProps(newNode, methFile, parpar1, par1, newNode.Text, true, 2);
-                    RefreshRightPane1(newNode);
+                    RefreshRightPane(newNode);
                 }
             }
             catch { }
@@ -854,7 +854,7 @@ public partial class Form1 : System.Windows.Forms.Form
     /// <summary>
     /// Same reselect trick as RefreshRightPane, but for an explicit node instead of selArtif.
     /// </summary>
-    private void RefreshRightPane1(TreeNode tNode)
+    private void RefreshRightPane(TreeNode tNode)
     {
         try
         {

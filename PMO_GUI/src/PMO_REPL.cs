@@ -476,12 +476,12 @@ namespace PMO_GUI
                     }
                     else
                     {
-                        if (replStk2(tb))
+                        if (replStk(tb))
                         {
                             break;
                         }
 
-                        if (replVers2(tb))
+                        if (replVers(tb))
                         {
                             break;
                         }
@@ -499,7 +499,7 @@ namespace PMO_GUI
         /// than four columns fail at the fifth lookup. Row 2 gets the version, today's date as
         /// MM.dd.yyyy (e.g. 03.05.2024) and the author.
         /// </summary>
-        private bool replVers2(Microsoft.Office.Interop.Word.Table tb)
+        private bool replVers(Microsoft.Office.Interop.Word.Table tb)
         {
             string[] header = { "Version", "Issue Date", "Modified By", "Revision Summary" };
             string strDay = System.DateTime.Today.Day.ToString();
@@ -546,7 +546,7 @@ namespace PMO_GUI
         /// checked after trimming. A fifth column matches any header because its expected text is
         /// empty, and more than five throw. The date uses a two-digit year, e.g. 03.05.24.
         /// </summary>
-        private bool replStk2(Microsoft.Office.Interop.Word.Table tb)
+        private bool replStk(Microsoft.Office.Interop.Word.Table tb)
         {
             string[] header = { "Name", "Title", "Signature", "Date", "" };
  

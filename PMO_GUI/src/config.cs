@@ -64,10 +64,10 @@ namespace PMO_GUI
 			heightDefault	= workingArea.Height - workingArea.Height / 10;
 			widthDefault	= workingArea.Width - workingArea.Width / 10;
 
-			Top = GetValue2( xmlConfig.DocumentElement, "appSettings/add[@key='top']", "value", topDefault);
-			Left = GetValue2( xmlConfig.DocumentElement, "appSettings/add[@key='left']", "value", leftDefault);
-			Width =  GetValue2( xmlConfig.DocumentElement, "appSettings/add[@key='width']", "value", widthDefault);
-			Height = GetValue2( xmlConfig.DocumentElement, "appSettings/add[@key='height']", "value", heightDefault);
+			Top = GetIntValue( xmlConfig.DocumentElement, "appSettings/add[@key='top']", "value", topDefault);
+			Left = GetIntValue( xmlConfig.DocumentElement, "appSettings/add[@key='left']", "value", leftDefault);
+			Width =  GetIntValue( xmlConfig.DocumentElement, "appSettings/add[@key='width']", "value", widthDefault);
+			Height = GetIntValue( xmlConfig.DocumentElement, "appSettings/add[@key='height']", "value", heightDefault);
 		
 			// A stored position outside the default band is reset, so a window saved on a monitor
 			// that is no longer present reopens on screen.
@@ -105,7 +105,7 @@ namespace PMO_GUI
 			// A stored value other than "true" or "false" makes Boolean.Parse throw out of the
 			// constructor.
 			GPMOUseSSL = Boolean.Parse((string) GetValue( xmlConfig.DocumentElement, "appSettings/add[@key='gpmoUseSSL']", "value", "false"));
-			RequestTimeout = GetValue2( xmlConfig.DocumentElement, "appSettings/add[@key='gpmoTimeout']", "value", RequestTimeout);
+			RequestTimeout = GetIntValue( xmlConfig.DocumentElement, "appSettings/add[@key='gpmoTimeout']", "value", RequestTimeout);
 
 		}
 
@@ -155,7 +155,7 @@ namespace PMO_GUI
 		/// Any missing or non-integer value returns the default; defaultValue must be a boxed int
 		/// or the cast throws.
 		/// </summary>
-		protected int GetValue2(XmlNode root, string xPath, string attrName, object defaultValue)
+		protected int GetIntValue(XmlNode root, string xPath, string attrName, object defaultValue)
 		{
 			int i = (int) defaultValue;
 			try 

@@ -15,7 +15,7 @@ namespace PMO_GUI.ObjectModel.Projects
 	public class LocalProject
 	{
 		private const string ALL_FILES = "*.*";
-		private ProjectArtifact.Collection articats = new ProjectArtifact.Collection();
+		private ProjectArtifact.Collection artifacts = new ProjectArtifact.Collection();
 
 		private string localPath;
 		private string projectName;
@@ -28,8 +28,8 @@ namespace PMO_GUI.ObjectModel.Projects
 
 		public ProjectArtifact.Collection Artifacts
 		{
-			get {return articats;}
-			set {articats = value;}
+			get {return artifacts;}
+			set {artifacts = value;}
 		}
 
 		public string Path
@@ -113,7 +113,7 @@ namespace PMO_GUI.ObjectModel.Projects
 
 			// Every file in every subfolder is listed once, when the project is built. Files added
 			// later are not picked up.
-			EnumArticats(articats, localPath);
+			EnumArtifacts(artifacts, localPath);
 		}
 
 		#endregion
@@ -220,7 +220,7 @@ namespace PMO_GUI.ObjectModel.Projects
 	
 		#region Private methods
 
-		protected void EnumArticats(ProjectArtifact.Collection ac, string path)
+		protected void EnumArtifacts(ProjectArtifact.Collection ac, string path)
 		{
 			string[] artifacts = Directory.GetFiles(path, ALL_FILES);
 
@@ -236,7 +236,7 @@ namespace PMO_GUI.ObjectModel.Projects
 			string[] directories = Directory.GetDirectories(path, ALL_FILES);
 			foreach(string directory in directories)
 			{
-				EnumArticats(ac, directory);
+				EnumArtifacts(ac, directory);
 			}
 		}
 
