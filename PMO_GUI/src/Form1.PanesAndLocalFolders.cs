@@ -114,7 +114,7 @@ public partial class Form1 : System.Windows.Forms.Form
             bpop.CloseOnKeyPress = false;
             bpop.Caption = "Warning !";
             bpop.Content = "PPMO Demo expires within " + dayRemain.ToString() + " days";
-            bpop.ShowBalloon((System.Windows.Forms.Control)this.commandBar1);
+            bpop.ShowBalloon(this.commandBar1);
         }
     }
 

@@ -93,7 +93,7 @@ namespace PMO_GUI
 			try {
 				// The password is stored as Base64 of its UTF-16 bytes; an absent or undecodable
 				// value yields an empty password instead of failing startup.
-				GPMOPassword = (string) System.Text.Encoding.Unicode.GetString(Convert.FromBase64String((string) GetValue( xmlConfig.DocumentElement, "appSettings/add[@key='gpmoPassword']", "value", string.Empty)));
+				GPMOPassword = System.Text.Encoding.Unicode.GetString(Convert.FromBase64String((string) GetValue( xmlConfig.DocumentElement, "appSettings/add[@key='gpmoPassword']", "value", string.Empty)));
 			} catch {
 				GPMOPassword = string.Empty;
 			}
