@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests
 {
-	// G5: Edit > Create Artifact and the tool bar's create button make an artifact's next version
+	// Edit > Create Artifact and the tool bar's create button make an artifact's next version
 	// from its template (out/Templates) through PMO_REPL, in the background, and list it.
 	public class CreateArtifactTests
 	{

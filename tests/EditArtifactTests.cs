@@ -13,25 +13,25 @@ using Xunit;
 
 namespace Tests
 {
-	// G6: Edit Artifact starts PMO_DM.exe on the selected version; when it exits, the new version is
-	// in the method file and listed. G7: a version's right-click menu deletes it (not the last one,
+	// Edit Artifact starts PMO_DM.exe on the selected version; when it exits, the new version is
+	// in the method file and listed. A version's right-click menu deletes it (not the last one,
 	// not the template) or shows its properties.
 	public class EditArtifactTests
 	{
 		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 		const string Mask = "2024_05_06T101112_ACM_ALP_v";
 
-		// CreateArtifactTests' project (NewProject) and creation of a version (Create), as G5 has them
-		static object G5(string name, params object[] args)
+		// CreateArtifactTests' project (NewProject) and creation of a version (Create)
+		static object FromCreateArtifactTests(string name, params object[] args)
 		{
 			return typeof(CreateArtifactTests).GetMethod(name, All).Invoke(null, args);
 		}
 
-		// The project with Project Charter's versions made, as G5 and G6 leave them: the exit options,
-		// the files and the version records.
+		// The project with Project Charter's versions made, as Create Artifact and Edit Artifact leave
+		// them: the exit options, the files and the version records.
 		static string Versions(params string[] vers)
 		{
-			string dir = (string) G5("NewProject"), art = Path.Combine(dir, "Initiation", "Project Charter");
+			string dir = (string) FromCreateArtifactTests("NewProject"), art = Path.Combine(dir, "Initiation", "Project Charter");
 			Directory.CreateDirectory(art);
 			XmlDocument meth = new XmlDocument();
 			meth.Load(Path.Combine(dir, "Basic_PMI_Rev1_xmlMethod.xml"));
@@ -122,11 +122,11 @@ namespace Tests
 		[Fact]
 		public void EditArtifactMakesTheNextVersionInPmoDmAndListsIt()
 		{
-			string dir = (string) G5("NewProject"), art = Path.Combine(dir, "Initiation", "Project Charter");
+			string dir = (string) FromCreateArtifactTests("NewProject"), art = Path.Combine(dir, "Initiation", "Project Charter");
 			string[] listed = null;
 			Gui.RunMain(w =>
 			{
-				G5("Create", w, "Initiation", "Project Charter", "menuCreateArtifact_Click");
+				FromCreateArtifactTests("Create", w, "Initiation", "Project Charter", "menuCreateArtifact_Click");
 				Click(w, 0, MouseButtons.Left);
 				Gui.Call(w, "menuEditArtifact_Click", w, EventArgs.Empty);
 				Process dm = Gui.Get<Process>(w, "procEdit");

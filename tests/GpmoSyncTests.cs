@@ -80,7 +80,7 @@ namespace Tests
 		}
 	}
 
-	// G14: Change Login Details and Sync All Projects against the stand-in server.
+	// Change Login Details and Sync All Projects against the stand-in server.
 	public class GpmoSyncTests : IClassFixture<GpmoServerFixture>
 	{
 		GpmoServerFixture srv;

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-	// G8: local folders of an open project (a new folder, a new category, files checked in through
+	// Local folders of an open project (a new folder, a new category, files checked in through
 	// the NewFolder pane), and PMO_LD.exe, which edits a copy of a local Office artifact.
 	public class LocalFolderTests
 	{

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// G1: the main window opens with the projects under the root listed; its place comes from the
+	// The main window opens with the projects under the root listed; its place comes from the
 	// config file and is saved on close.
 	public class MainWindowTests
 	{

@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Tests
 {
-	// G2: the New Project wizard makes a project; G3: opening it builds its artifact tree;
-	// G4: an artifact's versions are listed. Then the rules they rest on: the wizard's checks, its
+	// The New Project wizard makes a project; opening it builds its artifact tree; an artifact's
+	// versions are listed. Then the rules they rest on: the wizard's checks, its
 	// code abbreviations, the lookup list adds and the version file names.
 	public class NewProjectTests
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-	// G9: the folder tree's and the artifact tree's right-click menus, Delete and Properties.
+	// The folder tree's and the artifact tree's right-click menus, Delete and Properties.
 	public class ProjectTreeMenuTests
 	{
 		static TreeNode Find(TreeNodeCollection nodes, string text)

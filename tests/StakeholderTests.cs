@@ -7,8 +7,9 @@ using Xunit;
 
 namespace Tests
 {
-	// G10: the open project's stakeholder list, shown by the project tree's "Stakeholders" node
-	// (the node G3's projItems puts at the tree's top), kept in stakeholder_list.xml.
+	// The open project's stakeholder list, shown by the project tree's "Stakeholders" node
+	// (the node that opening a project, projItems, puts at the tree's top), kept in
+	// stakeholder_list.xml.
 	public class StakeholderTests
 	{
 		const string Proj = "DE/Acme/Audit/Alpha";
@@ -31,7 +32,7 @@ namespace Tests
 			t.Start();
 		}
 
-		// The project as G3 leaves it open, and its "Stakeholders" node selected.
+		// The project as opening it leaves it, and its "Stakeholders" node selected.
 		static STK_RightPane Open(Form1 w)
 		{
 			Form1.actProj = Proj.Replace('/', '\\');

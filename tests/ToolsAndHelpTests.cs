@@ -77,7 +77,7 @@ namespace Tests
 		}
 	}
 
-	// G11: Tools > Options edits the lookup lists in projInfo.xml, the authors in authInfo.xml and
+	// Tools > Options edits the lookup lists in projInfo.xml, the authors in authInfo.xml and
 	// the zoom and polling time in options.xml.
 	public class OptionsTests
 	{
@@ -232,7 +232,7 @@ namespace Tests
 		}
 	}
 
-	// G12: Customize keeps the open project's header and footer logos in images.xml.
+	// Customize keeps the open project's header and footer logos in images.xml.
 	public class CustomizeTests
 	{
 		[Fact]
@@ -308,7 +308,7 @@ namespace Tests
 		}
 	}
 
-	// G13: a pane closed by its caption's close button comes back through View; Display Style >
+	// A pane closed by its caption's close button comes back through View; Display Style >
 	// Office 2003 and Default recolour the window.
 	public class DisplayStyleTests
 	{
@@ -350,7 +350,7 @@ namespace Tests
 		}
 	}
 
-	// G15: registration is refused, an expired trial closes the window, the news splash shows
+	// Registration is refused, an expired trial closes the window, the news splash shows
 	// what the news server (stubs/splash) serves.
 	public class HelpAndTrialTests
 	{
