@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// U1: Uninstaller.exe /i=<id> starts the System folder's msiexec.exe (under Mono: /msiexec.exe)
+	// Uninstaller.exe /i=<id> starts the System folder's msiexec.exe (under Mono: /msiexec.exe)
 	// with /i "<id>"; the stand-in from stubs/msiexec records the arguments it got.
 	public class UninstallerTests : IDisposable
 	{
