@@ -339,8 +339,7 @@ namespace PMO_GUI
 		{
 			
 			// Returns the text after the last '\'. A path ending in '\' gives an empty string.
-			string RelDir=dir.Substring(dir.LastIndexOf('\\')+1); // Go to end last char(.LastIndexOf('\\')+1)if last charater is '\'
-			return RelDir; // Return the relative directory for that dir
+			return dir.Substring(dir.LastIndexOf('\\')+1); // Return the relative directory for that dir
 		
 		}
 		/// <summary>
@@ -741,9 +740,7 @@ namespace PMO_GUI
 				m_sec = "0" + m_sec; 
 			}
 
-			string m_reqTime = "T" + m_hr  + m_min + m_sec;
-
-			return m_reqTime;
+			return "T" + m_hr  + m_min + m_sec;
 		}
 
 		private void commandBarButtonSync_Click(object sender, System.EventArgs e)

@@ -162,9 +162,7 @@ namespace PMO_GUI.ObjectModel.GPMO
 
             // The stream wraps the downloaded array without copying it and needs no disposal to
             // free a file handle.
-            MemoryStream stream = new MemoryStream(fileData);
-
-            return stream;
+            return new MemoryStream(fileData);
         }
 
         /// <summary>

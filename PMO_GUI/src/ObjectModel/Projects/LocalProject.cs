@@ -45,8 +45,7 @@ namespace PMO_GUI.ObjectModel.Projects
 				// The second to last path segment is the project type, because the last segment is
 				// the project name. For C:\Root\DE\Acme\Audit\P1 this gives Audit, the company is
 				// Acme and the country is DE.
-				string pType = p[p.Length - 2];
-				return pType;
+				return p[p.Length - 2];
 
 			}
 		}
@@ -56,8 +55,7 @@ namespace PMO_GUI.ObjectModel.Projects
 			get
 			{
 				string[] p = localPath.Split(System.IO.Path.DirectorySeparatorChar);
-				string cn = p[p.Length - 3];
-				return cn;
+				return p[p.Length - 3];
 
 			}
 		}
@@ -67,8 +65,7 @@ namespace PMO_GUI.ObjectModel.Projects
 			get
 			{
 				string[] p = localPath.Split(System.IO.Path.DirectorySeparatorChar);
-				string c = p[p.Length - 4];
-				return c;
+				return p[p.Length - 4];
 			}
 		}
 
@@ -213,8 +210,7 @@ namespace PMO_GUI.ObjectModel.Projects
 			if (!System.IO.Directory.Exists(path + System.IO.Path.DirectorySeparatorChar + gp.Name))
 				System.IO.Directory.CreateDirectory(path + System.IO.Path.DirectorySeparatorChar + gp.Name);
 
-			LocalProject result = new LocalProject(path, gp.Name);
-			return result;
+			return new LocalProject(path, gp.Name);
 
 		}
 	
