@@ -216,8 +216,7 @@ namespace PMO_GUI
 
             Word.Visible = false;
 
-            string artPath2 = artdoc + extn;
-            object artNewFile = artPath2;
+            object artNewFile = artdoc + extn;
 
             try
             {
@@ -232,8 +231,7 @@ namespace PMO_GUI
                                            ref missing, ref missing, ref missing, ref missing, ref missing,
                                            ref missing, ref missing, ref missing, ref missing, ref missing);
 
-                bool lbFalse = false;
-                object oFalse = lbFalse;
+                object oFalse = false;
 
                 WordDoc.Close(ref oFalse, ref missing, ref missing);
                 Word.Quit(ref oFalse, ref missing, ref missing);
@@ -657,8 +655,7 @@ namespace PMO_GUI
 
             Excel.Visible = false;
 
-            string artPath2 = artdoc + extn;
-            object artNewFile = artPath2;
+            object artNewFile = artdoc + extn;
 
             Word.ActiveDocument.Content.Copy();
                
@@ -680,8 +677,7 @@ namespace PMO_GUI
             // name may be the user's own Excel or Word.
             Excel.Quit();
 
-            bool lbFalse = false;
-            object oFalse = lbFalse;
+            object oFalse = false;
             Word.Quit(ref oFalse, ref missing, ref missing);
         }
 
