@@ -1,8 +1,8 @@
 // Stand-in for Microsoft Excel's interop assembly (Microsoft.Office.Interop.Excel), written from
-// this project's callers (002 PMO_REPL.cs, 003 Form1.cs) with the members they use. A workbook is
-// the text of its file; a worksheet saves its workbook. While an Application is open a process
-// named EXCEL runs (Host.cs); Quit ends it. No HeaderFooter, Table, Row or Find here: the callers
-// import this namespace beside Word's and use Word's by their plain names.
+// this project's callers (PMO_GUI's PMO_REPL.cs, PMO_DM's Form1.cs) with the members they use. A
+// workbook is the text of its file; a worksheet saves its workbook. While an Application is open a
+// process named EXCEL runs (Host.cs); Quit ends it. No HeaderFooter, Table, Row or Find here: the
+// callers import this namespace beside Word's and use Word's by their plain names.
 using System.Diagnostics;
 using System.IO;
 

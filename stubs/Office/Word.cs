@@ -1,9 +1,10 @@
 // Stand-in for Microsoft Word's interop assembly (Microsoft.Office.Interop.Word), written from this
-// project's callers (002 PMO_REPL.cs, 003 Form1.cs) with the members they use. A document is the
-// text of its file: one section; headers, footers, tables and inline shapes are empty collections,
-// as a text file has none; every Range spans the whole text. While an Application is open a
-// process named WINWORD runs (Host.cs); Quit ends it. WINWORD ending otherwise (killed, as when the
-// user closes Word) closes the open documents, raising DocumentBeforeClose.
+// project's callers (PMO_GUI's PMO_REPL.cs, PMO_DM's Form1.cs) with the members they use. A
+// document is the text of its file: one section; headers, footers, tables and inline shapes are
+// empty collections, as a text file has none; every Range spans the whole text. While an
+// Application is open a process named WINWORD runs (Host.cs); Quit ends it. WINWORD ending
+// otherwise (killed, as when the user closes Word) closes the open documents, raising
+// DocumentBeforeClose.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -360,7 +361,7 @@ namespace Microsoft.Office.Interop.Word
 		public Range Range { get; internal set; }
 	}
 
-	// Named by 003's invokeHelper, which sets a dialog's properties by name; Word's dialogs are not
+	// Named by PMO_DM's invokeHelper, which sets a dialog's properties by name; Word's dialogs are not
 	// modelled.
 	public class Dialog { }
 	#endregion
