@@ -241,13 +241,13 @@ namespace Microsoft.Office.Interop.Word
 			if (find.Length == 0 || at < 0)
 				return false;
 			string with = ReplaceWith as string;
-			int mode = Replace == null || Replace is Missing ? 0 : Convert.ToInt32(Replace);
-			if (with == null || mode == 0)
+			WdReplace mode = Replace == null || Replace is Missing ? WdReplace.wdReplaceNone : (WdReplace)Convert.ToInt32(Replace);
+			if (with == null || mode == WdReplace.wdReplaceNone)
 				return true;
 			while (at >= 0)
 			{
 				text = text.Substring(0, at) + with + text.Substring(at + find.Length);
-				at = mode == 2 ? text.IndexOf(find, at + with.Length, compare) : -1;
+				at = mode == WdReplace.wdReplaceAll ? text.IndexOf(find, at + with.Length, compare) : -1;
 			}
 			range.Text = text;
 			return true;
