@@ -1,9 +1,10 @@
 // Stand-in for Microsoft Word's interop assembly (Microsoft.Office.Interop.Word), written from this
-// project's callers (002 PMO_REPL.cs, 003 Form1.cs) with the members they use. A document is the
-// text of its file: one section; headers, footers, tables and inline shapes are empty collections,
-// as a text file has none; every Range spans the whole text. While an Application is open a
-// process named WINWORD runs (Host.cs); Quit ends it. WINWORD ending otherwise (killed, as when the
-// user closes Word) closes the open documents, raising DocumentBeforeClose.
+// project's callers (PMO_GUI's PMO_REPL.cs, PMO_DM's Form1.cs) with the members they use. A
+// document is the text of its file: one section; headers, footers, tables and inline shapes are
+// empty collections, as a text file has none; every Range spans the whole text. While an
+// Application is open a process named WINWORD runs (Host.cs); Quit ends it. WINWORD ending
+// otherwise (killed, as when the user closes Word) closes the open documents, raising
+// DocumentBeforeClose.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -240,13 +241,13 @@ namespace Microsoft.Office.Interop.Word
 			if (find.Length == 0 || at < 0)
 				return false;
 			string with = ReplaceWith as string;
-			int mode = Replace == null || Replace is Missing ? 0 : Convert.ToInt32(Replace);
-			if (with == null || mode == 0)
+			WdReplace mode = Replace == null || Replace is Missing ? WdReplace.wdReplaceNone : (WdReplace)Convert.ToInt32(Replace);
+			if (with == null || mode == WdReplace.wdReplaceNone)
 				return true;
 			while (at >= 0)
 			{
 				text = text.Substring(0, at) + with + text.Substring(at + find.Length);
-				at = mode == 2 ? text.IndexOf(find, at + with.Length, compare) : -1;
+				at = mode == WdReplace.wdReplaceAll ? text.IndexOf(find, at + with.Length, compare) : -1;
 			}
 			range.Text = text;
 			return true;
@@ -360,7 +361,7 @@ namespace Microsoft.Office.Interop.Word
 		public Range Range { get; internal set; }
 	}
 
-	// Named by 003's invokeHelper, which sets a dialog's properties by name; Word's dialogs are not
+	// Named by PMO_DM's invokeHelper, which sets a dialog's properties by name; Word's dialogs are not
 	// modelled.
 	public class Dialog { }
 	#endregion
