@@ -1,12 +1,12 @@
-// Stand-in for Microsoft Outlook's interop assembly (Microsoft.Office.Interop.Outlook), written from
-// this project's callers (PMO_GUI's App.cs, Form1.5.cs) with the members they use. The address book
-// is a contacts file named by the environment variable PMO_OUTLOOK_CONTACTS: one contact a line,
-// its fields separated by tabs in this order: FullName, JobTitle, Email1Address, Department,
-// CompanyName, BusinessTelephoneNumber, HomeTelephoneNumber, MobileTelephoneNumber,
-// BusinessAddress (fields left off are empty; blank lines are no contacts). A line "DistList:<name>"
-// is a distribution list, which Outlook keeps among the contacts as a DistListItem. Without that file
-// Outlook is not installed: creating the application throws the COMException of a class that is
-// not registered.
+// Stand-in for Microsoft Outlook's interop assembly (Microsoft.Office.Interop.Outlook), written
+// from this project's callers (PMO_GUI's App.cs, Form1.MenusAndStakeholders.cs) with the members
+// they use. The address book is a contacts file named by the environment variable
+// PMO_OUTLOOK_CONTACTS: one contact a line, its fields separated by tabs in this order: FullName,
+// JobTitle, Email1Address, Department, CompanyName, BusinessTelephoneNumber, HomeTelephoneNumber,
+// MobileTelephoneNumber, BusinessAddress (fields left off are empty; blank lines are no contacts).
+// A line "DistList:<name>" is a distribution list, which Outlook keeps among the contacts as a
+// DistListItem. Without that file Outlook is not installed: creating the application throws the
+// COMException of a class that is not registered.
 using System;
 using System.Collections.Generic;
 using System.IO;
