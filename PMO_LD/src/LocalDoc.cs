@@ -55,12 +55,12 @@ namespace PMO_LD
 		#endregion
 
 		#region Events
-		static void DocClose(Microsoft.Office.Interop.Word.Document wdoc, ref bool bs)
+		static void DocClose(Microsoft.Office.Interop.Word.Document wdoc, ref bool cancel)
 		{
 			Closed();
 		}
 
-		static void XlsClose(Microsoft.Office.Interop.Excel.Workbook wbk, ref bool bs)
+		static void XlsClose(Microsoft.Office.Interop.Excel.Workbook wbk, ref bool cancel)
 		{
 			Closed();
 		}
