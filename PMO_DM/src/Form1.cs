@@ -330,8 +330,8 @@ namespace PMO_DM
 					// skips this probe so the author fields are still rewritten.
 					if(!AuxWord_doc.Undo(ref undo))
 					{
-						object tmpvb = false;
-						Word_App.Quit(ref tmpvb, ref missing, ref missing);
+						object saveChanges = false;
+						Word_App.Quit(ref saveChanges, ref missing, ref missing);
 						return;
 					}
 					AuxWord_doc.Redo(ref undo);
@@ -413,11 +413,11 @@ namespace PMO_DM
 		}
 		private void replBody(Microsoft.Office.Interop.Word.Document Wd)
 		{
-			// stArray holds the text to find and bubs its replacement at the same index, so both
+			// stArray holds the text to find and replArray its replacement at the same index, so both
 			// arrays must keep the same length and order. "Fax    :" and the trailing space in
 			// "version " must match the template text exactly.
 			string[] stArray= {"Version:","version ", "Reporting Period:","Prepared By:","Date:","Email:","Phone:","Fax    :", "Author:"};
-			string[] bubs={"Version:","version", "Reporting Period:","Prepared By:","Date:","Email:","Phone:","Fax    :", "Author:"};
+			string[] replArray={"Version:","version", "Reporting Period:","Prepared By:","Date:","Email:","Phone:","Fax    :", "Author:"};
 			System.DateTime modDate= System.IO.Directory.GetLastWriteTime(inPath);
             string dy = modDate.Day.ToString();
 			if(dy.Length<2) {dy="0"+dy;}
@@ -442,12 +442,12 @@ namespace PMO_DM
 			stArray[6] = stArray[6] + " "+ artData.AuthorPhone;
 			stArray[7] = stArray[7] + " "+ artData.AuthorFax;
             stArray[8] = stArray[8] + " "+ artData.AuthorName;
-			bubs[3] = bubs[3] + " "+ newartData.AuthorName;
-			bubs[4] = bubs[4] + " "+ currdate;
-			bubs[5] = bubs[5] + " "+ newartData.AuthorEmail;
-			bubs[6] = bubs[6]+ " "+ newartData.AuthorPhone;
-			bubs[7] = bubs[7]+ " "+ newartData.AuthorFax;
-            bubs[8] = bubs[8] + " "+ newartData.AuthorName;
+			replArray[3] = replArray[3] + " "+ newartData.AuthorName;
+			replArray[4] = replArray[4] + " "+ currdate;
+			replArray[5] = replArray[5] + " "+ newartData.AuthorEmail;
+			replArray[6] = replArray[6]+ " "+ newartData.AuthorPhone;
+			replArray[7] = replArray[7]+ " "+ newartData.AuthorFax;
+            replArray[8] = replArray[8] + " "+ newartData.AuthorName;
 			//Version
 			string vers="";
 			if(artVers.IndexOf("-")>=0)
@@ -471,22 +471,22 @@ namespace PMO_DM
 				string dt = "  "+fdate+" - "+currdate;
 				int ilen = stArray[2].Length+dt.Length;
 				stArray[2] =ntext.Substring(indx,ilen);	
-				bubs[2] = bubs[2]+ "  "+fdate+" - "+currdate;
+				replArray[2] = replArray[2]+ "  "+fdate+" - "+currdate;
 			}
 			stArray[0] = stArray[0]+" "+vers;
 			stArray[1] = stArray[1]+" "+vers;
-			bubs[0] =bubs[0] + " "+ newVers;
-			bubs[1] =bubs[1] + " "+ newVers;
+			replArray[0] =replArray[0] + " "+ newVers;
+			replArray[1] =replArray[1] + " "+ newVers;
 			int nParam = stArray.Length;
 			for(int i=0; i<nParam; i++)
 			{
-				object pot = stArray[i];
-				object rap = bubs[i];
+				object findstr = stArray[i];
+				object repstr = replArray[i];
 				Find fnot = Wd.Content.Find;
 				try
 				{
-					fnot.Execute(ref pot, ref missing, ref missing,
-						ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref rap ,
+					fnot.Execute(ref findstr, ref missing, ref missing,
+						ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref repstr ,
 						ref replAll, ref missing, ref missing, ref missing, ref missing);
 				}
 				catch{} 
@@ -550,8 +550,8 @@ namespace PMO_DM
 				if(!nrwFl)
 				{
 					
-					object rowlvb= tb.Rows[nrw];
-					Row nrow =tb.Rows.Add(ref rowlvb);
+					object beforeRow= tb.Rows[nrw];
+					Row nrow =tb.Rows.Add(ref beforeRow);
 					for(int j=0; j<cellTxt.Length; j++)
 					{
 						nrow.Cells[j+1].Range.Text = cellTxt[j];
@@ -562,11 +562,11 @@ namespace PMO_DM
 			
 		private void SaveWordDoc(string wfile)
 		{
-			object wradr= wfile;
+			object fileName= wfile;
 		
 			try
 			{
-				AuxWord_doc.SaveAs2000(ref wradr, ref missing, ref missing, ref missing, 
+				AuxWord_doc.SaveAs2000(ref fileName, ref missing, ref missing, ref missing, 
 					ref missing, ref missing, ref missing, ref missing, ref missing, 
 					ref missing, ref missing);
 			}
@@ -576,8 +576,8 @@ namespace PMO_DM
 				// Word stays open with the document, to be saved by hand.
 				return;
 			}
-			object tmpvb =  false;
-			Word_App.Quit(ref tmpvb, ref missing, ref missing);
+			object saveChanges =  false;
+			Word_App.Quit(ref saveChanges, ref missing, ref missing);
 		}
 		private void SaveExcel(string xsfile)
 		{	
@@ -613,10 +613,10 @@ namespace PMO_DM
 			{
 				if(extn ==".doc")
 				{
-					object tmpvb = false;
+					object saveChanges = false;
 					try
 					{
-						Word_App.Quit(ref tmpvb, ref missing, ref missing);
+						Word_App.Quit(ref saveChanges, ref missing, ref missing);
 					}
 					catch
 					{
@@ -905,11 +905,11 @@ namespace PMO_DM
 			}
 		}
 		#region Events
-		public void DocClose(Microsoft.Office.Interop.Word.Document wdoc, ref bool bs)
+		public void DocClose(Microsoft.Office.Interop.Word.Document wdoc, ref bool cancel)
 		{
 			// The close is never cancelled. If the user closes our document in Word, the Quit path
 			// runs. bQuit stops this from repeating when the program itself quits Word.
-			bs = false;
+			cancel = false;
 			try
 			{
 				if((wdoc as Microsoft.Office.Interop.Word._Document).Name==(AuxWord_doc as Microsoft.Office.Interop.Word._Document).Name&&!bQuit)
@@ -931,9 +931,9 @@ namespace PMO_DM
 				}
 			}
 		}
-		public void XlsClose(Microsoft.Office.Interop.Excel.Workbook wbk, ref bool bs)
+		public void XlsClose(Microsoft.Office.Interop.Excel.Workbook wbk, ref bool cancel)
 		{
-			bs = false;
+			cancel = false;
 			if((wbk as Microsoft.Office.Interop.Excel._Workbook).Name==(workbook as Microsoft.Office.Interop.Excel._Workbook).Name&&!bQuit)
 			{
 				this.butCancel.PerformClick();
