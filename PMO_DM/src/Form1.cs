@@ -643,7 +643,7 @@ namespace PMO_DM
 				BindingFlags.Public | BindingFlags.SetProperty | BindingFlags.Instance,
 				null,
 				dlg,
-				new object[] { (string)dlgValue.ToString()});
+				new object[] { dlgValue.ToString()});
 		}
 		private void replStk()
 		{
@@ -912,7 +912,7 @@ namespace PMO_DM
 			cancel = false;
 			try
 			{
-				if((wdoc as Microsoft.Office.Interop.Word._Document).Name==(AuxWord_doc as Microsoft.Office.Interop.Word._Document).Name&&!bQuit)
+				if(wdoc.Name==AuxWord_doc.Name&&!bQuit)
 				{this.butCancel.PerformClick();}
 			}
 			catch{}
@@ -921,7 +921,7 @@ namespace PMO_DM
 		{
 			if(extn ==".doc")
 			{
-				if((wdoc as Microsoft.Office.Interop.Word._Document).Name==(AuxWord_doc as Microsoft.Office.Interop.Word._Document).Name)
+				if(wdoc.Name==AuxWord_doc.Name)
 				{
 					try
 					{
@@ -934,7 +934,7 @@ namespace PMO_DM
 		public void XlsClose(Microsoft.Office.Interop.Excel.Workbook wbk, ref bool cancel)
 		{
 			cancel = false;
-			if((wbk as Microsoft.Office.Interop.Excel._Workbook).Name==(workbook as Microsoft.Office.Interop.Excel._Workbook).Name&&!bQuit)
+			if(wbk.Name==workbook.Name&&!bQuit)
 			{
 				this.butCancel.PerformClick();
 			}
