@@ -237,8 +237,7 @@ namespace PMO_DM
 				curVers  = parVers[0] +"-"+ curvs.ToString();
 			}
       
-			string xmlartfile = inPath;
-			if(!File.Exists(xmlartfile)) 
+			if(!File.Exists(inPath)) 
 			{
 				System.Windows.Forms.MessageBox.Show("The artifact was deleted outside PPMO.");			
 				Close();
@@ -322,8 +321,7 @@ namespace PMO_DM
 			if(extn==".doc"&&!bPref)
 			{
 				{
-					int unDo = 1;
-					object undo = unDo;
+					object undo = 1;
 					// One-step Undo probes whether the user changed the document: if nothing can
 					// be undone, Word quits without saving and no version entry is written.
 					// Otherwise Redo restores that step. A confirmed Preferences change (bPref)
