@@ -10,7 +10,7 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace Tests
 {
-	// D1-D4: PMO_DM.exe, started with one argument of 15 comma-separated fields as the main program
+	// PMO_DM.exe, started with one argument of 15 comma-separated fields as the main program
 	// builds it, opens the artifact in Word (stand-in) under its Document Maker bar. The program ends
 	// by killing its own process: Save and Quit runs here up to that point, Quit in a separate process
 	// driven by xdotool.
@@ -18,7 +18,7 @@ namespace Tests
 	{
 		string dir, arg;
 
-		// An artifact folder as 002 has it: version 1.1 and its artdata record; the edit makes 1.2.
+		// An artifact folder as PMO_GUI has it: version 1.1 and its artdata record; the edit makes 1.2.
 		public DocumentMakerTests()
 		{
 			string project = Path.Combine(Gui.NewRoot(), "DE", "Acme", "Audit", "Alpha");
@@ -36,7 +36,7 @@ namespace Tests
 
 		string NewVersion { get { return Path.Combine(dir, "Charter_v1-2.doc"); } }
 
-		// D1: the artifact is open in Word under the bar.
+		// The artifact is open in Word under the bar.
 		[Fact]
 		public void OpensTheArtifactInWordUnderTheBar()
 		{
@@ -54,7 +54,7 @@ namespace Tests
 			});
 		}
 
-		// D1: one field short gives the message (Mono's message box keeps it in msgbox_text), and Main
+		// One field short gives the message (Mono's message box keeps it in msgbox_text), and Main
 		// ends; the quit that its Application.Exit posted is taken here, before another test's window
 		// runs, and any window left is ended.
 		[Fact]
@@ -67,7 +67,7 @@ namespace Tests
 			Assert.Equal("Wrong input!", shown);
 		}
 
-		// D2: Preferences shows the author of the version edited; the changed author is the one
+		// Preferences shows the author of the version edited; the changed author is the one
 		// saved, even with no edit in the document.
 		[Fact]
 		public void PreferencesKeepAChangedAuthor()
@@ -83,7 +83,7 @@ namespace Tests
 			Assert.Equal("Carl New", VersionArtData.Collection.LoadFromXml(Path.Combine(dir, "artdata.xml"))["v1-2"].AuthorName);
 		}
 
-		// D2: a store without a record of the version edited (as PMO_DM wrote them before 10fd742:
+		// A store without a record of the version edited (as an older PMO_DM wrote them:
 		// no "v") keeps its records. The project's author, where there is one, is the edited
 		// version's; the changed author is the new version's.
 		[Theory]
@@ -113,7 +113,7 @@ namespace Tests
 				Assert.Equal("Charter\nVersion: 1.2\nAuthor: Carl New\n", File.ReadAllText(NewVersion));
 		}
 
-		// D3: the user's edit, made in Word, is saved as the new version with its version field, and
+		// The user's edit, made in Word, is saved as the new version with its version field, and
 		// the version's record is added; with nothing changed, nothing is saved.
 		[Theory]
 		[InlineData(true)]
@@ -138,7 +138,7 @@ namespace Tests
 			Assert.Equal("Charter\nVersion: 1.1\nAuthor: Ann Old\n", File.ReadAllText(Path.Combine(dir, "Charter_v1-1.doc")));
 		}
 
-		// D3: a save that fails (a folder has the new version's name) says so, and Word keeps the
+		// A save that fails (a folder has the new version's name) says so, and Word keeps the
 		// edited document open, to be saved by hand.
 		[Fact]
 		public void AFailedSaveLeavesTheEditedDocumentInWord()
@@ -155,7 +155,7 @@ namespace Tests
 			Assert.Equal("Charter\nVersion: 1.2\nAuthor: Ann Old\nScope: all\n", kept);
 		}
 
-		// D3, D4 on a workbook: Save and Quit (saving it) and Quit end the Excel started for it, and
+		// On a workbook, Save and Quit (saving it) and Quit end the Excel started for it, and
 		// leave the user's own Excel open.
 		[Theory]
 		[InlineData("Save.and.Quit")]
@@ -187,7 +187,7 @@ namespace Tests
 			Assert.Equal(button != "Quit", File.Exists(Path.Combine(dir, "Charter_v1-2.xls")));
 		}
 
-		// D4: Quit after a changed author writes nothing.
+		// Quit after a changed author writes nothing.
 		[Fact]
 		public void QuitWritesNothing()
 		{
