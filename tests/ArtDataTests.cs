@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The artdata.xml store that 002 and 003 share.
+	// The artdata.xml store that PMO_GUI and PMO_DM share.
 	public class ArtDataTests
 	{
 		string file = Path.Combine(Path.GetTempPath(), "artdata-" + Guid.NewGuid().ToString("N") + ".xml");
